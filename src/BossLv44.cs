@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+
+/// <summary>
+/// Scales the gaps between shots of one controller by difficulty, then starts it.
+/// </summary>
+public class BossLv44 : MonoBehaviour {
+	void OnEnable()
+	{
+		StartCoroutine(setfireRate());
+	}
+		private IEnumerator setfireRate()
+	{
+		// Waits one frame before reading the fire delay.
+		yield return null;
+		if(GetComponent<Infomation_of_boss>()!=null)
+		{
+			for(int _dem = 0;_dem < transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList.Count;_dem++)
+			{
+				if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 2.5f)
+					{
+						// Multiplying by one leaves the easiest level at its authored timing.
+						transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList[_dem]._AfterDelay*=1;
+					}
+					else 
+					if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 1.8f)
+					{
+						// The scaling runs on every enable, so each re-enable shortens the same
+						// stored delays again, for example 1.0 becomes 0.8, then 0.64.
+						transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList[_dem]._AfterDelay*=0.8f;
+					}
+					else
+					if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 1f)
+					{
+						transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList[_dem]._AfterDelay*=0.7f;
+					}	
+			}
+		}
+		yield return new WaitForSeconds(4);
+		transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>().StartShotRoutine();
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class damecuadan : MonoBehaviour {
+    public float damemage;
+    private TrailRenderer thistrai;
+    public int Sothutudan;
+    public bool isDestroy;
+    public void Awake()
+    {
+        thistrai = this.gameObject.GetComponent<TrailRenderer>();
+        // Damage is read once on Awake from the saved power for this bullet type; later upgrades
+        // need a new instance.
+        damemage = PlayerPrefs.GetInt("power"+Sothutudan.ToString());
+    }
+    private void OnTriggerEnter2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "Destroy")
+        {     
+            _Destroy();
+        }
+    }
+    void OnEnable()
+    {
+        isDestroy = false;
+    }
+    public void _Destroy()
+    {
+        if (thistrai != null)
+        {
+            thistrai.enabled = false;
+        }
+        // The isDestroy guard keeps a bullet that is hit twice in one frame from being recycled
+        // twice; OnEnable clears it for reuse.
+        if (!isDestroy)
+        {
+            this.gameObject.Recycle();
+        }
+        isDestroy = true;
+    }
+}
