@@ -302,6 +302,9 @@ public class Done_DestroyByContact : MonoBehaviour
                 }
 
             }
+            // A player bullet hands its damage to Vacham and goes back to the pool.
+            dame1 = collision.gameObject.GetComponent<damecuadan>();
+            if (dame1 != null && !dame1.isDestroy) { Vacham(dame1.damemage); dame1._Destroy(); }
         }
 
 

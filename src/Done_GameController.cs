@@ -55,7 +55,7 @@ public class Done_GameController : MonoBehaviour {
 	public Shoot_Player5 game5;
 	public Shoot_Player6 game6;
 	public Shoot_Player7 game7;
-	public ShootPlayer3_1 game3_1;
+	public Shoot_Player4 game3_1;
 	public bool power, kiemsoat;
 	public GameObject Powbtn, Powshow, Tenluabtn, tenluashow, Khien, khienshow, phatno;
 	public UIcontroler UIcontrol;

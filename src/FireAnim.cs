@@ -10,7 +10,7 @@ public class FireAnim : MonoBehaviour
     public Shoot_Player1_1 type0;
     public Shoot_Player2 type1;
     public Shoot_Player3 type2;
-    public ShootPlayer3_1 type3;
+    public Shoot_Player4 type3;
     public Shoot_Player5 type4;
     public Shoot_Player6 type5;
     public Shoot_Player7 type6;

@@ -18,7 +18,7 @@ public class InstantiateAnotherBullet : MonoBehaviour {
 			circle [i].transform.SetParent (chuadan.transform);
 			circle [i].transform.localScale = Vector3.one;
 			// Each bullet spawned in the ring gets a quarter of its damemage value.
-			circle [i].GetComponent<Move_type0> ().damemage/=4;
+			circle [i].GetComponent<damecuadan> ().damemage/=4;
 		}
 	}
 }

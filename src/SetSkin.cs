@@ -16,7 +16,7 @@ public class SetSkin : MonoBehaviour {
 	public bool isSetDame;
 
 	public bool isTrai;
-	Move_type0 move;
+	damecuadan move;
 	public float heSoDameSkin;
 	public Material vang;
 	public Material xanh;
@@ -28,7 +28,7 @@ public class SetSkin : MonoBehaviour {
 
 	void Awake()
 	{
-		move = GetComponent<Move_type0> ();
+		move = GetComponent<damecuadan> ();
 		myrender = GetComponent<SpriteRenderer>();
 	}
 
@@ -133,7 +133,7 @@ public class SetSkin : MonoBehaviour {
 		if (move!=null) {
 			if (PlayerPrefs.HasKey (namePlayerPreftMoi) || ControlSkin.controlSkin.sohieuskinTamthoi [loaimaybay] == 1) {
 	
-				// Needs a TrailRenderer on the same object, and runs only when a Move_type0 is
+				// Needs a TrailRenderer on the same object, and runs only when a damecuadan is
 				// present.
 				GetComponent<TrailRenderer> ().material = xanh;
 			} else {

@@ -71,19 +71,19 @@ public class Shoot_Player6 : MonoBehaviour {
 		// that is double speed and full size.
 		bl0.gameObject.GetComponent<Move> ().SetGocSpeed (0,(1+sodan*0.1f)* speed, heSoGiaToc, ScaleBandau*scale*(0.5f+0.05f*sodan), heSoTangScale);
 		// CoeffiecientBlmid needs an entry for every level passed to congdan.
-		bl0.gameObject.GetComponent<Move_type0> ().damemage *= CoeffiecientBlmid[sodan]*0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[5];
+		bl0.gameObject.GetComponent<damecuadan> ().damemage *= CoeffiecientBlmid[sodan]*0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[5];
 	}
 	void Fire2 () {
 		Loesang ();
 		bl1 = ObjectPool.Spawn (dan2, left.position, Quaternion.identity);
 		bl1.transform.SetParent (chuadan);
 		bl1.gameObject.GetComponent<Move> ().SetGocSpeed (0,(1+sodan*0.1f)* speed, heSoGiaToc*heSoGiamSpeed, ScaleBandau*scale*(0.5f+0.05f*sodan), heSoTangScale);
-		bl1.gameObject.GetComponent<Move_type0> ().damemage *= Coefficient[sodan]*0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[5];
+		bl1.gameObject.GetComponent<damecuadan> ().damemage *= Coefficient[sodan]*0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[5];
 
 		bl2 = ObjectPool.Spawn (dan2, right.position, Quaternion.identity);
 		bl2.transform.SetParent (chuadan);
 		bl2.gameObject.GetComponent<Move> ().SetGocSpeed (0,(1+sodan*0.1f)* speed, heSoGiaToc*heSoGiamSpeed, ScaleBandau*scale*(0.5f+0.05f*sodan), heSoTangScale);
-		bl2.gameObject.GetComponent<Move_type0> ().damemage *= Coefficient[sodan]*0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[5];
+		bl2.gameObject.GetComponent<damecuadan> ().damemage *= Coefficient[sodan]*0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[5];
 	}
 	public void pow()
 	{CancelInvoke();

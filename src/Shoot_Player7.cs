@@ -68,7 +68,7 @@ public class Shoot_Player7 : MonoBehaviour {
 		bl0.transform.localScale=tyle;
 		// The integer overload of Random.Range returns -5 to 4.
 		bl0.transform.GetComponent<Move>().SetGocSpeed(Random.Range(-5,5),speed);
-		bl0.transform.GetComponent<Move_type0> ().damemage *= GivePresentToIntroduce.Current.DameGivePresentToIntroduce[6];
+		bl0.transform.GetComponent<damecuadan> ().damemage *= GivePresentToIntroduce.Current.DameGivePresentToIntroduce[6];
 	}
 	void Fire4 ()
 	{ 

@@ -1,0 +1,31 @@
+// Stand-in for Unity's engine (UnityEngine): Time, the player's clock (advanced by EngineHost.Step).
+namespace UnityEngine
+{
+	public static class Time
+	{
+		internal static double now, realNow;
+		static float scale = 1f;
+
+		public static float time { get { return (float)now; } }
+		public static float timeSinceLevelLoad { get { return (float)now; } }
+		public static float deltaTime { get; internal set; }
+		public static float unscaledTime { get { return (float)realNow; } }
+		public static float realtimeSinceStartup { get { return (float)realNow; } }
+		public static float unscaledDeltaTime { get; internal set; }
+		public static int frameCount { get; internal set; }
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float timeScale
+		{
+			get { return scale; }
+			set { scale = value < 0f ? 0f : value; }
+		}
+
+		internal static void Reset()
+		{
+			now = realNow = 0;
+			scale = 1f;
+			deltaTime = unscaledDeltaTime = 0f;
+			frameCount = 0;
+		}
+	}
+}
