@@ -34,8 +34,6 @@ namespace UnityEngine
 		public static event Action<string> Logged;
 
 		public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Write("Warning: " + message); }
-		public static void LogError(object message) { Write("Error: " + message); }
 		public static void LogException(Exception exception) { Write("Exception: " + exception); }
 
 		static void Write(string line)
@@ -60,7 +58,5 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 	}
 }

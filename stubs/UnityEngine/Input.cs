@@ -1,18 +1,16 @@
 // Stand-in for Unity's engine (UnityEngine): Input (one finger and the mouse, set by the player before a frame), Touch, TouchPhase, Screen.
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
 	// A state set between frames shows in the next frame (Time.frameCount + 1): a Began or Moved touch
-	// is Stationary after that frame, an Ended or Canceled one is gone; mouse Down/Up hold for that frame only.
+	// is Stationary after that frame, an Ended one is gone; mouse Down/Up hold for that frame only.
 	public static class Input
 	{
 		static bool touching;
@@ -27,7 +25,7 @@ namespace UnityEngine
 			get
 			{
 				if (!touching) return 0;
-				if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && Time.frameCount > touchFrame) return 0;
+				if (touch.phase == TouchPhase.Ended && Time.frameCount > touchFrame) return 0;
 				return 1;
 			}
 		}
@@ -37,24 +35,19 @@ namespace UnityEngine
 			if (index < 0 || index >= touchCount) throw new System.ArgumentException("Index out of bounds.");
 			Touch t = touch;
 			if ((t.phase == TouchPhase.Began || t.phase == TouchPhase.Moved) && Time.frameCount > touchFrame)
-			{
 				t.phase = TouchPhase.Stationary;
-				t.deltaPosition = Vector2.zero;
-			}
 			return t;
 		}
 
 		public static Vector3 mousePosition { get { return mouse; } }
 
-		public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Time.frameCount == downFrame; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.frameCount == upFrame; }
 
 		// Host: the one finger, as it is in the next frame.
 		public static void SetTouch(Vector2 position, TouchPhase phase)
 		{
-			Vector2 delta = touching && phase == TouchPhase.Moved ? position - touch.position : Vector2.zero;
-			touch = new Touch { fingerId = 0, position = position, deltaPosition = delta, phase = phase };
+			touch = new Touch { position = position, phase = phase };
 			touching = true;
 			touchFrame = Time.frameCount + 1;
 		}

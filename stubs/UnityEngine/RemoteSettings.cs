@@ -11,18 +11,15 @@ namespace UnityEngine
 
 		public static event UpdatedEventHandler Updated;
 
-		static Dictionary<string, JsonElement> values = new Dictionary<string, JsonElement>();
+		static Dictionary<string, double> values = new Dictionary<string, double>();
 		static bool pending;
 		static int loadedFrame;
 
-		// Host: reads {"key": number or text, ...}. Updated is then raised once, at the start of the second
+		// Host: reads {"key": number, ...}. Updated is then raised once, at the start of the second
 		// frame after this (so scripts that subscribe in Start hear it), or at once by RaiseUpdated().
 		public static void Load(string jsonPath)
 		{
-			values = new Dictionary<string, JsonElement>();
-			using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(jsonPath)))
-				foreach (JsonProperty p in doc.RootElement.EnumerateObject())
-					values[p.Name] = p.Value.Clone();
+			values = JsonSerializer.Deserialize<Dictionary<string, double>>(File.ReadAllText(jsonPath));
 			pending = true;
 			loadedFrame = Time.frameCount;
 			EngineHost.FrameStarted -= OnFrame;
@@ -43,34 +40,16 @@ namespace UnityEngine
 			if (Time.frameCount >= loadedFrame + 2) RaiseUpdated();
 		}
 
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-
-		public static int GetInt(string key) { return GetInt(key, 0); }
-
-		public static int GetInt(string key, int defaultValue)
+		public static int GetInt(string key)
 		{
-			JsonElement v;
-			if (!values.TryGetValue(key, out v) || v.ValueKind != JsonValueKind.Number) return defaultValue;
-			int i;
-			return v.TryGetInt32(out i) ? i : (int)v.GetDouble();
+			double v;
+			return values.TryGetValue(key, out v) ? (int)v : 0;
 		}
 
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-
-		public static float GetFloat(string key, float defaultValue)
+		public static float GetFloat(string key)
 		{
-			JsonElement v;
-			if (!values.TryGetValue(key, out v) || v.ValueKind != JsonValueKind.Number) return defaultValue;
-			return (float)v.GetDouble();
-		}
-
-		public static string GetString(string key) { return GetString(key, ""); }
-
-		public static string GetString(string key, string defaultValue)
-		{
-			JsonElement v;
-			if (!values.TryGetValue(key, out v)) return defaultValue;
-			return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
+			double v;
+			return values.TryGetValue(key, out v) ? (float)v : 0f;
 		}
 	}
 }
