@@ -151,7 +151,7 @@ public static partial class Scene
 		for (Type t = o.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
-				if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsNotSerialized || f.IsInitOnly)
+				if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly)
 					continue;
 				Type ft = f.FieldType;
 				object v = f.GetValue(o);
@@ -225,25 +225,29 @@ public static partial class Scene
 		return d;
 	}
 
-	// Builds the main scene: after EngineHost.Reset, between BeginLoad and EndLoad.
+	// Builds the main scene (after EngineHost.Reset, between BeginLoad and EndLoad; the remote settings file loaded) and
+	// runs its first frame, as Unity does before it takes any input.
 	public static void Build()
 	{
-		EngineHost.Reset();
-		EngineHost.BeginLoad();
-		blanks = Obj("Blanks");
-		sounds = Obj("Sound");
-		MainScene();
-		EngineHost.EndLoad();
+		Load(MainScene);
 	}
 
-	// Builds the prototype shooter's scene.
+	// Builds the prototype shooter's scene the same way.
 	public static void BuildPrototype()
 	{
+		Load(PrototypeScene);
+	}
+
+	static void Load(Action scene)
+	{
 		EngineHost.Reset();
+		Commands.Quit = false;
+		RemoteSettings.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "remote-settings.json"));
 		EngineHost.BeginLoad();
 		blanks = Obj("Blanks");
 		sounds = Obj("Sound");
-		PrototypeScene();
+		scene();
 		EngineHost.EndLoad();
+		EngineHost.Step();
 	}
 }

@@ -230,6 +230,7 @@ namespace UnityEngine
 			if (k == Kind.Array)
 			{
 				var a = (Array)v;
+				if (a.Rank != 1) return a.Clone();
 				var n = (Array)a.Clone();
 				if (KindOf(t.GetElementType()) != Kind.Plain)
 					for (int i = 0; i < n.Length; i++) n.SetValue(CopyValue(a.GetValue(i), map, depth + 1), i);
