@@ -47,4 +47,26 @@ public class EngineTests
 		Run(1f);
 		Assert.InRange(g.transform.eulerAngles.z, 88f, 92f);
 	}
+
+	[Fact]
+	public void InstantiatedTitleRunsItsCoroutineOnScaledTime()
+	{
+		EngineHost.Reset();
+		GameObject root = new GameObject("prefabs");
+		root.SetActive(false);
+		GameObject prefab = new GameObject("Title");
+		prefab.transform.SetParent(root.transform);
+		prefab.AddComponent<Animator>();
+		Controler_Alpha alpha = prefab.AddComponent<Controler_Alpha>();
+		alpha.Ready = new GameObject("Ready").AddComponent<AudioSource>();
+		alpha.Go = new GameObject("Go").AddComponent<AudioSource>();
+		Assert.False(alpha.Ready.isPlaying);
+		Time.timeScale = 0.5f;
+		GameObject title = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity);
+		Assert.True(title.GetComponent<Controler_Alpha>().Ready.isPlaying);
+		Run(1.5f);
+		Assert.False(alpha.Go.isPlaying);
+		Run(0.6f);
+		Assert.True(alpha.Go.isPlaying);
+	}
 }
