@@ -1,5 +1,5 @@
 // The stand-in for the Unity player's input: the typed commands that wait, press the scene's buttons, touch the screen,
-// look at the screen and saved data, and send the app to the background or quit.
+// type into fields, look at the screen and saved data, and send the app to the background or quit.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +28,7 @@ public static class Commands
 				case "wait": Wait(float.Parse(w[1], CultureInfo.InvariantCulture)); return "";
 				case "press": return Press(w[1], w.Length > 2 ? w[2] : null);
 				case "click": return Click(line.Trim().Substring(5).Trim());
+				case "type": return TypeText(w[1], w.Length > 2 ? w[2] : "");
 				case "touch": return Touch(w, TouchPhase.Began, true);
 				case "move": return Touch(w, TouchPhase.Moved, true);
 				case "release":
@@ -52,6 +53,15 @@ public static class Commands
 				e = e.InnerException;
 			string at = (e.StackTrace ?? "").Split('\n')[0].Trim();
 			return "error: " + line.Trim() + ": " + e.GetType().Name + ": " + e.Message + (at.Length > 0 ? " (" + at + ")" : "");
+		}
+		finally
+		{
+			// The game asked to quit (Application.Quit): the player ends as on quit.
+			if (Application.QuitRequested && !Quit)
+			{
+				EngineHost.Broadcast("OnApplicationQuit");
+				Quit = true;
+			}
 		}
 	}
 
@@ -120,10 +130,28 @@ public static class Commands
 
 	static string Click(string name)
 	{
+		Toggle t = SceneObjects().Where(g => g.name == name).Select(g => g.GetComponent<Toggle>()).FirstOrDefault(x => x != null);
+		if (t != null)
+		{
+			t.isOn = !t.isOn;
+			return "";
+		}
 		Button b = SceneObjects().Where(g => g.name == name).Select(g => g.GetComponent<Button>()).FirstOrDefault(x => x != null);
 		if (b == null)
 			return "error: no button named " + name;
+		if (!b.enabled || !b.interactable)
+			return "error: button " + name + " is off";
 		b.onClick.Invoke();
+		return "";
+	}
+
+	// Types text into the input field so named (replacing what it held).
+	static string TypeText(string name, string text)
+	{
+		InputField f = SceneObjects().Where(g => g.name == name).Select(g => g.GetComponent<InputField>()).FirstOrDefault(x => x != null);
+		if (f == null)
+			return "error: no input field named " + name;
+		f.text = text;
 		return "";
 	}
 
@@ -167,6 +195,18 @@ public static class Commands
 		}
 		foreach (KeyValuePair<string, List<string>> l in lines)
 			sb.Append(l.Key).Append(": ").AppendLine(string.Join(" | ", l.Value));
+		// A scene without UI (the prototype): the sprites in the camera's view, by name.
+		Camera cam = Camera.main;
+		if (!live.Any(g => g.name == "Canvas") && cam != null)
+		{
+			float h = cam.orthographicSize, w = h * Screen.width / Screen.height;
+			Vector3 c = cam.transform.position;
+			IEnumerable<string> seen = live.Where(g => g.GetComponent<SpriteRenderer>() != null
+				&& Math.Abs(g.transform.position.x - c.x) <= w && Math.Abs(g.transform.position.y - c.y) <= h)
+				.GroupBy(g => g.name.Replace("(Clone)", ""))
+				.Select(x => x.Key + (x.Count() > 1 ? " x" + x.Count() : ""));
+			sb.Append("On screen: ").AppendLine(string.Join(", ", seen));
+		}
 		return sb.ToString().TrimEnd();
 	}
 

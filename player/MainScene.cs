@@ -171,10 +171,39 @@ public static partial class Scene
 		Label("FirstBonusGems", gc.firstBonus);
 		gc.tenluashow = Btn("MissileButton", inGame).gameObject;
 		gc.khienshow = Btn("ShieldButton", inGame).gameObject;
-		gc.newKhien = Btn("NewShield", inGame, null, false).gameObject;
+		gc.newKhien = Btn("NewShield", inGame, life.Settime, false).gameObject;
 		gc.newKhien2 = Panel("NewShield2", inGame);
 		gc.newTenlua = Panel("NewMissile", inGame);
 		gc.newTenlua2 = Panel("NewMissile2", inGame);
+		// The bought bomb's button fires it once and hides; pause, and the in-game shop with its way back.
+		Btn("BombButton", gc.newTenlua, () => { gc.DestroyByNewAtomBoom(); gc.newTenlua.SetActive(false); gc.newTenlua2.SetActive(false); });
+		Btn("PauseButton", inGame, gc.Pause);
+		Btn("ResumeButton", pausePanel, gc.Resume);
+		Btn("PauseHomeButton", pausePanel, gc.HomeBtn);
+		Btn("ShopInGameButton", inGame, gc.OpenShopInGame);
+		Btn("ShopInGameBack", shopInGame, () => { gc.QuayLaiManChoi(false); shopInGame.SetActive(false); gc.Resume(); });
+		// The gem a boss gives flies to the ship.
+		gc.GemEfect = Body(Obj("GemEffect", null, false, null, typeof(SpriteRenderer)), 0.3f);
+		gc.GemEfect.AddComponent<MoveGem>().speed = 5f;
+		// The revive offer (gold, then gems; a video; or give up) and the result panels' buttons.
+		Btn("ReviveButton", revive, gc.Add_turn_by_2k_gold);
+		Btn("GiveUpButton", revive, gc.TuChoiHoiSinh);
+		// The video's reward is the revive's two lives; WatchAdsToAddturn then clears the screens.
+		Btn("VideoReviveButton", gc.QuangCaoHoiSinh, cc.GetComponent<CC_Ad>().XemVideoHoiSinh);
+		Btn("NextLevelButton", victory, gc.Next_Level);
+		Btn("ReplayButton", victory, gc.Before_Replay_this_level);
+		Btn("HomeButton", victory, gc.HomeBtn);
+		Btn("DefeatReplayButton", gameOver, gc.Before_Replay_this_level);
+		Btn("DefeatHomeButton", gameOver, gc.HomeBtn);
+		// The boss fight's results (next goes back to the boss list) and the endless result: replay or home.
+		gc.boss_image = bossMenu;
+		Btn("BossNextButton", victoryBoss, gc.NextLevel_BOSS);
+		Btn("BossReplayButton", victoryBoss, () => { victoryBoss.SetActive(false); gc.Replay_this_level_boss(); });
+		Btn("BossHomeButton", victoryBoss, gc.HomeBtn);
+		Btn("BossDefeatReplayButton", gameOverBoss, gc.Before_Replay_this_level);
+		Btn("BossDefeatHomeButton", gameOverBoss, gc.HomeBtn);
+		Btn("EndlessReplayButton", result, gc.Before_Replay_this_level);
+		Btn("EndlessHomeButton", result, gc.HomeBtn);
 		gc.loaiItem = Panel("ItemKindsMini", miniShop, true);
 		Kids(gc.loaiItem, 11, "ItemKind");
 		gc.loaiItem2 = Panel("ItemKinds", buyPanel, true);
@@ -194,16 +223,33 @@ public static partial class Scene
 		gc.hieuung.diemdau = Obj("RewardStart", reward);
 		Blank(gc.hieuung, reward);
 		gc.man1 = Level(campaign, 1);
-		CheckOffer offer = Obj("CheckOffer", offers).AddComponent<CheckOffer>();
+		// The offers are checked each time the main menu shows; each offer's button opens its panel: buy, or close and go on.
+		CheckOffer offer = Obj("CheckOffer", mainMenu).AddComponent<CheckOffer>();
 		offer.MainMenu = mainMenu;
 		offer.MenuLevel = mainMenu;
 		offer.offer = Kids(Obj("OfferButtons", mainMenu), 3, "OfferButton");
 		offer.panelOffer = new[] { Panel("StartOfferPanel", offers), Panel("GreatOfferPanel", offers), Panel("SuperOfferPanel", offers) };
-		foreach (GameObject o in offer.offer)
+		for (int k = 0; k < 3; k++)
+		{
+			GameObject o = offer.offer[k], p = offer.panelOffer[k];
+			int id = 5 + k;
 			o.SetActive(false);
+			Add<Button>(o).onClick.AddListener(() => p.SetActive(true));
+			Btn(p.name.Replace("Panel", "Buy"), p, () => cc.PurchaseItem(id));
+			Btn(p.name.Replace("Panel", "Close"), p, () => gc.DontBuyOffer(p));
+		}
 		offer.Dungtheongay = pack30;
 		gc.checkOffer = offer;
-		gc.Reportter = Obj("Reporter", hackPanel, false, null, typeof(Reporter), typeof(ReporterGUI));
+		// The hidden developer panel: four taps on one hidden spot arm a second, three taps there open the panel.
+		Btn("HackTap1", mainMenu, gc.HackLV1);
+		gc.hack2 = Btn("HackTap2", mainMenu, gc.HackLv2);
+		gc.hack2.enabled = false;
+		gc.hack = Obj("HackToggle", hackPanel).AddComponent<Toggle>();
+		gc.Report = Obj("ReportToggle", hackPanel).AddComponent<Toggle>();
+		Btn("HackOkButton", hackPanel, gc.Hack_Ok);
+		gc.btnhack = Btn("SkipWaveButton", inGame, gc.HackDestroy).gameObject;
+		// The log viewer draws over the whole screen.
+		gc.Reportter = Obj("Reporter", canvas, false, null, typeof(Reporter), typeof(ReporterGUI), typeof(Text));
 		gc.goldhack = Obj("GoldHack", hackPanel).AddComponent<InputField>();
 		gc.levelhack = Obj("LevelHack", hackPanel).AddComponent<InputField>();
 		gc.gemHack = Obj("GemHack", hackPanel).AddComponent<InputField>();
@@ -215,7 +261,8 @@ public static partial class Scene
 		Blank(gc.tutorialUpgradeScript, tutorial);
 		for (int i = 0; i < 5; i++)
 		{
-			var box = new Done_GameController.EachRewardsHighestWaveEndLess();
+			int n = i;
+			var box = new Done_GameController.EachRewardsHighestWaveEndLess { BTN = Btn("WaveBox" + i + "Button", mainMenu, () => gc.Complete(n), false).gameObject };
 			Fill(box, mainMenu);
 			gc.newListGroup[i] = box;
 		}
@@ -272,9 +319,10 @@ public static partial class Scene
 		ui.DailyGift = dailyGift;
 		ui.DailyTask = dailyTask;
 		ui.Coin_Shop = coinShop;
-		ui.cacmanchoi = new GameObject[60];
+		ui.cacmanchoi = new GameObject[300];
 		for (int i = 0; i < 60; i++)
 			ui.cacmanchoi[i] = Level(campaign, i + 2);
+		ui.cacmanchoi[299] = Level(campaign, 301);
 		ui.line = new GameObject[60];
 		for (int i = 0; i < 60; i++)
 			ui.line[i] = Obj("Path" + (i + 1), campaign, true, null, typeof(Image), typeof(duongnoi));
@@ -293,6 +341,9 @@ public static partial class Scene
 			GameObject b = Obj("BossOnMap" + i, campaign, true, null, typeof(Image));
 			At(b, "0/1/4", typeof(SkeletonGraphic));
 			At(b, "0/1/5");
+			// The boss's picture (child 0) shows once revealed.
+			Add<Text>(At(b, "0/0")).text = "Boss " + (i + 1);
+			At(b, "0").SetActive(false);
 			ui.bossInCampaign[i] = b;
 			ui.typeboss_2_type[i] = Obj("BossCard" + i, bossMenu);
 			At(ui.typeboss_2_type[i], "2");
@@ -300,6 +351,13 @@ public static partial class Scene
 		}
 		ui.strength_player = Fighters();
 		ui.typeplayer_2_type = Kids(hangar, 7, "FighterCard");
+		for (int i = 0; i < 7; i++)
+			Label("FighterName", ui.typeplayer_2_type[i], "Fighter " + (i + 1));
+		ui.Lock_Upgade_And_Level = Panel("LockPanel", hangar);
+		ui.lock_text = Label("LockText", ui.Lock_Upgade_And_Level);
+		ui.buymore = Panel("BuyMoreGoldPanel", canvas);
+		gc.buymore2 = Panel("BuyMoreGemsPanel", canvas);
+		gc.buymore3 = Panel("BuyMoreGoldForWheelPanel", canvas);
 		ui.giamaybay = Kids(hangar, 7, "FighterPrice");
 		ui.topPlayer = Obj("TopFighters", hangar);
 		ui.midPlayer = Obj("MidFighters", hangar);
@@ -311,7 +369,9 @@ public static partial class Scene
 		Kids(ui.limitlv_image, 13, "LimitSlot", "0");
 		ui.power_image = Obj("PowerSlots", hangar);
 		Kids(ui.power_image, 20, "PowerSlot", "0");
-		Under(hangar, ui, "limitLv power price_limitLv price_power priceGoldPlane priceUSDPlane streng buy_plane maxbtn_lv maxbtn_pow upgrade_lv upgrade_pow BieuTuongMua ImageLimitLv ImagePower JalnolioUng");
+		Under(hangar, ui, "streng buy_plane JalnolioUng");
+		Under(ui.streng, ui, "limitLv power price_limitLv price_power maxbtn_lv maxbtn_pow upgrade_lv upgrade_pow ImageLimitLv ImagePower");
+		Under(ui.buy_plane, ui, "priceGoldPlane priceUSDPlane BieuTuongMua");
 		ui.TutorialStep = new GameObject[2];
 		ui.AllDay = Obj("Days", dailyGift);
 		for (int i = 0; i < 28; i++)
@@ -351,13 +411,26 @@ public static partial class Scene
 		ui.fireanim.UI = ui;
 		Under(bossMenu, ui, "coin1 coin2 coin3 start1 start2 start3 FirstBonus text_of_boss nextBTN previousBTN boss_ima");
 		Under(mainMenu, ui, "Sl1 Sl2 Free1 Free2");
+		// The settings: the music and sound icons (tapping one switches), the control icons, quit.
+		GameObject settings = Panel("SettingsPanel", canvas);
+		Opener("SettingsButton", mainMenu, settings, null);
+		Opener("SettingsBack", settings, null, settings);
+		ui.onmusic = Setting("MusicOn", settings, "Music: on", () => ui.nhac(true));
+		ui.offmusic = Setting("MusicOff", settings, "Music: off", () => ui.nhac(false));
+		ui.onsound = Setting("SoundOn", settings, "Sound: on", () => ui.am(true));
+		ui.offsound = Setting("SoundOff", settings, "Sound: off", () => ui.am(false));
+		ui.touch = Setting("TouchIcon", settings, "Control: touch", () => ui.SetMove(true));
+		ui.drag = Setting("DragIcon", settings, "Control: drag", () => ui.SetMove(false));
+		Btn("QuitButton", settings, ui.QuitGame);
 		Blank(ui, mainMenu);
 
 		// The campaign map opens its nodes when shown.
 		OpenCampaing open = campaign.AddComponent<OpenCampaing>();
 		open.UI = ui;
 		open.controler = gc;
-		campaign.AddComponent<TutorialBoss>().Hand = Obj("BossHand", campaign, false);
+		GameObject hand = Label("BossHand", campaign, "Tap the boss").gameObject;
+		hand.SetActive(false);
+		campaign.AddComponent<TutorialBoss>().Hand = hand;
 		BaoJalnolio bao = mainMenu.AddComponent<BaoJalnolio>();
 		Blank(bao, mainMenu);
 
@@ -376,12 +449,44 @@ public static partial class Scene
 		earn.iconSale = Kids(mainMenu, 6, "SaleIcon");
 		earn.ImageFighterSale = Kids(saleFighter, 6, "SaleFighter");
 		earn.TextTimeLeftSaleX2Coin = new Text[2];
-		earn.nhanHang = Btn("ClaimButton", pack30);
+		earn.PanelMua = Panel("PanelMua", pack30);
+		earn.PanelNhan = Panel("PanelNhan", pack30);
+		Btn("BuyPackButton", earn.PanelMua, () => cc.PurchaseItem(4));
+		earn.sohieuNgay = Label("PackDay", earn.PanelNhan);
+		earn.nhanHang = Btn("ClaimButton", earn.PanelNhan, earn.NhanQua);
 		Add<Text>(At(earn.nhanHang.gameObject, "0"));
-		Under(pack30, earn, "PanelMua PanelNhan sohieuNgay");
+		// The fighter sale: its button on the menu with the time left, each fighter's buy and try, the panel's close.
+		earn.BTN_Sale_Fighter = Btn("SaleFighterButton", mainMenu, () => saleFighter.SetActive(true), false).gameObject;
+		earn.TimeLeftSale = Label("SaleTimeLeft", earn.BTN_Sale_Fighter);
+		for (int i = 0; i < 6; i++)
+		{
+			int f = i < 4 ? i + 3 : i - 1;
+			if (i < 4)
+			{
+				Btn("SaleBuy" + i, earn.ImageFighterSale[i], () => cc.PurchaseItem(CC_Interface.idMayBayDau + f));
+				Btn("SaleTry" + i, earn.ImageFighterSale[i], () => skin.TestFighterSaleNoSkin(f));
+			}
+			else
+				Btn("SaleTry" + i, earn.ImageFighterSale[i], () => skin.TestFighterHasSkin(f));
+		}
+		Btn("SaleCloseButton", saleFighter, earn.CloseSale);
+		earn.removedAds1 = Btn("RemoveAdsButton", coinShop, () => cc.PurchaseItem(2)).gameObject;
+		earn.removeAds2 = Btn("RemoveAds7DaysButton", coinShop, () => cc.PurchaseItem(3)).gameObject;
+		earn.Removeadd = Label("RemoveAdsTimeLeft", earn.removeAds2);
 		Under(wheel, earn, "LucKyWheelFreeTextTime LuckyWheelVideoTextTime LuckyWheelFreeBtn LuckyWheelVideoBtn CoinToUseLuckyWheel1");
+		earn.LuckyWheelFreeBtn.onClick.AddListener(earn.FreeLucKyWheel);
+		earn.LuckyWheelVideoBtn.onClick.AddListener(earn.VideoLucKyWheel);
+		Btn("LuckyWheelGoldBtn", wheel, earn.UseLuckyWheel);
+		Btn("SpinButton", wheel, spin.StartRound);
 		Under(saleFighter, earn, "TimeLeftSale2");
 		Blank(earn, coinShop);
+		// The coin shop's rewarded buttons: a video, then the reward shown and the cooldown.
+		Button[] rewarded = { earn.FreeBtnShop, earn.FreeBtnFree, earn.GemFree, earn.GemCoin };
+		for (int i = 0; i < 4; i++)
+		{
+			int n = i;
+			rewarded[i].onClick.AddListener(() => cc.GetComponent<CC_Ad>().XemVideoNhanThuong(n));
+		}
 
 		// ControlSkin: a carousel of five cards for each fighter's two skins.
 		skin.UI = ui;
@@ -402,13 +507,16 @@ public static partial class Scene
 				Add<Image>(At(card, "0"));
 				At(card, "0/0");
 			}
-			s.hienThiUseSkin = Btn("UseSkin", page).gameObject;
+			page.SetActive(false);
+			s.MacSkinObject = Obj("UseSkinRow", page);
+			s.hienThiUseSkin = Btn("UseSkin", s.MacSkinObject).gameObject;
 			Add<Text>(At(s.hienThiUseSkin, "0"));
 			s.tungSkin.Add(new TungSkin { nameSkin = "Fighter " + (i + 1), mota = "The standard look.", skinPlayerPreft = "damua" + i, tenManhSkin = "" });
 			s.tungSkin.Add(new TungSkin { nameSkin = "Fighter " + (i + 1) + " Gold", mota = "Stronger bullets.", skinPlayerPreft = "type" + i, tenManhSkin = "ManhType" + i, somanhcanthiet = SkinPieces[i] });
 			Fill(s, page);
 			skin.myskin[i] = s;
 		}
+		skin.thongBaoChuaDuManh = Panel("NotEnoughPiecesPopup", skinsPanel);
 		Blank(skin, skinsPanel);
 
 		// The rest of the controllers.
@@ -420,12 +528,30 @@ public static partial class Scene
 		give.DameGivePresentToIntroduce = new float[] { 1, 1, 1, 1, 1, 1, 1 };
 		cc.X2Btn = Obj("X2Button", victory);
 		cc.SaleX2 = Obj("SaleX2Button", victory, false);
-		xml.tongsolv = 60;
+		// The double-coin buttons of the result screens: a rewarded video, or buy it for ever (at the sale price while on sale).
+		gc.X2ByVideoBtn = Btn("X2VideoButton", inGame, cc.GetComponent<CC_Ad>().XemVideoX2, false).gameObject;
+		gc.X2foreverNoSaleBtn = Btn("X2ForeverButton", inGame, () => cc.PurchaseItem(0), false).gameObject;
+		gc.X2ForeverSaleBtn = Btn("X2ForeverSaleButton", inGame, () => cc.PurchaseItem(1), false).gameObject;
+		Label("X2VideoLabel", gc.X2ByVideoBtn, "x2 coins: watch a video");
+		Label("X2ForeverLabel", gc.X2foreverNoSaleBtn, "x2 coins for ever");
+		Label("X2ForeverSaleLabel", gc.X2ForeverSaleBtn, "x2 coins for ever: sale");
+		// The rate panel: rate now (the store page), or later.
+		Btn("RateButton", ratePanel, () => { gc.DaRate(); fb.Rate(); ratePanel.SetActive(false); });
+		Btn("RateLaterButton", ratePanel, () => ratePanel.SetActive(false));
+		// Level 301 (shown as level 0) is entry 300 of the table, laid out as level 1; entries 60..299 are left empty.
+		xml.tongsolv = 301;
 		xml.infomationlevel = Campaign();
-		xml.countWaveEachLV = new int[60];
+		Array.Resize(ref xml.infomationlevel, 301);
+		for (int i = 60; i < 301; i++)
+			xml.infomationlevel[i] = i == 300 ? Campaign()[0] : new ImportXML.InfoLevel { basic = new ImportXML.InfoLevel.Basic[0], meteorite = new ImportXML.InfoLevel.Meteorite[0], Boss = new ImportXML.InfoLevel.BOSS[0] };
+		xml.countWaveEachLV = new int[301];
+		xml.soluongbasic = new int[301];
+		xml.soluongmeterite = new int[301];
+		xml.soluongBoss = new int[301];
 		foreach (Component reader in new Component[] { xml, xmlParent, xmlTest })
 			LevelParts(reader);
 		xmlParent.ENDLESS = new InfoLevel[11];
+		xmlParent.countWaveEachLV = new int[100];    // test levels 101..200
 		xmlTest.InfoOfEndless = xmlParent;
 		Blank(xml);
 		Blank(xmlParent);
@@ -462,7 +588,7 @@ public static partial class Scene
 			eq.num_quest = q;
 			eq.nameOfQuest = new[] { Quests[2 * q], Quests[2 * q + 1] };
 			eq.mau = q == 0 ? new[] { 100, 500, 2000, 10000 } : q == 3 ? new[] { 20, 100, 500, 2000 } : new[] { 1, 5, 10, 20 };
-			eq.tien = new[] { 200, 500, 1000, 3000 };
+			eq.tien = q >= 6 ? new[] { 5, 10, 20, 50 } : new[] { 200, 500, 1000, 3000 };
 			eq.IsGem = q >= 6;
 			Blank(eq, g);
 			claim[q] = get;
@@ -470,6 +596,8 @@ public static partial class Scene
 		CheckChamDo dots = Obj("RedDots", mainMenu).AddComponent<CheckChamDo>();
 		dots.CumNut1 = claim;
 		dots.CumNut2 = new[] { ui.BT1.transform.GetChild(2).gameObject, ui.BT2.transform.GetChild(2).gameObject, ui.BT3.transform.GetChild(2).GetChild(0).gameObject };
+		dots.chamdo1 = Label("QuestDot", mainMenu, "!").gameObject;
+		dots.chamdo2 = Label("DailyTaskDot", mainMenu, "!").gameObject;
 		Blank(dots, mainMenu);
 
 		// The lucky boxes on the main menu (their counts refresh when it shows): a normal one for 10 gems, an epic one for
@@ -480,6 +608,9 @@ public static partial class Scene
 		show.event1 = "open";
 		show.mySkinName = new[] { "normal", "epic", "normal", "normal", "normal" };
 		show.time = 0.5f;
+		show.cumAnh = Obj("BoxRewards", boxPanel, false);
+		for (int i = 0; i < 3; i++)
+			show.text[i] = Label("BoxReward" + i, show.cumAnh);
 		Blank(show, boxPanel);
 		for (int b = 0; b < 2; b++)
 		{
@@ -488,10 +619,15 @@ public static partial class Scene
 			box.box = show;
 			box.Show = show.gameObject;
 			box.UI = ui;
+			box.buymore2 = gc.buymore2;
 			box.anhKhungGoc = new Sprite[3];
 			Blank(box, mainMenu);
 			box.Alltext = null;
+			string kind = b == 0 ? "Normal" : "Epic";
+			Btn(kind + "BoxByGems", boxPanel, box.OpenLuckyNormalBox);
+			Btn(kind + "BoxFree", boxPanel, box.KiemTraSLBox);
 		}
+		Btn("BoxTap", show.gameObject, show.Mohop);
 
 		// The main menu's own scripts.
 		MainMenu menu = mainMenu.AddComponent<MainMenu>();
@@ -524,15 +660,16 @@ public static partial class Scene
 		wheelOfShips.coinShop = coinShop;
 		coinShop.AddComponent<Setlaicoin>();
 		Blank(wheelOfShips, hangar);
-		FirstPlay first = Obj("PlayButton", menuChuan).AddComponent<FirstPlay>();
+		Button play = Btn("PlayButton", menuChuan);
+		FirstPlay first = play.gameObject.AddComponent<FirstPlay>();
+		play.onClick.AddListener(first.AutoSelect);
 		first.control = gc;
 		first.CAMPAIGN = campaign;
 		first.menuLevel = mainMenu;
 		Blank(first, mainMenu);
 		skin.firstPlay = first;
-		Blank(Obj("EndlessButton", mainMenu).AddComponent<FirstPlayEndLess>(), mainMenu);
 		// The menu's buttons that open a screen over the main menu, and each screen's way back.
-		Opener("DailyTaskButton", mainMenu, dailyTask, null);
+		Opener("DailyTaskButton", mainMenu, dailyTask, null).onClick.AddListener(ui.Quest);
 		Opener("DailyTaskBack", dailyTask, null, dailyTask);
 		foreach (GameObject screen in new[] { campaign, bossMenu, hangar, wheel, boxPanel, coinShop, questPanel, leaderboard, pack30 })
 		{
@@ -544,16 +681,28 @@ public static partial class Scene
 		Button endless = Btn("EndlessButton", mainMenu);
 		endless.onClick.AddListener(xmlParent.XepRanDom);
 		endless.onClick.AddListener(() => gc.luachontenman(201));
+		FirstPlayEndLess firstEndless = endless.gameObject.AddComponent<FirstPlayEndLess>();
+		endless.onClick.AddListener(firstEndless.AutoSelectEndless);
+		Blank(firstEndless, mainMenu);
 		Obj("VideoButton", coinShop, true, null, typeof(Image), typeof(Button), typeof(CheckShowBtnVideoAds));
 	}
 
+	// A settings icon: a button with its caption.
+	static GameObject Setting(string name, GameObject panel, string caption, UnityEngine.Events.UnityAction onClick)
+	{
+		Button b = Btn(name, panel, onClick);
+		Add<Text>(At(b.gameObject, "0")).text = caption;
+		return b.gameObject;
+	}
+
 	// A button that opens one screen and closes another (the game's own AddOpenOrCloseToButton).
-	static void Opener(string name, GameObject parent, GameObject open, GameObject close)
+	static Button Opener(string name, GameObject parent, GameObject open, GameObject close)
 	{
 		AddOpenOrCloseToButton b = Btn(name, parent).gameObject.AddComponent<AddOpenOrCloseToButton>();
 		b.open = open == null ? new GameObject[0] : new[] { open };
 		b.close = close == null ? new GameObject[0] : new[] { close };
 		Blank(b);
+		return b.GetComponent<Button>();
 	}
 
 	// Above and below the screen, past where formations and dives go: what touches it is recycled.
@@ -564,13 +713,22 @@ public static partial class Scene
 		g.AddComponent<BoxCollider2D>().size = new Vector2(w, h);
 	}
 
-	// Node n of the campaign map: a button, its open look (child 0 with its glow, child 1) and its locked look (child 1).
+	// Node n of the campaign map: a button, its open look (child 0: its number, its glow) and its locked look (child 1).
+	// Only the first node starts open.
 	static GameObject Level(GameObject map, int n)
 	{
 		GameObject g = Obj("Level" + n, map, true, null, typeof(Image), typeof(Button), typeof(controler_spin_levelmap));
 		g.transform.localPosition = new Vector3(0f, 340f * (n - 1), 0f);
-		At(g, "0/1").SetActive(false);
+		Add<Text>(At(g, "0/0")).text = n.ToString();
+		Text glow = Add<Text>(At(g, "0/1"));
+		glow.text = "next";
+		glow.gameObject.SetActive(false);
 		At(g, "1");
+		if (n > 1)
+		{
+			At(g, "0").SetActive(false);
+			g.GetComponent<Button>().enabled = false;
+		}
 		return g;
 	}
 
@@ -631,7 +789,7 @@ public static partial class Scene
 			size.top = Obj("Top", l).transform;
 			size.top.localPosition = new Vector3(0f, 10f, 0f);
 		}
-		g.g4.namePlayerPreftMoi = "type4";
+		g.g4.namePlayerPreftMoi = "mactype4";
 		g.g5 = host.AddComponent<Shoot_Player6>();
 		g.g5.dan1 = g.g5.dan2 = bullets[5];
 		g.g5.chuadan = shots;

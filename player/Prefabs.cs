@@ -79,7 +79,8 @@ public static partial class Scene
 		Shot<UbhHomingShot>(skin, "1/0", 0f);
 		Shot<UbhNwayShot>(skin, "2/0", 2f);
 		for (int i = 0; i < 3; i++)
-			Shot<UbhNwayShot>(skin, "3/" + i, 0f);
+			// A ring of up to 20 spikes goes off in one line, before the dead chicken is recycled.
+			((UbhNwayShot)Shot<UbhNwayShot>(skin, "3/" + i, 0f)._ShotList[0]._ShotObj)._WayNum = 20;
 		for (int i = 1; i < 4; i++)
 			At(skin, i.ToString()).SetActive(false);
 		Done_DestroyByContact d = g.AddComponent<Done_DestroyByContact>();
@@ -111,7 +112,7 @@ public static partial class Scene
 		s.isSetDame = true;
 		s.heSoDameSkin = 1.2f;
 		s.loaimaybay = plane;
-		s.namePlayerPreftMoi = "type" + plane;
+		s.namePlayerPreftMoi = "mactype" + plane;
 		return g;
 	}
 
@@ -190,7 +191,11 @@ public static partial class Scene
 			bullets[i] = PlayerBullet("Bullet" + i, i);
 		ring = Prefab("Ring", null, typeof(MoveInLine));
 		ring.AddComponent<DestroyAfterTime>().OldTimeToLive = 6f;
-		At(ring, "0").AddComponent<Setposition>().bulet = PlayerBullet("RingBullet", 3);
+		// The ring's bullets sit 30 local units out on a child scaled 0.01, as wide as the other bullets.
+		GameObject ringBullets = At(ring, "0");
+		ringBullets.transform.localScale = Vector3.one * 0.01f;
+		ringBullets.AddComponent<Setposition>().bulet = PlayerBullet("RingBullet", 3);
+		ringBullets.GetComponent<Setposition>().bulet.GetComponent<CircleCollider2D>().radius = 15f;
 		missile = Body(Prefab("Missile", null, typeof(SpriteRenderer)), 0.15f);
 		missile.AddComponent<damecuadan>().Sothutudan = 6;
 		missile.AddComponent<FindAndKillEnemy>().gocbay = 90;
@@ -251,7 +256,8 @@ public static partial class Scene
 		At(g, "1", typeof(Image)).AddComponent<Controler_heart_image>().this_heart = d;
 		for (int i = 0; i < 3; i++)
 			Shot<UbhNwayShot>(g, "2/" + i, 1.5f)._Loop = true;
-		for (int i = 0; i < 3; i++)
+		// BossLv44 starts its first controller without turning it on: that one stays on.
+		for (int i = bossShots[n] == typeof(BossLv44) ? 1 : 0; i < 3; i++)
 			At(g, "2/" + i).SetActive(false);
 		Component shooter = g.AddComponent(bossShots[n]);
 		switch (shooter)

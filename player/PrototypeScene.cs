@@ -1,5 +1,5 @@
 // The stand-in for the Unity player's scene: the prototype shooter's small scene. A spawner drops red, blue and boss
-// enemies from the top; a column of the ship's bullets flies up into them; GamePlayController counts hits, score and drops.
+// enemies from the top; ten columns of the ship's bullets (one every 0.25 s for 15 s) fly up into them; GamePlayController counts hits, score and drops.
 using UnityEngine;
 
 public static partial class Scene
@@ -30,10 +30,10 @@ public static partial class Scene
 		typeof(SpanwerEnemy).GetField("_enemies", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(spawner, enemies);
 		Obj("Ship", null, true, "Player", typeof(SpriteRenderer)).transform.position = new Vector3(0f, -4f, 0f);
 		GameObject shots = Obj("Shots");
-		for (int i = 0; i < 40; i++)
+		for (int i = 0; i < 600; i++)
 		{
-			GameObject b = Body(Obj("Bullet" + i, shots, true, null, typeof(SpriteRenderer)), 0.1f);
-			b.transform.position = new Vector3(0f, -4f - 0.6f * i, 0f);
+			GameObject b = Body(Obj("Bullet", shots, true, null, typeof(SpriteRenderer)), 0.1f);
+			b.transform.position = new Vector3(-2.25f + 0.5f * (i % 10), -4f - 2f * (i / 10), 0f);
 			PlayerBulletController c = b.AddComponent<PlayerBulletController>();
 			c.speed = 8f;
 			c.hieuungvacham1 = hit1;

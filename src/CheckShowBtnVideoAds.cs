@@ -7,6 +7,7 @@ public class CheckShowBtnVideoAds : MonoBehaviour
 
 	void OnEnable()
 	{
+		CheckVid();
 	}
 
     void CheckVid()

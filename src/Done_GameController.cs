@@ -1419,6 +1419,8 @@ public class Done_GameController : MonoBehaviour {
 	}
 	void SinhWaveTest(ImportXMLParent thongtinwave)
 	{
+		// Endless (XepRanDom) renumbers the same wave entries, so their IDs are set back first.
+		thongtinwave.ImPortXML();
 		Lv = (GameObject)Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
 		for (int i = 0; i < thongtinwave.countWaveEachLV[mandangchon]; i++)
 		{
@@ -2533,9 +2535,6 @@ public class Done_GameController : MonoBehaviour {
 					UpdateGold();
 					Updatequa();
 					StartCoroutine(Wait_for_victory());
-					CC_Interface.Current.panel = "rank";
-					CC_Interface.Current.SubmitScore();
-					Debug.Log("DaSubmitScoreVictory");
 				}
 			}
 			else
@@ -2803,6 +2802,9 @@ public class Done_GameController : MonoBehaviour {
 			tongdiem = tongdiem + PlayerPrefs.GetInt("highscore" + s);
 		}
 		PlayerPrefs.SetInt("totalscore", tongdiem);
+		CC_Interface.Current.panel = "rank";
+		CC_Interface.Current.SubmitScore();
+		Debug.Log("DaSubmitScoreVictory");
 		high_score.text = "" + PlayerPrefs.GetInt("highscore" + mandangchon).ToString("#,##0");
 
 		yield return new WaitForSeconds(0.3f);
@@ -3875,7 +3877,6 @@ public class Done_GameController : MonoBehaviour {
 				}
 				Dark_ground_ingame.gameObject.SetActive(false);
 				is_check_time = true;
-				StartCoroutine(Time_On_Level());
 				PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") - (int)money);
 				UpdateGold();
 				coin_total.gameObject.SetActive(false);
@@ -3889,6 +3890,7 @@ public class Done_GameController : MonoBehaviour {
 				}
 				congmang(2);
 				hoisinh();
+				StartCoroutine(Time_On_Level());
                 PopUpSauKhiChet.SetActive(false);
                 four_btn_on_Defeat_Boss[0].gameObject.SetActive(false);
                 Game_state = true;
@@ -3918,7 +3920,6 @@ public class Done_GameController : MonoBehaviour {
 				}
 				Dark_ground_ingame.gameObject.SetActive(false);
 				is_check_time = true;
-				StartCoroutine(Time_On_Level());
 				PlayerPrefs.SetInt("gem", PlayerPrefs.GetInt("gem") - (int)(SetGem()));
 				solandunghoisinh++;
 				UpdateGold();
@@ -3934,6 +3935,7 @@ public class Done_GameController : MonoBehaviour {
                 PopUpSauKhiChet.SetActive(false);
                 congmang(2);
 				hoisinh();
+				StartCoroutine(Time_On_Level());
 			}
 			else
 			{

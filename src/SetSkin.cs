@@ -119,8 +119,8 @@ public class SetSkin : MonoBehaviour {
 		if (move!=null) {
 			if (PlayerPrefs.HasKey (namePlayerPreftMoi) || ControlSkin.controlSkin.sohieuskinTamthoi [loaimaybay] == 1) {
 
-				// Multiplies the current value, so each re-enable compounds it, e.g. 10 with
-				// factor 1.5 gives 15, then 22.5.
+				// Multiplies the value damecuadan read on this enable, e.g. 10 with factor 1.5
+				// gives 15.
 				move.damemage = move.damemage * heSoDameSkin;
 			} else {
 			}

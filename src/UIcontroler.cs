@@ -1245,6 +1245,7 @@ public class UIcontroler : MonoBehaviour
     /// </summary>
     public void notification()
     {
+        Step1 = Step2 = false;
         for (int i = 0; i < 7; i++)
         {
             if (isEnoughtLimitLV[i] == true)
@@ -2203,7 +2204,7 @@ public class UIcontroler : MonoBehaviour
 
     public void Hack_ResetMainQuest()
     {
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < 9; i++)
         {
             PlayerPrefs.SetInt("Q" + i, 0);
             PlayerPrefs.SetInt("LVQ" + i, 0);

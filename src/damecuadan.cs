@@ -8,9 +8,6 @@ public class damecuadan : MonoBehaviour {
     public void Awake()
     {
         thistrai = this.gameObject.GetComponent<TrailRenderer>();
-        // Damage is read once on Awake from the saved power for this bullet type; later upgrades
-        // need a new instance.
-        damemage = PlayerPrefs.GetInt("power"+Sothutudan.ToString());
     }
     private void OnTriggerEnter2D(Collider2D coll)
     {
@@ -22,6 +19,9 @@ public class damecuadan : MonoBehaviour {
     void OnEnable()
     {
         isDestroy = false;
+        // Damage is read again on every enable from the saved power for this bullet type, so the
+        // multipliers that shooters and skins apply after a spawn count once on a pooled bullet.
+        damemage = PlayerPrefs.GetInt("power"+Sothutudan.ToString());
     }
     public void _Destroy()
     {

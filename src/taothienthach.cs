@@ -272,6 +272,5 @@ public class taothienthach : MonoBehaviour {
 		} else if(Done_GameController.Current.mandangchon<100) {
 			Done_GameController.Current.hienthiVictory ();
 		}
-		this.transform.parent.parent.gameObject.transform.GetChild (sothutu+1).transform.gameObject.SetActive (true);
 	}
 }

@@ -262,7 +262,6 @@ public class watchtoEarnCoins : MonoBehaviour {
 	/// </summary>
 	public void CloseSale(){
 		BTN_Sale_Fighter.SetActive(false);	
-		SaleFighterPanel.SetActive(false);
 		if (PlayerPrefs.GetInt("countDaySetSaleFighter")==0){
 			ShowTypeOfFighter(0);
 		}
@@ -272,6 +271,7 @@ public class watchtoEarnCoins : MonoBehaviour {
 		else{
 			timeLeftSaleFighter = UnbiasedTime.Instance.Now();
 		}
+		SaleFighterPanel.SetActive(false);
 	}
 	/// <summary>
 	/// Day handling for the fighter sale. The first qualifying call starts cycle 0. Each new date
@@ -807,6 +807,7 @@ public class watchtoEarnCoins : MonoBehaviour {
 			Done_GameController.Current.UpdateGold();
 			PanelMua.SetActive(false);
 			PanelNhan.SetActive(true);
+			CapNhat();
 		}
 	}
 	/// <summary>
@@ -871,11 +872,11 @@ public class watchtoEarnCoins : MonoBehaviour {
 		}
 	} 
 	/// <summary>
-	/// 604800 s is 7 days. Time is added to the stored end, not to now, so buying twice while
-	/// active gives 14 days in total.
+	/// 604800 s is 7 days. Time is added to the stored end while it is ahead, so buying twice while
+	/// active gives 14 days in total; once it has passed, to now.
 	/// </summary>
 	public void BuyRemoveAdd7day(){
-		removeAdd7day=removeAdd7day.AddSeconds(604800);
+		removeAdd7day=(removeAdd7day>UnbiasedTime.Instance.Now()?removeAdd7day:UnbiasedTime.Instance.Now()).AddSeconds(604800);
 		WriteTimestamp("RemoveAdd7day",removeAdd7day);
 	}
 	/// <summary>

@@ -1,6 +1,8 @@
-// Stand-in for the Unity log viewer asset (Reporter): keeps the lines logged through Debug.Log; no GUI.
+// Stand-in for the Unity log viewer asset (Reporter): keeps the lines logged through Debug.Log; its GUI pass writes the
+// last lines into a Text on its object, if it has one.
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 public class Reporter : MonoBehaviour
 {
@@ -27,5 +29,8 @@ public class Reporter : MonoBehaviour
 	public void OnGUIDraw()
 	{
 		LinesDrawn = Lines.Count;
+		Text screen = GetComponent<Text>();
+		if (screen != null)
+			screen.text = string.Join("\n", Lines.GetRange(System.Math.Max(0, Lines.Count - 3), System.Math.Min(3, Lines.Count)));
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine (UnityEngine): EngineHost, the player loop the console player drives — scene loading,
-// frame steps (Start, FixedUpdate, 2D physics, Update, Invoke, coroutines, LateUpdate, destruction) and the registry of live objects.
+// frame steps (Start, FixedUpdate, 2D physics, Update, Invoke, coroutines, LateUpdate, OnGUI, destruction) and the registry of live objects.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,6 +102,7 @@ namespace UnityEngine
 			RunInvokes();
 			RunRoutines(false);
 			CallAll(s => s.LateUpdate);
+			CallAll(s => s.OnGUI);
 			RunRoutines(true);
 			RunDestroyQueue();
 			routines.RemoveAll(c => c.done);

@@ -71,7 +71,7 @@ namespace UnityEngine
 		static readonly Dictionary<Type, ScriptInfo> cache = new Dictionary<Type, ScriptInfo>();
 		readonly Type type;
 		readonly Dictionary<string, Message> byName = new Dictionary<string, Message>();
-		public readonly Message Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnTriggerEnter2D, OnTriggerExit2D;
+		public readonly Message Awake, OnEnable, Start, Update, LateUpdate, FixedUpdate, OnDisable, OnDestroy, OnTriggerEnter2D, OnTriggerExit2D, OnGUI;
 
 		ScriptInfo(Type t)
 		{
@@ -79,7 +79,7 @@ namespace UnityEngine
 			Awake = Get("Awake"); OnEnable = Get("OnEnable"); Start = Get("Start");
 			Update = Get("Update"); LateUpdate = Get("LateUpdate"); FixedUpdate = Get("FixedUpdate");
 			OnDisable = Get("OnDisable"); OnDestroy = Get("OnDestroy");
-			OnTriggerEnter2D = Get("OnTriggerEnter2D"); OnTriggerExit2D = Get("OnTriggerExit2D");
+			OnTriggerEnter2D = Get("OnTriggerEnter2D"); OnTriggerExit2D = Get("OnTriggerExit2D"); OnGUI = Get("OnGUI");
 		}
 
 		public static ScriptInfo For(Type t)
