@@ -18,7 +18,7 @@ public static partial class Scene
 
 	// Waves in campaign level n (1..60): 3 + n/10, the last a boss on every fourth level; a meteor shower as the second wave
 	// of every third level. Normal waves cycle through the formations 1..38; from level 5 they also take turns at dropping
-	// eggs, homing and n-way fire, some chase the player once in place, and odd levels open with spiked chickens.
+	// eggs, homing and n-way fire, some chase the player once in place, and every fourth level opens with spiked chickens.
 	static ImportXML.InfoLevel[] Campaign()
 	{
 		var levels = new ImportXML.InfoLevel[60];
@@ -44,7 +44,7 @@ public static partial class Scene
 					{
 						ID = w, health = 10 + 5 * n, score = 100 + 10 * n, scale = 0.8f, xacSuatRaQua = 10f, TypeOfWave = ((n - 1) * 3 + w) % 38 + 1,
 						mypresent = Drops(), TIME = 0f, istrung = n % 2 == 0 && w == 0, healthOfEgg = 10 + 5 * n, soluonggai = 12,
-						isnhim = n >= 5 && n % 2 == 1 && w == 0,
+						isnhim = n >= 5 && n % 4 == 1 && w == 0,
 						findAndKill = new ImportXML.InfoLevel.FindAndKill { timespace = 2f, waitForFly = 2f, timeBegin = 10f,
 							isdanduoi = n >= 5 ? (n + w) % 3 : 0, isfindPlayer = n >= 5 && (n + w) % 4 == 1, typeOfFindPlayer = n / 4 % 4 },
 						veloboom = Bombs(),
