@@ -178,7 +178,7 @@ public static partial class Scene
 		rock = Body(Prefab("Rock", null, typeof(SpriteRenderer)), 0.5f);
 		rock.AddComponent<MoveInLine>().isRock = true;
 		rock.AddComponent<rotation>();
-		At(rock, "0");
+		At(rock, "0/0");
 		Done_DestroyByContact rd = rock.AddComponent<Done_DestroyByContact>();
 		rd.isEnemy = false;
 		rd.phatno = explosion;
