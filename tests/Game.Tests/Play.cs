@@ -6,6 +6,7 @@ public static class Play
 {
 	public static void Fresh(bool prototype = false)
 	{
+		Random.InitState(1);
 		PlayerPrefs.FilePath = null;
 		Facebook.Unity.FB.Reset();
 		GameSparks.Core.GameSparksServer.Reset();
