@@ -141,6 +141,8 @@ public static class Commands
 			return "error: no button named " + name;
 		if (!b.enabled || !b.interactable)
 			return "error: button " + name + " is off";
+		if (!b.gameObject.activeInHierarchy)
+			return "error: button " + name + " is not on screen";
 		b.onClick.Invoke();
 		return "";
 	}

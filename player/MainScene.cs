@@ -371,7 +371,12 @@ public static partial class Scene
 		Kids(ui.power_image, 20, "PowerSlot", "0");
 		Under(hangar, ui, "streng buy_plane JalnolioUng");
 		Under(ui.streng, ui, "limitLv power price_limitLv price_power maxbtn_lv maxbtn_pow upgrade_lv upgrade_pow ImageLimitLv ImagePower");
+		// The upgrade buttons, hidden at the max (where MAX shows instead).
+		Add<Button>(ui.upgrade_lv).onClick.AddListener(ui.Upgrade_limitlv);
+		Add<Button>(ui.upgrade_pow).onClick.AddListener(ui.Upgrade_power);
 		Under(ui.buy_plane, ui, "priceGoldPlane priceUSDPlane BieuTuongMua");
+		Btn("BuyGoldButton", ui.buy_plane, ui.BuyByGold);
+		Btn("BuyUSDButton", ui.buy_plane, ui.BuyByUSD);
 		ui.TutorialStep = new GameObject[2];
 		ui.AllDay = Obj("Days", dailyGift);
 		for (int i = 0; i < 28; i++)

@@ -278,7 +278,7 @@ public class HangarTests : IDisposable
 		Assert.Contains("DailyTaskDot", Play.Do("wait 0.1", "show"));
 		string shown = Play.Do("press Done_GameController.luachontenman 1", "press Done_GameController.Khoidong", "wait 2");
 		Play.Find<Done_GameController>().hienthiVictory();
-		shown = Play.Do("wait 3", "click DailyTaskButton", "show");
+		shown = Play.Do("wait 3", "click HomeButton", "click DailyTaskButton", "show");
 		Assert.Contains("Task1: 100%", shown);
 		int gold = Play.Pref("gold");
 		Play.Do("press UIcontroler.ComQ1", "press UIcontroler.ComQ2", "press UIcontroler.ComQ3");

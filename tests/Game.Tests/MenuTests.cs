@@ -43,7 +43,7 @@ public class MenuTests
 		shown = Play.Do("click PlayButton", "wait 2", "show");
 		Assert.Contains("CampaignMap", shown);
 		Assert.DoesNotContain("InGame", shown);
-		Play.Do("click EndlessButton");
+		Play.Do("click CampaignBack", "click EndlessButton");
 		Assert.Equal(1, Play.Pref("FirstClick"));
 	}
 

@@ -118,14 +118,14 @@ public class ModeTests
 		Assert.True(gc.newListGroup[1].BTN.activeSelf);
 		Assert.False(gc.newListGroup[2].BTN.activeSelf);
 		int boxes = Play.Pref("CountNormalBox");
-		Play.Do("click WaveBox1Button");
+		Play.Do("click EndlessHomeButton", "wait 0.5", "click WaveBox1Button");
 		Assert.Equal(boxes + 1, Play.Pref("CountNormalBox"));
 		Assert.Equal(1, Play.Pref("EarnLuckyBoxEndLess1"));
 		Assert.False(gc.newListGroup[1].BTN.activeSelf);
 		Assert.True(gc.newListGroup[1].V.activeSelf);
 		Assert.True(gc.newListGroup[0].BTN.activeSelf);
 		// A lower wave later changes neither the best nor the boxes.
-		Play.Do("click EndlessReplayButton", "wait 1");
+		Play.Do("click EndlessButton", "press Done_GameController.Khoidong", "wait 1");
 		gc.sohieuROUND = 4;
 		Play.Do("press Done_GameController._PlayerDied", "wait 2");
 		Assert.Equal(21, Play.Pref("highscore200"));

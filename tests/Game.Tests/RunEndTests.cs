@@ -187,7 +187,7 @@ public class RunEndTests
 		Play.Do("wait 22");
 		Assert.Equal(1.6f, GivePresentToIntroduce.Current.DameGivePresentToIntroduce[3]);
 		Assert.Equal(3, Gc.loaibaybay);
-		Play.Do("click HomeButton");
+		Play.Do("click PauseButton", "click PauseHomeButton");
 		Start(4);
 		Gc.mang = 1000;
 		Play.Do("wait 3", "press Done_GameController.HackDestroy", "press Done_GameController.HackDestroy", "wait 3", "press Done_GameController.HackDestroy", "press Done_GameController.HackDestroy", "wait 3");

@@ -135,7 +135,7 @@ public class ServiceTests
 			for (int i = 0; i < 30; i++)
 				PlayerPrefs.SetString("NAMEOFDAY" + i, Stamp(DateTime.Now.AddDays(lastDay - 29 + i)));
 			int gem = Play.Pref("gem");
-			Assert.Equal("", Play.Do("click ClaimButton").Trim());
+			Assert.Equal("", Play.Do("click Pack30DaysButton", "click ClaimButton").Trim());
 			Assert.Equal(lastDay == 0 ? gem + 25 : gem, Play.Pref("gem"));
 			Assert.Equal(lastDay == 0, PlayerPrefs.HasKey("DaMuaGoi30ngay"));
 		}
@@ -273,7 +273,7 @@ public class ServiceTests
 		int ads = AdNetwork.InterstitialsShown;
 		Play.Do("press Done_GameController.HomeBtn");
 		Assert.Equal(ads + 1, AdNetwork.InterstitialsShown);
-		Paid(() => Play.Do("click RemoveAdsButton"));
+		Paid(() => Play.Do("click CoinShopButton", "click RemoveAdsButton"));
 		Play.Do("press Done_GameController.HomeBtn");
 		Assert.Equal(ads + 1, AdNetwork.InterstitialsShown);
 		Assert.Contains("Purchase_removeads_forever", CC_Interface.Current.Events);
@@ -309,7 +309,7 @@ public class ServiceTests
 			PlayerPrefs.SetString("RemoveAdd7day", Stamp(DateTime.Now.AddDays(-30)));
 			PlayerPrefs.SetInt("level_name", 2);
 			Scene.Build();
-			Paid(() => Play.Do("click RemoveAds7DaysButton", "wait 0.1"));
+			Paid(() => Play.Do("click CoinShopButton", "click RemoveAds7DaysButton", "wait 0.1"));
 			Assert.True(watchtoEarnCoins.Current.isRemovead);
 			int ads = AdNetwork.InterstitialsShown;
 			Play.Do("press Done_GameController.HomeBtn");
