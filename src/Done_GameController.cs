@@ -690,9 +690,12 @@ public class Done_GameController : MonoBehaviour {
 	}
 	#endregion
 	#region TimeOnLevel_CheckQuest
+	int lanDemGio;
 	IEnumerator Time_On_Level()
 	{
-		while (mang > 0 && Time.timeScale != 0 && is_check_time)
+		// Only the newest start counts: a revive or resume inside the last second leaves one clock.
+		int lan = ++lanDemGio;
+		while (lan == lanDemGio && mang > 0 && Time.timeScale != 0 && is_check_time)
 		{
 			time_level++;
 			time_text.text = time_level.ToString();

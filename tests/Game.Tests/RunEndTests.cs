@@ -30,6 +30,11 @@ public class RunEndTests
 		Play.Do("release");
 	}
 
+	static int Seconds(string shown)
+	{
+		return int.Parse(shown.Split('\n').First(l => l.StartsWith("time_text:")).Substring(10).Trim());
+	}
+
 	static void Start(int level)
 	{
 		Play.Do("press Done_GameController.luachontenman " + level, "press Done_GameController.Khoidong");
@@ -82,7 +87,8 @@ public class RunEndTests
 		string before = Play.Do("wait 0.5", "show");
 		Assert.Equal(1, Gc.mang);
 		Play.Do("wait 5");
-		Assert.NotEqual(before.Split('\n').First(l => l.StartsWith("time_text:")), Play.Do("show").Split('\n').First(l => l.StartsWith("time_text:")));
+		// A revive half a second after the loss leaves one clock: it counts the 5 s once.
+		Assert.InRange(Seconds(Play.Do("show")) - Seconds(before), 4, 6);
 		OnShip("Egg");
 		shown = Play.Do("wait 0.5", "show");
 		Assert.Contains("GoldHoiSinh: 5", shown);
