@@ -67,15 +67,23 @@ public static partial class Scene
 	}
 
 	// A chicken: its skeleton at child 0 with the hit flash (0), the homing shot (1), the n-way shot (2) and the spikes (3).
-	static GameObject Enemy(string name)
+	// An enemy body whose child 0 carries the looping idle skeleton, with its hit effect (0/0) off.
+	static GameObject Skinned(string name, float r)
 	{
-		GameObject g = Body(Prefab(name, "Enemy", typeof(SpriteRenderer)), 0.6f);
+		GameObject g = Body(Prefab(name, "Enemy", typeof(SpriteRenderer)), r);
 		GameObject skin = At(g, "0");
 		SkeletonAnimation sk = skin.AddComponent<SkeletonAnimation>();
 		sk.skeletonDataAsset = chickenData;
 		sk.AnimationName = "idle";
 		sk.loop = true;
 		At(skin, "0").SetActive(false);
+		return g;
+	}
+
+	static GameObject Enemy(string name)
+	{
+		GameObject g = Skinned(name, 0.6f);
+		GameObject skin = g.transform.GetChild(0).gameObject;
 		Shot<UbhHomingShot>(skin, "1/0", 0f);
 		Shot<UbhNwayShot>(skin, "2/0", 2f);
 		for (int i = 0; i < 3; i++)
@@ -235,13 +243,7 @@ public static partial class Scene
 	// Boss i: a big enemy whose life comes from its shooter's stats, with its own fire pattern.
 	static GameObject Boss(int n)
 	{
-		GameObject g = Body(Prefab("Boss" + n, "Enemy", typeof(SpriteRenderer)), 1.5f);
-		GameObject skin = At(g, "0");
-		SkeletonAnimation sk = skin.AddComponent<SkeletonAnimation>();
-		sk.skeletonDataAsset = chickenData;
-		sk.AnimationName = "idle";
-		sk.loop = true;
-		At(skin, "0").SetActive(false);
+		GameObject g = Skinned("Boss" + n, 1.5f);
 		Done_DestroyByContact d = g.AddComponent<Done_DestroyByContact>();
 		d.isPaticalOnEnemy = true;
 		d.phatno = bigExplosion;
