@@ -8,26 +8,6 @@ using Xunit;
 [Collection("scene")]
 public class MenuTests
 {
-	// Runs a launch on a saved-data file holding what set writes, then body; the file is gone afterwards.
-	static void OnSavedData(Action set, Action body)
-	{
-		string file = Path.GetTempFileName();
-		File.Delete(file);
-		try
-		{
-			Play.Fresh();
-			PlayerPrefs.FilePath = file;
-			set();
-			Scene.Build();
-			body();
-		}
-		finally
-		{
-			PlayerPrefs.FilePath = null;
-			File.Delete(file);
-		}
-	}
-
 	static int Line(GameObject[] lines, int i) { return lines[i].GetComponent<duongnoi>().trangthai; }
 
 	[Fact]
@@ -50,7 +30,7 @@ public class MenuTests
 	[Fact]
 	public void MapOpensTheNodesPathsAndBossesUpToTheLevelReached()
 	{
-		OnSavedData(() => PlayerPrefs.SetInt("level_name", 4), () =>
+		Play.OnSavedData(() => PlayerPrefs.SetInt("level_name", 4), () =>
 		{
 			string shown = Play.Do("click CampaignButton", "wait 1", "show");
 			Assert.Contains("Level4: 4\n", shown.Replace("\r", ""));
@@ -71,7 +51,7 @@ public class MenuTests
 	[Fact]
 	public void MusicSoundAndControlChoicesOutlastARestartAndQuitEndsThePlayer()
 	{
-		OnSavedData(() => { }, () =>
+		Play.OnSavedData(() => { }, () =>
 		{
 			Play.Do("click SettingsButton", "click MusicOn", "click SoundOn", "click TouchIcon");
 			Assert.True(Play.Find<UIcontroler>().player.ismove);

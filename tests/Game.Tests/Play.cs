@@ -15,6 +15,26 @@ public static class Play
 		if (prototype) Scene.BuildPrototype(); else Scene.Build();
 	}
 
+	// A fresh install launched on a saved-data file holding what set writes, then body; the file is gone afterwards.
+	public static void OnSavedData(System.Action set, System.Action body)
+	{
+		string file = System.IO.Path.GetTempFileName();
+		System.IO.File.Delete(file);
+		try
+		{
+			Fresh();
+			PlayerPrefs.FilePath = file;
+			set();
+			Scene.Build();
+			body();
+		}
+		finally
+		{
+			PlayerPrefs.FilePath = null;
+			System.IO.File.Delete(file);
+		}
+	}
+
 	// Runs command lines; returns everything they printed.
 	public static string Do(params string[] lines)
 	{

@@ -8,25 +8,21 @@ public class StartTests
 	[Fact]
 	public void BootShowsMainMenuAndWritesDefaultsOnce()
 	{
-		Play.Fresh();
-		string file = System.IO.Path.GetTempFileName();
-		System.IO.File.Delete(file);
-		PlayerPrefs.FilePath = file;
-		Scene.Build();
-		string shown = Play.Do("wait 1", "show");
-		Assert.Contains("MainMenu", shown);
-		Assert.Equal(10, Play.Pref("limitlv0"));
-		Assert.Equal(10, Play.Pref("power6"));
-		Assert.Equal(1, Play.Pref("damua0"));
-		Assert.Equal(1, Play.Pref("CountNormalBox"));
-		int gold = Play.Pref("gold");
-		Assert.True(gold > 0);
-		// A second launch on the same saved data gives no gifts again.
-		PlayerPrefs.SetInt("gold", gold - 1);
-		Scene.Build();
-		Assert.Equal(gold - 1, Play.Pref("gold"));
-		PlayerPrefs.FilePath = null;
-		System.IO.File.Delete(file);
+		Play.OnSavedData(() => { }, () =>
+		{
+			string shown = Play.Do("wait 1", "show");
+			Assert.Contains("MainMenu", shown);
+			Assert.Equal(10, Play.Pref("limitlv0"));
+			Assert.Equal(10, Play.Pref("power6"));
+			Assert.Equal(1, Play.Pref("damua0"));
+			Assert.Equal(1, Play.Pref("CountNormalBox"));
+			int gold = Play.Pref("gold");
+			Assert.True(gold > 0);
+			// A second launch on the same saved data gives no gifts again.
+			PlayerPrefs.SetInt("gold", gold - 1);
+			Scene.Build();
+			Assert.Equal(gold - 1, Play.Pref("gold"));
+		});
 	}
 
 	[Fact]
