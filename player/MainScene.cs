@@ -400,11 +400,13 @@ public static partial class Scene
 			calendar.moingay[i] = new ThongSoMoiNgay { loaianh1 = p[0], soluong1 = p[1], loaianh2 = p[2], soluong2 = p[3] };
 		}
 		Blank(calendar, dailyGift);
-		ui.BT1 = Task(dailyTask, "Task1", 7);
-		ui.BT2 = Task(dailyTask, "Task2", 7);
+		Btn("DailyGiftClaim", dailyGift, ui.Disable_Daily);
+		ui.BT1 = Task(dailyTask, "Task1", 7, ui.ComQ1);
+		ui.BT2 = Task(dailyTask, "Task2", 7, ui.ComQ2);
 		ui.BT3 = Obj("Task3", dailyTask);
 		for (int i = 0; i < 3; i++)
 			At(ui.BT3, i + "/0").SetActive(false);
+		At(ui.BT3, "2/0", typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(ui.ComQ3);
 		At(ui.BT3, "5").SetActive(false);
 		ui.threeGroupCoinShop = Kids(coinShop, 4, "CoinShopGroup");
 		ui.groupBtnCoinShop = Obj("CoinShopTabs", coinShop);
@@ -576,7 +578,7 @@ public static partial class Scene
 		Blank(board, leaderboard);
 
 		// The main quests, each with its claim button; the red dots over the quest and daily task buttons.
-		Controler_MainQuest quests = questPanel.AddComponent<Controler_MainQuest>();
+		Controler_MainQuest quests = mainMenu.AddComponent<Controler_MainQuest>();
 		quests.All = Obj("Quests", questPanel);
 		var claim = new GameObject[9];
 		for (int q = 0; q < 9; q++)
@@ -674,7 +676,9 @@ public static partial class Scene
 		Blank(first, mainMenu);
 		skin.firstPlay = first;
 		// The menu's buttons that open a screen over the main menu, and each screen's way back.
-		Opener("DailyTaskButton", mainMenu, dailyTask, null).onClick.AddListener(ui.Quest);
+		Button dailyTaskButton = Opener("DailyTaskButton", mainMenu, dailyTask, null);
+		dailyTaskButton.onClick.AddListener(ui.Quest);
+		dailyTaskButton.onClick.AddListener(ui.SetQuest);
 		Opener("DailyTaskBack", dailyTask, null, dailyTask);
 		foreach (GameObject screen in new[] { campaign, bossMenu, hangar, wheel, boxPanel, coinShop, questPanel, leaderboard, pack30 })
 		{
@@ -738,12 +742,13 @@ public static partial class Scene
 	}
 
 	// A daily task row: progress bar (0/0), claim button (2), percent (3), claimed marks (4, 6).
-	static GameObject Task(GameObject panel, string name, int kids)
+	static GameObject Task(GameObject panel, string name, int kids, UnityEngine.Events.UnityAction claim)
 	{
 		GameObject g = Obj(name, panel);
 		Add<Image>(At(g, "0/0"));
 		Add<Text>(At(g, "3"));
 		At(g, (kids - 1).ToString());
+		At(g, "2", typeof(Image), typeof(Button)).GetComponent<Button>().onClick.AddListener(claim);
 		At(g, "2").SetActive(false);
 		At(g, "4").SetActive(false);
 		At(g, "6").SetActive(false);

@@ -2020,7 +2020,7 @@ public class UIcontroler : MonoBehaviour
             float temp = PlayerPrefs.GetInt("gold_daily_quest1") * 0.001f;
             BT1.transform.GetChild(0).transform.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = temp;
             BT1.transform.GetChild(2).transform.gameObject.SetActive(false);
-            BT1.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = (temp * 100) + "%";
+            BT1.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = (temp * 100).ToString("G7") + "%";
         }
 
     }
@@ -2039,7 +2039,7 @@ public class UIcontroler : MonoBehaviour
             float temp = PlayerPrefs.GetInt("gold_daily_quest2") * 0.001f;
             BT2.transform.GetChild(0).transform.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = temp;
             BT2.transform.GetChild(2).transform.gameObject.SetActive(false);
-            BT2.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = (temp * 100) + "%";
+            BT2.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = (temp * 100).ToString("G7") + "%";
 
         }
     }

@@ -4,7 +4,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J2 first play, J3 the campaign map, J5 settings, J6 the reset menu item, J48 the developer panel, J49 the prototype.
+// J2 first play, J3 the campaign map, J5 settings, J6 the reset menu item, J48 the developer panel, J49 the prototype,
+// J37 daily task and gift claims, J38 the quest dot.
 [Collection("scene")]
 public class MenuTests
 {
@@ -117,5 +118,39 @@ public class MenuTests
 		Play.Do("wait 15");
 		Assert.True(GamePlayController.instance.playerScore >= 1000);
 		Assert.Contains(EngineHost.AllObjects, g => g.name == "LifeUp(Clone)" || g.name == "BulletUp(Clone)");
+	}
+
+	[Fact]
+	public void DailyTaskAndGiftClaimButtonsPayOnceAndStayClaimedOnReopen()
+	{
+		Play.OnSavedData(() => { PlayerPrefs.SetInt("level_name", 1); PlayerPrefs.SetInt("gold_daily_quest1", 1000); PlayerPrefs.SetInt("gold_daily_quest2", 1000); }, () =>
+		{
+			Assert.Equal("", Play.Do("click DailyGiftClaim", "wait 3").Trim());
+			Assert.Contains("is not on screen", Play.Do("click DailyGiftClaim"));
+			Assert.Equal(2000, Play.Pref("gold"));
+			Play.Do("click DailyTaskButton", "click Task1.2", "click Task2.2", "click Task3.2.0");
+			Assert.Equal(new[] { 5000, 8 }, new[] { "gold", "gem" }.Select(Play.Pref));
+			string shown = Play.Do("click DailyTaskBack", "click DailyTaskButton", "wait 0.1", "click Task1.2", "click Task3.2.0", "show");
+			Assert.Equal(2, shown.Split("is not on screen").Length - 1);
+			Assert.DoesNotContain("DailyTaskDot", shown);
+			Assert.Equal(5000, Play.Pref("gold"));
+		});
+	}
+
+	[Fact]
+	public void QuestDotFollowsTheClaimableQuestsAtBootAndOnComingHome()
+	{
+		Play.Fresh();
+		Assert.DoesNotContain("QuestDot", Play.Do("wait 0.1", "show"));
+		Play.Do("click MainQuestButton", "click MainQuestBack", "press Done_GameController.luachontenman 1", "press Done_GameController.Khoidong", "wait 2",
+			"press Done_GameController.hienthiVictory", "wait 3");
+		Assert.Contains("QuestDot", Play.Do("click HomeButton", "wait 0.1", "show"));
+	}
+
+	[Fact]
+	public void DailyTaskPercentShowsAsTheEngineFormatsAFloat()
+	{
+		Play.OnSavedData(() => PlayerPrefs.SetInt("gold_daily_quest2", 300), () =>
+			Assert.Contains("Task2: 30%", Play.Do("click DailyTaskButton", "show")));
 	}
 }
