@@ -197,7 +197,7 @@ public static partial class Scene
 		Btn("DefeatHomeButton", gameOver, gc.HomeBtn);
 		// The boss fight's results (next goes back to the boss list) and the endless result: replay or home.
 		gc.boss_image = bossMenu;
-		Btn("BossNextButton", victoryBoss, gc.NextLevel_BOSS);
+		Btn("BossNextButton", victoryBoss, () => { gc.NextLevel_BOSS(); ui.tatinGame_BatMenuChuan(); });
 		Btn("BossReplayButton", victoryBoss, () => { victoryBoss.SetActive(false); gc.Replay_this_level_boss(); });
 		Btn("BossHomeButton", victoryBoss, gc.HomeBtn);
 		Btn("BossDefeatReplayButton", gameOverBoss, gc.Before_Replay_this_level);
@@ -334,9 +334,10 @@ public static partial class Scene
 		ui.Binhthuong.diem = new[] { gc.man1.transform, ui.cacmanchoi[0].transform, ui.cacmanchoi[1].transform };
 		ui.Scroll = Obj("Scroll", campaign);
 		ui.star_of_boss = new UIcontroler.Boss[16];
-		ui.bossInCampaign = new GameObject[16];
+		// Test levels 101..200 win as levels 1..100 and reach index 24: 16..24 are blank placeholders.
+		ui.bossInCampaign = new GameObject[25];
 		ui.typeboss_2_type = new GameObject[16];
-		for (int i = 0; i < 16; i++)
+		for (int i = 0; i < 25; i++)
 		{
 			GameObject b = Obj("BossOnMap" + i, campaign, true, null, typeof(Image));
 			At(b, "0/1/4", typeof(SkeletonGraphic));
@@ -345,6 +346,7 @@ public static partial class Scene
 			Add<Text>(At(b, "0/0")).text = "Boss " + (i + 1);
 			At(b, "0").SetActive(false);
 			ui.bossInCampaign[i] = b;
+			if (i >= 16) continue;
 			ui.typeboss_2_type[i] = Obj("BossCard" + i, bossMenu);
 			At(ui.typeboss_2_type[i], "2");
 			At(ui.typeboss_2_type[i], "1").SetActive(false);

@@ -3195,7 +3195,7 @@ public class Done_GameController : MonoBehaviour {
 		listboss[UIcontrol.showing_boss].gameObject.SetActive(false);
 		score = 0;
 		BonusCoin = 0;
-		if (!ControlSkin.controlSkin.ISTEST)
+		if (!ControlSkin.controlSkin.ISTEST || !UIcontrol.Big_Shop.activeSelf)
 		{
 			menu_home.gameObject.SetActive(true);
 		}

@@ -308,4 +308,25 @@ public class HangarTests : IDisposable
 		Assert.Equal(10, Play.Pref("gem"));
 		Assert.DoesNotContain("QuestDot", Play.Do("click MainQuestBack", "wait 0.1", "show"));
 	}
+
+	[Fact]
+	public void SaleTestFlightReturnsToTheMainMenu()
+	{
+		Launch(("level_name", 1));
+		Assert.Contains("SaleFighterPanel", Play.Do("wait 3", "show"));
+		Play.Do("click SaleTry0", "wait 2", "touch 540 200");
+		GameObject inGame = Play.Find<UIcontroler>().InGame;
+		// Aim at the nearest enemy until the flight ends.
+		for (int i = 0; i < 720 && inGame.activeSelf; i++)
+		{
+			GameObject e = EngineHost.AllObjects.FirstOrDefault(g => g.activeInHierarchy && g.tag == "Enemy" && g.GetComponent<Done_DestroyByContact>() != null
+				&& g.transform.position.y < 5 && Mathf.Abs(g.transform.position.x) < 3);
+			if (e != null)
+				Play.Do("move " + (540 + e.transform.position.x * 192) + " 200");
+			Play.Do("wait 0.25");
+		}
+		string shown = Play.Do("release", "wait 1", "show");
+		Assert.Contains("Panels: MenuChuan, MainMenu", shown);
+		Assert.Contains("gold: ", shown);
+	}
 }

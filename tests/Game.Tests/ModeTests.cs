@@ -198,4 +198,29 @@ public class ModeTests
 		Assert.Equal(gem, Play.Pref("gem"));
 		Assert.False(ControlSkin.controlSkin.ISTEST);
 	}
+
+	[Fact]
+	public void TestLevel200WinShowsTheVictory()
+	{
+		Play.Fresh();
+		Play.Do("wait 0.5", "click EndlessButton", "press Done_GameController.luachontenman 200", "press Done_GameController.Khoidong", "wait 3");
+		string shown = Play.Do("press Done_GameController.HackDestroy", "press Done_GameController.HackDestroy", "wait 8", "show");
+		Assert.DoesNotContain("error", shown);
+		Assert.Contains("Panels: MenuChuan, InGame, VictoryPanel", shown);
+	}
+
+	[Fact]
+	public void BossNextLeavesTheRunForTheBossList()
+	{
+		Play.Fresh();
+		string file = System.IO.Path.GetTempFileName();
+		Relaunch(file, ("level_name", 4), ("gold", 10000));
+		Play.Do("click BossButton", "press UIcontroler.Chon_Boss 0", "press UIcontroler.Press_Easy", "wait 2");
+		FightBoss(Play.Find<Done_GameController>());
+		string shown = Play.Do("click BossNextButton", "show");
+		Assert.Contains("Panels: MenuChuan, BossMenu", shown);
+		Assert.DoesNotContain("InGame", shown);
+		PlayerPrefs.FilePath = null;
+		System.IO.File.Delete(file);
+	}
 }
