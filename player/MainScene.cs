@@ -480,7 +480,7 @@ public static partial class Scene
 		earn.Removeadd = Label("RemoveAdsTimeLeft", earn.removeAds2);
 		Under(wheel, earn, "LucKyWheelFreeTextTime LuckyWheelVideoTextTime LuckyWheelFreeBtn LuckyWheelVideoBtn CoinToUseLuckyWheel1");
 		earn.LuckyWheelFreeBtn.onClick.AddListener(earn.FreeLucKyWheel);
-		earn.LuckyWheelVideoBtn.onClick.AddListener(earn.VideoLucKyWheel);
+		earn.LuckyWheelVideoBtn.onClick.AddListener(cc.GetComponent<CC_Ad>().XemVideoVongQuay);
 		Btn("LuckyWheelGoldBtn", wheel, earn.UseLuckyWheel);
 		Btn("SpinButton", wheel, spin.StartRound);
 		Under(saleFighter, earn, "TimeLeftSale2");
@@ -655,6 +655,7 @@ public static partial class Scene
 		pick.another_player = Obj("OtherFighter", hangar, false);
 		MovePaticalOnPath sparks = Obj("Sparks", mainMenu).AddComponent<MovePaticalOnPath>();
 		sparks.parent = Obj("SparkTrails", mainMenu);
+		sparks.time = 4f;
 		Kids(sparks.parent, 6, "Spark", null, typeof(TrailRenderer));
 		SetPositon wheelOfShips = Obj("ShipWheel", hangar).AddComponent<SetPositon>();
 		Kids(wheelOfShips.gameObject, 7, "Ship", "0");

@@ -85,7 +85,7 @@ public static partial class Scene
 		GameObject g = Skinned(name, 0.6f);
 		GameObject skin = g.transform.GetChild(0).gameObject;
 		Shot<UbhHomingShot>(skin, "1/0", 0f);
-		Shot<UbhNwayShot>(skin, "2/0", 2f);
+		Shot<UbhNwayShot>(skin, "2/0", 2f)._Loop = true;
 		for (int i = 0; i < 3; i++)
 			// A ring of up to 20 spikes goes off in one line, before the dead chicken is recycled.
 			((UbhNwayShot)Shot<UbhNwayShot>(skin, "3/" + i, 0f)._ShotList[0]._ShotObj)._WayNum = 20;

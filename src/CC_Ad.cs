@@ -54,6 +54,14 @@ public class CC_Ad : MonoBehaviour {
 			gc.WatchAdsToAddturn ();
 		});
 	}
+	// The lucky wheel's video: once watched, a spin and the video's cooldown.
+	public void XemVideoVongQuay()
+	{
+		AdNetwork.ShowRewardedVideo ((xong) => {
+			if (xong)
+				watchtoEarnCoins.Current.VideoLucKyWheel ();
+		});
+	}
 	// The result panel's video that doubles the coins.
 	public void XemVideoX2()
 	{

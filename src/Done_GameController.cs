@@ -3282,10 +3282,11 @@ public class Done_GameController : MonoBehaviour {
 			{
 				switch (Random.Range(0,3))
 				{
-					case 0: if (!PlayerPrefs.HasKey("StartOffer")) {checkOffer.panelOffer[0].SetActive(true);} break;
-					case 1: if (!PlayerPrefs.HasKey("GreatOffer")) {checkOffer.panelOffer[1].SetActive(true);} break;
-					case 2: if (!PlayerPrefs.HasKey("SuperOffer")) {checkOffer.panelOffer[2].SetActive(true);} break;
+					case 0: if (!PlayerPrefs.HasKey("StartOffer")) {checkOffer.panelOffer[0].SetActive(true); return;} break;
+					case 1: if (!PlayerPrefs.HasKey("GreatOffer")) {checkOffer.panelOffer[1].SetActive(true); return;} break;
+					case 2: if (!PlayerPrefs.HasKey("SuperOffer")) {checkOffer.panelOffer[2].SetActive(true); return;} break;
 				}
+				CheckIsBoss();
 			}
 			else
 			{
