@@ -24,8 +24,6 @@ namespace AndNotify
 		public class Scheduled
 		{
 			public int Id;
-			public string Title;
-			public string Content;
 			public DateTime Start;
 			public int Count;
 			public TimeSpan Every;
@@ -50,8 +48,6 @@ namespace AndNotify
 			AllScheduled.Add(new Scheduled
 			{
 				Id = notificationID,
-				Title = Title,
-				Content = Content,
 				Start = new DateTime(StartSchedule.Year, StartSchedule.Month, StartSchedule.Day, StartSchedule.Hour, StartSchedule.Minute, StartSchedule.Second),
 				Count = delay.Count,
 				Every = TimeSpan.FromDays(delay.Days) + TimeSpan.FromSeconds(delay.Seconds),

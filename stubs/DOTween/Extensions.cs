@@ -187,8 +187,6 @@ namespace DG.Tweening
 		public static TweenerCore<Vector3, Path, PathOptions> SetOptions(this TweenerCore<Vector3, Path, PathOptions> t, bool closePath, AxisConstraint lockPosition = AxisConstraint.None, AxisConstraint lockRotation = AxisConstraint.None)
 		{
 			t.plugOptions.isClosedPath = closePath;
-			t.plugOptions.lockPositionAxis = lockPosition;
-			t.plugOptions.lockRotationAxis = lockRotation;
 			return t;
 		}
 	}

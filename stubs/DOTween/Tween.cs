@@ -14,7 +14,7 @@ namespace DG.Tweening
 	public enum PathType { Linear, CatmullRom }
 	public enum PathMode { Ignore, Full3D, TopDown2D }
 	public enum RotateMode { Fast }
-	public enum AxisConstraint { None = 0, X = 2, Y = 4, Z = 8, W = 16 }
+	public enum AxisConstraint { None = 0 }
 
 	/// <summary>A running change of one target's value. Ticked by DOTween at the start of each engine frame.</summary>
 	public abstract class Tween
@@ -169,7 +169,6 @@ namespace DG.Tweening.Plugins.Options
 	public struct PathOptions
 	{
 		public bool isClosedPath;
-		public AxisConstraint lockPositionAxis, lockRotationAxis;
 	}
 }
 

@@ -9,7 +9,7 @@ namespace Facebook.Unity
 	public delegate void HideUnityDelegate(bool isUnityShown);
 	public delegate void FacebookDelegate<T>(T result) where T : IResult;
 
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { GET }
 
 	public static class FB
 	{
@@ -18,8 +18,6 @@ namespace Facebook.Unity
 		public static string TestUserName = "Test Player";
 
 		// What was asked, for tests to read back.
-		public static int ActivateAppCount;
-		public static List<string> ApiQueries = new List<string>();
 		public static List<Uri> SharedLinks = new List<Uri>();
 
 		// Every token handed out, so the game's server stand-in can tell who holds one.
@@ -32,8 +30,6 @@ namespace Facebook.Unity
 		{
 			IsInitialized = false;
 			AccessToken.CurrentAccessToken = null;
-			ActivateAppCount = 0;
-			ApiQueries.Clear();
 			SharedLinks.Clear();
 		}
 
@@ -51,7 +47,6 @@ namespace Facebook.Unity
 
 		public static void ActivateApp()
 		{
-			ActivateAppCount++;
 		}
 
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
@@ -66,7 +61,7 @@ namespace Facebook.Unity
 				AccessToken.CurrentAccessToken = token;
 			}
 			if (callback != null)
-				callback(new Result(error, error == null ? "{\"user_id\":\"" + TestUserId + "\"}" : null));
+				callback(new Result(error));
 		}
 
 		public static void LogOut()
@@ -78,14 +73,13 @@ namespace Facebook.Unity
 		{
 			SharedLinks.Add(contentURL);
 			if (callback != null)
-				callback(new Result(null, "{\"posted\":true}"));
+				callback(new Result(null));
 		}
 
-		// The graph call is recorded; a picture query answers a blank picture of the asked size.
+		// A picture query answers a blank picture of the asked size.
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
 		{
-			ApiQueries.Add(query);
-			Result result = new Result(null, "{}");
+			Result result = new Result(null);
 			if (query != null && query.Contains("/picture"))
 				result.Texture = new Texture2D(QueryNumber(query, "width", 50), QueryNumber(query, "height", 50));
 			if (callback != null)
@@ -127,7 +121,6 @@ namespace Facebook.Unity
 	public interface IResult
 	{
 		string Error { get; }
-		string RawResult { get; }
 	}
 
 	public interface ILoginResult : IResult { }
@@ -141,13 +134,11 @@ namespace Facebook.Unity
 	class Result : ILoginResult, IShareResult, IGraphResult
 	{
 		public string Error { get; private set; }
-		public string RawResult { get; private set; }
 		public Texture2D Texture { get; set; }
 
-		public Result(string error, string rawResult)
+		public Result(string error)
 		{
 			Error = error;
-			RawResult = rawResult;
 		}
 	}
 }

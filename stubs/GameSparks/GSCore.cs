@@ -101,11 +101,6 @@ namespace GameSparks.Core
 			get { return response.ContainsKey("error"); }
 		}
 
-		public GSData Errors
-		{
-			get { return response.GetGSData("error"); }
-		}
-
 		public string JSONString
 		{
 			get { return response.JSON; }

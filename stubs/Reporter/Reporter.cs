@@ -7,8 +7,6 @@ using UnityEngine.UI;
 public class Reporter : MonoBehaviour
 {
 	public List<string> Lines = new List<string>();
-	// How many lines the last OnGUIDraw pass showed.
-	public int LinesDrawn;
 
 	void Awake()
 	{
@@ -28,7 +26,6 @@ public class Reporter : MonoBehaviour
 
 	public void OnGUIDraw()
 	{
-		LinesDrawn = Lines.Count;
 		Text screen = GetComponent<Text>();
 		if (screen != null)
 			screen.text = string.Join("\n", Lines.GetRange(System.Math.Max(0, Lines.Count - 3), System.Math.Min(3, Lines.Count)));

@@ -31,12 +31,6 @@ namespace SimpleJSON
 				JsonNode child;
 				return new JSONNode(obj != null && obj.TryGetPropertyValue(aKey, out child) ? child : null);
 			}
-			set
-			{
-				JsonObject obj = node as JsonObject;
-				if (obj != null)
-					obj[aKey] = value == null || value.node == null ? null : value.node.DeepClone();
-			}
 		}
 
 		// A string gives its text, a number or true/false its JSON text, an object or array its JSON.

@@ -1,4 +1,4 @@
-// Stand-in for the Spine animation runtime (namespace Spine): a skeleton that keeps its skin name and an
+// Stand-in for the Spine animation runtime (namespace Spine): a skeleton that takes a skin and an
 // animation state that plays one animation of the blank skeleton data at a time, raising Event for each of
 // the animation's named events when the track time passes it (again on every loop).
 using System.Collections.Generic;
@@ -30,17 +30,13 @@ namespace Spine
 
 	public class Skeleton
 	{
-		public string SkinName { get; private set; }
-
 		public void SetSkin(string skinName)
 		{
-			SkinName = skinName;
 		}
 	}
 
 	public class TrackEntry
 	{
-		public string AnimationName { get; internal set; }
 		public float Duration { get; internal set; }
 		public bool Loop { get; internal set; }
 		public float TrackTime { get; internal set; }
@@ -63,7 +59,6 @@ namespace Spine
 			SkeletonDataAsset.AnimationData found = data != null ? data.FindAnimation(animationName) : null;
 			Current = new TrackEntry
 			{
-				AnimationName = animationName,
 				Duration = found != null ? found.Duration : 0f,
 				Loop = loop,
 				events = found != null ? found.Events : new List<Spine.Event>()

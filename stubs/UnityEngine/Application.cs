@@ -7,16 +7,12 @@ namespace UnityEngine
 {
 	public static class Application
 	{
-		static string id = "com.game.shooter";
-
 		public static int targetFrameRate { get; set; } = -1;
-		public static string identifier { get { return id; } }
+		public static string identifier { get { return "com.game.shooter"; } }
 
 		// Host: what the game asked for.
 		public static List<string> OpenedURLs = new List<string>();
 		public static bool QuitRequested;
-
-		public static void SetIdentifier(string identifier) { id = identifier; }
 
 		public static void OpenURL(string url) { OpenedURLs.Add(url); }
 		public static void Quit() { QuitRequested = true; }

@@ -9,20 +9,16 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { Alive(); return go; } }
 		public Transform transform { get { Alive(); return go.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public override string name
 		{
 			get { return (object)go == null ? base.name : go.name; }
 			set { if ((object)go == null) base.name = value; else go.name = value; }
 		}
-		public bool CompareTag(string tag) { return gameObject.tag == tag; }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
 	}
 
 	public class Behaviour : Component
@@ -40,6 +36,5 @@ namespace UnityEngine
 				else if (!value && this is Collider2D col) Physics2DPass.Drop(col);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledRaw && (object)go != null && go.activeCached; } }
 	}
 }

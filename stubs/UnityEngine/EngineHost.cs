@@ -84,7 +84,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = FrameTime;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.now += Time.deltaTime;
-			Time.realNow += FrameTime;
 			if (FrameStarted != null)
 				foreach (Action a in FrameStarted.GetInvocationList())
 				{

@@ -11,15 +11,8 @@ namespace UnityEngine
 		internal bool activeSelfRaw = true;
 		internal bool activeCached, dying;
 		string tagName = "Untagged";
-		public int layer;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, typeof(Transform), false) { }
-		public GameObject(string name, params Type[] components) : this(name, Array.Find(components, t => typeof(Transform).IsAssignableFrom(t)) ?? typeof(Transform), false)
-		{
-			foreach (Type t in components)
-				if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
-		}
 		// A clone starts inactive in hierarchy; Instantiate activates it once its fields are copied.
 		internal GameObject(string name, Type transformType, bool clone)
 		{
@@ -45,7 +38,6 @@ namespace UnityEngine
 				tagName = value;
 			}
 		}
-		public bool CompareTag(string tag) { return tagName == tag; }
 
 		public void SetActive(bool value)
 		{
@@ -113,19 +105,6 @@ namespace UnityEngine
 				if (c is T t) list.Add(t);
 			return list.ToArray();
 		}
-		public T GetComponentInChildren<T>(bool includeInactive = false)
-		{
-			Alive();
-			if (!includeInactive && !activeCached) return default(T);
-			T found = GetComponent<T>();
-			if (found != null) return found;
-			foreach (Transform c in tr.children)
-			{
-				found = c.go.GetComponentInChildren<T>(includeInactive);
-				if (found != null) return found;
-			}
-			return default(T);
-		}
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			Alive();
@@ -140,18 +119,8 @@ namespace UnityEngine
 				if (c is T t) list.Add(t);
 			foreach (Transform c in g.tr.children) Collect(c.go, includeInactive, list);
 		}
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transform; (object)t != null; t = t.parentRaw)
-			{
-				T found = t.go.GetComponent<T>();
-				if (found != null) return found;
-			}
-			return default(T);
-		}
 
 		public static GameObject FindGameObjectWithTag(string tag) { return EngineHost.FindWithTag(tag); }
-		public static GameObject FindWithTag(string tag) { return EngineHost.FindWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return EngineHost.FindAllWithTag(tag); }
 
 		// Finds an active object by name, or by a path "root/child/..." from a root object.

@@ -52,8 +52,6 @@ namespace UnityEngine
 			touchFrame = Time.frameCount + 1;
 		}
 
-		public static void ClearTouches() { touching = false; }
-
 		// Host: the mouse (button 0) as it is in the next frame.
 		public static void SetMouse(Vector3 position, bool down)
 		{

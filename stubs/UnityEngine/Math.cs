@@ -96,7 +96,6 @@ namespace UnityEngine
 		public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
 		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
@@ -225,9 +224,8 @@ namespace UnityEngine
 
 	public struct Bounds
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; }
 
-		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Bounds(Vector3 size) { this.size = size; }
 	}
 }

@@ -45,14 +45,6 @@ namespace UnityEngine
 			if (invokes == null) return;
 			invokes.RemoveAll(i => i.name == methodName && (i.cancelled = true));
 		}
-		public bool IsInvoking()
-		{
-			return invokes != null && invokes.Exists(i => !i.cancelled);
-		}
-		public bool IsInvoking(string methodName)
-		{
-			return invokes != null && invokes.Exists(i => !i.cancelled && i.name == methodName);
-		}
 
 		public static void print(object message) { Debug.Log(message); }
 	}

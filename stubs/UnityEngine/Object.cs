@@ -16,13 +16,12 @@ namespace UnityEngine
 	{
 		static int nextId;
 		[NonSerialized] internal bool destroyed;
-		[NonSerialized] int id;
+		[NonSerialized] internal int id;
 		[NonSerialized] string objName;
 
 		public Object() { id = ++nextId; }
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		internal void Alive()
@@ -74,28 +73,16 @@ namespace UnityEngine
 
 		// ---- Instantiate ----
 
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Clone(original, null, true, false, default(Vector3), default(Quaternion));
-		}
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
 		{
-			return (T)Clone(original, parent, false, false, default(Vector3), default(Quaternion));
-		}
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Clone(original, parent, worldPositionStays, false, default(Vector3), default(Quaternion));
+			return (T)Clone(original, parent, false, default(Vector3), default(Quaternion));
 		}
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return (T)Clone(original, null, true, true, position, rotation);
-		}
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Clone(original, parent, true, true, position, rotation);
+			return (T)Clone(original, null, true, position, rotation);
 		}
 
-		static Object Clone(Object original, Transform parent, bool worldStays, bool setPose, Vector3 pos, Quaternion rot)
+		static Object Clone(Object original, Transform parent, bool setPose, Vector3 pos, Quaternion rot)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original as GameObject;
@@ -115,23 +102,14 @@ namespace UnityEngine
 			Transform t = root.transform, st = src.transform;
 			if (setPose)
 			{
-				if ((object)parent != null) t.SetParentRaw(parent);
 				t.position = pos;
 				t.rotation = rot;
 			}
-			else if ((object)parent != null && !worldStays) t.SetParentRaw(parent);
+			else if ((object)parent != null) t.SetParentRaw(parent);
 			else
 			{
 				t.position = st.position;
 				t.rotation = st.rotation;
-				if ((object)parent != null)
-				{
-					Vector3 s = st.lossyScale;
-					t.SetParentRaw(parent);
-					t.position = st.position;
-					t.rotation = st.rotation;
-					t.localScale = Transform.DivScale(s, parent.lossyScale);
-				}
 			}
 			EngineHost.RefreshActive(root);
 			return original is GameObject ? root : map[original];
@@ -142,7 +120,6 @@ namespace UnityEngine
 			var go = new GameObject(src.name, src.transform.GetType(), true);
 			go.activeSelfRaw = src.activeSelfRaw;
 			go.tag = src.tag;
-			go.layer = src.layer;
 			Transform t = go.transform, st = src.transform;
 			t.lp = st.lp; t.lr = st.lr; t.ls = st.ls;
 			map[src] = go;

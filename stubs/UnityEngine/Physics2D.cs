@@ -7,16 +7,13 @@ namespace UnityEngine
 {
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger { get; set; }
 		public Vector2 offset { get; set; }
-		public Rigidbody2D attachedRigidbody { get { return Physics2DPass.BodyOf(gameObject); } }
 		public Bounds bounds
 		{
 			get
 			{
 				Physics2DPass.Shape s = Physics2DPass.ShapeOf(this);
-				return new Bounds(new Vector3((s.minX + s.maxX) / 2f, (s.minY + s.maxY) / 2f, transform.position.z),
-					new Vector3(s.maxX - s.minX, s.maxY - s.minY, 0f));
+				return new Bounds(new Vector3(s.maxX - s.minX, s.maxY - s.minY, 0f));
 			}
 		}
 	}
@@ -31,21 +28,17 @@ namespace UnityEngine
 		public Vector2 size { get; set; } = new Vector2(1f, 1f);
 	}
 
-	// Gravity is not simulated: gravityScale and isKinematic are kept only.
+	// Gravity is not simulated: gravityScale is kept only.
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity { get; set; }
 		public float angularVelocity { get; set; }
 		public float gravityScale { get; set; } = 1f;
-		public bool isKinematic { get; set; }
-		public bool simulated { get; set; } = true;
 	}
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
-		public bool isKinematic { get; set; }
 	}
 
 	internal static class Physics2DPass
@@ -107,7 +100,7 @@ namespace UnityEngine
 		{
 			foreach (Rigidbody2D rb in EngineHost.bodies)
 			{
-				if (rb.destroyed || !rb.simulated || !rb.go.activeCached) continue;
+				if (rb.destroyed || !rb.go.activeCached) continue;
 				Transform t = rb.go.tr;
 				Vector2 v = rb.velocity;
 				if (v.x != 0f || v.y != 0f)
@@ -191,7 +184,7 @@ namespace UnityEngine
 
 		static long Key(Collider2D a, Collider2D b)
 		{
-			long x = a.GetInstanceID(), y = b.GetInstanceID();
+			long x = a.id, y = b.id;
 			return x < y ? (x << 32) | (uint)y : (y << 32) | (uint)x;
 		}
 

@@ -3,17 +3,13 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double now, realNow;
+		internal static double now;
 		static float scale = 1f;
 
 		public static float time { get { return (float)now; } }
-		public static float timeSinceLevelLoad { get { return (float)now; } }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledTime { get { return (float)realNow; } }
-		public static float realtimeSinceStartup { get { return (float)realNow; } }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale
 		{
 			get { return scale; }
@@ -22,7 +18,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			now = realNow = 0;
+			now = 0;
 			scale = 1f;
 			deltaTime = unscaledDeltaTime = 0f;
 			frameCount = 0;

@@ -18,11 +18,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { Alive(); return lp; } set { Alive(); lp = value; } }
 		public Quaternion localRotation { get { Alive(); return lr; } set { Alive(); lr = value; } }
 		public Vector3 localScale { get { Alive(); return ls; } set { Alive(); ls = value; } }
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
-		}
 
 		public Vector3 position
 		{
@@ -57,7 +52,6 @@ namespace UnityEngine
 		}
 		public Vector3 right { get { return RotateVec(rotation, new Vector3(1f, 0f, 0f)); } }
 		public Vector3 up { get { return RotateVec(rotation, new Vector3(0f, 1f, 0f)); } }
-		public Vector3 forward { get { return RotateVec(rotation, new Vector3(0f, 0f, 1f)); } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -69,7 +63,6 @@ namespace UnityEngine
 			if ((object)parentRaw != null) p = parentRaw.InverseTransformPoint(p);
 			return DivScale(RotateVec(Inverse(lr), new Vector3(p.x - lp.x, p.y - lp.y, p.z - lp.z)), ls);
 		}
-		public Vector3 TransformDirection(Vector3 d) { return RotateVec(rotation, d); }
 
 		// ---- hierarchy ----
 
@@ -121,7 +114,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public int GetSiblingIndex() { return (object)parentRaw == null ? 0 : parentRaw.children.IndexOf(this); }
 		public void SetSiblingIndex(int index)
 		{
 			if ((object)parentRaw == null) return;
@@ -140,9 +132,7 @@ namespace UnityEngine
 		// ---- movement ----
 
 		public void Translate(Vector3 translation) { position = Add(position, RotateVec(rotation, translation)); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = Mul(lr, Quaternion.Euler(xAngle, yAngle, zAngle)); }
-		public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z); }
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = AngleAxis(angle, axis);
@@ -197,16 +187,7 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
-		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 
 		RectTransform() { }
-
-		public Vector2 anchoredPosition
-		{
-			get { return new Vector2(localPosition.x, localPosition.y); }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		}
 	}
 }

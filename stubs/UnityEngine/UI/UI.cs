@@ -41,7 +41,7 @@ namespace UnityEngine.UI
 	{
 		public class ButtonClickedEvent : UnityEvent { }
 
-		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 	}
 
 	public class Toggle : Selectable
@@ -58,6 +58,6 @@ namespace UnityEngine.UI
 	{
 		public class ScrollRectEvent : UnityEvent<Vector2> { }
 
-		public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
+		public ScrollRectEvent onValueChanged { get; } = new ScrollRectEvent();
 	}
 }
