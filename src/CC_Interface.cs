@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using Facebook.Unity;
 
 /// <summary>
@@ -15,11 +14,9 @@ public class CC_Interface : MonoBehaviour {
 	// The double-coin buy buttons, at the usual price and at the sale price; watchtoEarnCoins
 	// shows one of them each frame.
 	public GameObject X2Btn, SaleX2;
-	// Analytics events, in the order they were logged.
-	public List<string> Events = new List<string>();
 
 	// Store products by the id the buttons pass. Ids 8 to 13 are unused; 14 + i is fighter i.
-	public static readonly string[] sanPham = {
+	static readonly string[] sanPham = {
 		"x2coin",            // 0: double coins for ever
 		"x2coin_sale",       // 1: double coins for ever, at the sale price
 		"removeads_forever", // 2: no interstitials for ever
@@ -39,7 +36,7 @@ public class CC_Interface : MonoBehaviour {
 	/// Product id for a button id: the table above, or "fighter" + i for 14 + i. Null for an id
 	/// that stands for nothing.
 	/// </summary>
-	public static string MaSanPham(int id)
+	static string MaSanPham(int id)
 	{
 		if (id >= 0 && id < sanPham.Length)
 			return sanPham[id];
@@ -78,10 +75,6 @@ public class CC_Interface : MonoBehaviour {
 			PlayerPrefs.SetInt ("x2coin", 1);
 			X2Btn.SetActive (false);
 			SaleX2.SetActive (false);
-			// Bought from a result screen: that result is doubled at once.
-			if (game.X2foreverNoSaleBtn.activeSelf || game.X2ForeverSaleBtn.activeSelf) {
-				game.X2CoinByVideoAllOption ();
-			}
 			break;
 		case 2:
 			PlayerPrefs.SetInt ("removeAdsForever", 1);
@@ -191,7 +184,6 @@ public class CC_Interface : MonoBehaviour {
 
 	void Ghi(string suKien)
 	{
-		Events.Add (suKien);
 		Debug.Log ("Event: " + suKien);
 	}
 }

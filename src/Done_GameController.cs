@@ -693,7 +693,7 @@ public class Done_GameController : MonoBehaviour {
 	int lanDemGio;
 	IEnumerator Time_On_Level()
 	{
-		// Only the newest start counts: a revive or resume inside the last second leaves one clock.
+		// Only the newest start counts: a revive inside the last second leaves one clock.
 		int lan = ++lanDemGio;
 		while (lan == lanDemGio && mang > 0 && Time.timeScale != 0 && is_check_time)
 		{

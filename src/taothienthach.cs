@@ -267,7 +267,6 @@ public class taothienthach : MonoBehaviour {
 		// Rewinds every DOTween tween so paths from the finished wave do not carry over.
 		DOTween.RewindAll ();
 		if (!isEndLevel) {
-			// Needs a sibling at sothutu+1; if the current wave is last, GetChild throws.
 			this.transform.parent.parent.gameObject.transform.GetChild (sothutu+1).transform.gameObject.SetActive (true);
 		} else if(Done_GameController.Current.mandangchon<100) {
 			Done_GameController.Current.hienthiVictory ();

@@ -39,6 +39,15 @@ public class ServiceTests
 		try { buy(); } finally { Store.SetPaidForTest(false); }
 	}
 
+	// The lines the game logs while body runs.
+	static System.Collections.Generic.List<string> Logged(Action body)
+	{
+		var log = new System.Collections.Generic.List<string>();
+		Debug.Logged += log.Add;
+		try { body(); } finally { Debug.Logged -= log.Add; }
+		return log;
+	}
+
 	static string Stamp(DateTime t)
 	{
 		return t.ToBinary().ToString();
@@ -198,10 +207,11 @@ public class ServiceTests
 	{
 		Play.Fresh();
 		PlayerPrefs.SetInt("FB_Login", 1);
-		string shown = Play.Do("wait 6", "show");
+		string shown = null;
+		var log = Logged(() => shown = Play.Do("wait 6", "show"));
 		Assert.DoesNotContain("LoginPanel", shown);
 		Assert.True(FB.IsLoggedIn);
-		Assert.Contains("LoginFacebook", CC_Interface.Current.Events);
+		Assert.Contains("Event: LoginFacebook", log);
 		Assert.Single(GameSparksServer.Players);
 		int gold = Play.Pref("gold");
 		Play.Do("press FB_Controller.shareGame", "press FB_Controller.likepage", "press FB_Controller.DienDanChemGio",
@@ -232,9 +242,9 @@ public class ServiceTests
 			Assert.Contains("rank: 1", shown);
 			PlayerPrefs.SetInt("totalscore", 1200);
 			Play.Do("click LeaderboardBack");
-			Lose();
+			var log = Logged(() => Lose());
 			Assert.Equal(1200, GameSparksServer.SignedIn.Best["MAX-SCORE"]);
-			Assert.Contains("SubmitScore_Campaign", CC_Interface.Current.Events);
+			Assert.Contains("Event: SubmitScore_Campaign", log);
 		}
 		finally
 		{
@@ -273,10 +283,10 @@ public class ServiceTests
 		int ads = AdNetwork.InterstitialsShown;
 		Play.Do("press Done_GameController.HomeBtn");
 		Assert.Equal(ads + 1, AdNetwork.InterstitialsShown);
-		Paid(() => Play.Do("click CoinShopButton", "click RemoveAdsButton"));
+		var log = Logged(() => Paid(() => Play.Do("click CoinShopButton", "click RemoveAdsButton")));
 		Play.Do("press Done_GameController.HomeBtn");
 		Assert.Equal(ads + 1, AdNetwork.InterstitialsShown);
-		Assert.Contains("Purchase_removeads_forever", CC_Interface.Current.Events);
+		Assert.Contains("Event: Purchase_removeads_forever", log);
 	}
 
 	[Fact]
