@@ -66,9 +66,9 @@ public static partial class Scene
 		return ctrl;
 	}
 
-	// A chicken: its skeleton at child 0 with the hit flash (0), the homing shot (1), the n-way shot (2) and the spikes (3).
-	// An enemy body whose child 0 carries the looping idle skeleton, with its hit effect (0/0) off.
-	static GameObject Skinned(string name, float r)
+	// An enemy body whose child 0 carries the looping idle skeleton, with its hit effect (0/0) off, and its
+	// Done_DestroyByContact: it bursts into blast and drops coins; its first look is first's, then the chicken's.
+	static Done_DestroyByContact Skinned(string name, float r, GameObject blast, SkeletonDataAsset first)
 	{
 		GameObject g = Body(Prefab(name, "Enemy", typeof(SpriteRenderer)), r);
 		GameObject skin = At(g, "0");
@@ -77,13 +77,21 @@ public static partial class Scene
 		sk.AnimationName = "idle";
 		sk.loop = true;
 		At(skin, "0").SetActive(false);
-		return g;
+		Done_DestroyByContact d = g.AddComponent<Done_DestroyByContact>();
+		d.phatno = blast;
+		d.gietplayer = playerExplosion;
+		d.VitQuay = coin;
+		d.idle = new[] { "idle", "idle2", "idle" };
+		d.type_enemy = new[] { first, chickenData, chickenData };
+		d.Skin = new[] { "default" };
+		return d;
 	}
 
+	// A chicken: its skeleton at child 0 with the hit flash (0), the homing shot (1), the n-way shot (2) and the spikes (3).
 	static GameObject Enemy(string name)
 	{
-		GameObject g = Skinned(name, 0.6f);
-		GameObject skin = g.transform.GetChild(0).gameObject;
+		Done_DestroyByContact d = Skinned(name, 0.6f, explosion, eggData);
+		GameObject g = d.gameObject, skin = g.transform.GetChild(0).gameObject;
 		Shot<UbhHomingShot>(skin, "1/0", 0f);
 		Shot<UbhNwayShot>(skin, "2/0", 2f);
 		for (int i = 0; i < 3; i++)
@@ -91,14 +99,7 @@ public static partial class Scene
 			((UbhNwayShot)Shot<UbhNwayShot>(skin, "3/" + i, 0f)._ShotList[0]._ShotObj)._WayNum = 20;
 		for (int i = 1; i < 4; i++)
 			At(skin, i.ToString()).SetActive(false);
-		Done_DestroyByContact d = g.AddComponent<Done_DestroyByContact>();
-		d.phatno = explosion;
-		d.gietplayer = playerExplosion;
 		d.type = (GameObject[])pickups.Clone();
-		d.VitQuay = coin;
-		d.idle = new[] { "idle", "idle2", "idle" };
-		d.type_enemy = new[] { eggData, chickenData, chickenData };
-		d.Skin = new[] { "default" };
 		enemyshoot s = g.AddComponent<enemyshoot>();
 		s.shot1 = egg;
 		g.AddComponent<FindAndFly2>().enabled = false;
@@ -243,15 +244,9 @@ public static partial class Scene
 	// Boss i: a big enemy whose life comes from its shooter's stats, with its own fire pattern.
 	static GameObject Boss(int n)
 	{
-		GameObject g = Skinned("Boss" + n, 1.5f);
-		Done_DestroyByContact d = g.AddComponent<Done_DestroyByContact>();
+		Done_DestroyByContact d = Skinned("Boss" + n, 1.5f, bigExplosion, chickenData);
+		GameObject g = d.gameObject;
 		d.isPaticalOnEnemy = true;
-		d.phatno = bigExplosion;
-		d.gietplayer = playerExplosion;
-		d.VitQuay = coin;
-		d.idle = new[] { "idle", "idle2", "idle" };
-		d.type_enemy = new[] { chickenData, chickenData, chickenData };
-		d.Skin = new[] { "default" };
 		Infomation_of_boss info = g.AddComponent<Infomation_of_boss>();
 		info.type = new GameObject[7];
 		Array.Copy(pickups, info.type, 7);

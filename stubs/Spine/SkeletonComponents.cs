@@ -1,6 +1,6 @@
 // Stand-in for Spine's Unity runtime (namespace Spine.Unity): blank skeleton data listing each animation's
-// length and named events, and the SkeletonAnimation / SkeletonGraphic components that keep the animation,
-// loop and skin and tick their AnimationState on the engine's clock.
+// length and named events, and the SkeletonAnimation / SkeletonGraphic components that keep the animation
+// and loop and tick their AnimationState on the engine's clock.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -35,10 +35,12 @@ namespace Spine.Unity
 		}
 	}
 
-	public class SkeletonRenderer : MonoBehaviour
+	// Here the base of both components: the skeleton and the animation state, made on Awake and ticked each frame.
+	public abstract class SkeletonRenderer : MonoBehaviour
 	{
 		public SkeletonDataAsset skeletonDataAsset;
 		[NonSerialized] public Skeleton skeleton;
+		[NonSerialized] protected Spine.AnimationState state;
 
 		public Skeleton Skeleton
 		{
@@ -49,21 +51,6 @@ namespace Spine.Unity
 			}
 		}
 
-		// Overwriting rebuilds the skeleton, so its skin is set again after.
-		public virtual void Initialize(bool overwrite)
-		{
-			if (skeleton != null && !overwrite)
-				return;
-			skeleton = new Skeleton();
-		}
-	}
-
-	public class SkeletonAnimation : SkeletonRenderer
-	{
-		[NonSerialized] Spine.AnimationState state;
-		[SerializeField] string _animationName;
-		public bool loop;
-
 		public Spine.AnimationState AnimationState
 		{
 			get
@@ -72,6 +59,44 @@ namespace Spine.Unity
 				return state;
 			}
 		}
+
+		// The animation a new animation state starts, and whether it loops.
+		protected abstract string FirstAnimation { get; }
+		protected abstract bool FirstLoop { get; }
+
+		// Overwriting makes a new skeleton and animation state (earlier Event handlers are dropped), so the
+		// skin is set again after, and starts FirstAnimation.
+		public void Initialize(bool overwrite)
+		{
+			if (state != null && !overwrite)
+				return;
+			skeleton = new Skeleton();
+			if (state != null)
+				state.ClearTrack();
+			state = new Spine.AnimationState();
+			if (!string.IsNullOrEmpty(FirstAnimation))
+				state.SetAnimation(skeletonDataAsset, FirstAnimation, FirstLoop);
+		}
+
+		void Awake()
+		{
+			Initialize(false);
+		}
+
+		void Update()
+		{
+			if (state != null)
+				state.Update(Time.deltaTime);
+		}
+	}
+
+	public class SkeletonAnimation : SkeletonRenderer
+	{
+		[SerializeField] string _animationName;
+		public bool loop;
+
+		protected override string FirstAnimation { get { return _animationName; } }
+		protected override bool FirstLoop { get { return loop; } }
 
 		// Setting another name starts that animation with the current loop flag.
 		public string AnimationName
@@ -90,83 +115,14 @@ namespace Spine.Unity
 					state.SetAnimation(skeletonDataAsset, value, loop);
 			}
 		}
-
-		// Overwriting makes a new skeleton and animation state (earlier Event handlers are dropped) and
-		// restarts AnimationName.
-		public override void Initialize(bool overwrite)
-		{
-			if (state != null && !overwrite)
-				return;
-			base.Initialize(true);
-			if (state != null)
-				state.ClearTrack();
-			state = new Spine.AnimationState();
-			if (!string.IsNullOrEmpty(_animationName))
-				state.SetAnimation(skeletonDataAsset, _animationName, loop);
-		}
-
-		void Awake()
-		{
-			Initialize(false);
-		}
-
-		void Update()
-		{
-			if (state != null)
-				state.Update(Time.deltaTime);
-		}
 	}
 
-	public class SkeletonGraphic : MonoBehaviour
+	public class SkeletonGraphic : SkeletonRenderer
 	{
-		public SkeletonDataAsset skeletonDataAsset;
 		public string startingAnimation;
 		public bool startingLoop;
-		[NonSerialized] Skeleton skeleton;
-		[NonSerialized] Spine.AnimationState state;
 
-		public Skeleton Skeleton
-		{
-			get
-			{
-				Initialize(false);
-				return skeleton;
-			}
-			internal set { skeleton = value; }
-		}
-
-		public Spine.AnimationState AnimationState
-		{
-			get
-			{
-				Initialize(false);
-				return state;
-			}
-		}
-
-		// Overwriting makes a new skeleton and animation state (earlier Event handlers are dropped) and
-		// starts startingAnimation with startingLoop.
-		public void Initialize(bool overwrite)
-		{
-			if (state != null && !overwrite)
-				return;
-			skeleton = new Skeleton();
-			if (state != null)
-				state.ClearTrack();
-			state = new Spine.AnimationState();
-			if (!string.IsNullOrEmpty(startingAnimation))
-				state.SetAnimation(skeletonDataAsset, startingAnimation, startingLoop);
-		}
-
-		void Awake()
-		{
-			Initialize(false);
-		}
-
-		void Update()
-		{
-			if (state != null)
-				state.Update(Time.deltaTime);
-		}
+		protected override string FirstAnimation { get { return startingAnimation; } }
+		protected override bool FirstLoop { get { return startingLoop; } }
 	}
 }
