@@ -6,33 +6,14 @@ using Xunit;
 // J30 hangar, J31 upgrades, J32 skins, J33 lucky wheel, J34 lucky boxes, J35 rewarded buttons, J36 daily gift,
 // J37 daily tasks, J38 main quests.
 [Collection("scene")]
-public class HangarTests : IDisposable
+public class HangarTests
 {
-	// Saved data in a file, so that it lasts from one launch to the next; gone after the test.
-	readonly string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hangar-" + Guid.NewGuid() + ".json");
-
-	public void Dispose()
-	{
-		PlayerPrefs.FilePath = null;
-		System.IO.File.Delete(file);
-	}
-
-	// A launch on saved data holding what the test sets first.
-	void Launch(params (string key, int value)[] ints)
-	{
-		Play.Fresh();
-		PlayerPrefs.FilePath = file;
-		foreach (var (k, v) in ints)
-			PlayerPrefs.SetInt(k, v);
-		Scene.Build();
-	}
-
 	static string Yesterday() { return DateTime.Now.Date.AddDays(-1).ToString(); }
 
 	[Fact]
 	public void HangarBrowsesAndBuysWithGoldOrGemsBehindTheLevelLock()
 	{
-		Launch(("gold", 20000), ("gem", 149));
+		using var saved = Play.OnSavedData(("gold", 20000), ("gem", 149));
 		string shown = Play.Do("click HangarButton", "press UIcontroler.NextPlayer", "press UIcontroler.NextPlayer", "press UIcontroler.NextPlayer", "show");
 		Assert.Contains("Fighter 4", shown);
 		Assert.Contains("priceGoldPlane: 20,000", shown);
@@ -55,7 +36,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void BuyingAFighterWithMoneyGrantsItOnlyWhenPaid()
 	{
-		Launch();
+		using var saved = Play.OnSavedData();
 		Play.Do("click HangarButton", "press UIcontroler.PreviousPlayer", "press UIcontroler.BuyByUSD");
 		Assert.Equal(0, Play.Pref("damua6"));
 		try
@@ -71,7 +52,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void UpgradesPassTheirLevelGatesAndChargeTheirPrices()
 	{
-		Launch(("gold", 10000), ("gem", 20), ("level_name", 0));
+		using var saved = Play.OnSavedData(("gold", 10000), ("gem", 20), ("level_name", 0));
 		string shown = Play.Do("click HangarButton", "press UIcontroler.Upgrade_power", "show");
 		Assert.Contains("LockText: Pass Level 1 to continue upgrading", shown);
 		Assert.Equal(1, Play.Pref("TutorialStep1"));
@@ -94,7 +75,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void UpgradeHintShowsOnlyWhileAnUpgradeIsAffordable()
 	{
-		Launch(("gold", 1000), ("level_name", 1));
+		using var saved = Play.OnSavedData(("gold", 1000), ("level_name", 1));
 		UIcontroler ui = Play.Find<UIcontroler>();
 		Play.Do("click HangarButton");
 		Assert.True(ui.NoteUpgrade[0].activeSelf);
@@ -105,7 +86,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void FirstDefeatShowsTheUpgradeTutorialOnce()
 	{
-		Launch();
+		using var saved = Play.OnSavedData();
 		string shown = Play.Do("press Done_GameController.luachontenman 1", "press Done_GameController.Khoidong", "wait 2",
 			"press Done_GameController.TuChoiHoiSinh", "wait 2", "show");
 		Assert.Contains("TutorialUpgradePanel", shown);
@@ -115,7 +96,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void SkinUnlocksFromPiecesAndItsBulletsHitHarderInPlay()
 	{
-		Launch(("ManhType0", 5));
+		using var saved = Play.OnSavedData(("ManhType0", 5));
 		string shown = Play.Do("click HangarButton", "wait 1", "press ControlSkin.OpenSkins 0", "press ControlSkin.Next", "wait 0.5", "press ControlSkin.Ghep 1", "show");
 		Assert.Contains("NameKill: Fighter 1 Gold", shown);
 		Assert.Contains("NotEnoughPiecesPopup", shown);
@@ -133,7 +114,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void WheelSpinsFreeOncePerDayForGoldAndByVideo()
 	{
-		Launch(("gold", 2400));
+		using var saved = Play.OnSavedData(("gold", 2400));
 		UnityEngine.Random.InitState(3);
 		Play.Do("click LuckyWheelButton", "wait 0.1");
 		var wheel = Play.Find<I2.MiniGames.MiniGame_Controller>();
@@ -153,7 +134,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void WheelResultPaysItsSegment()
 	{
-		Launch();
+		using var saved = Play.OnSavedData();
 		var gc = Play.Find<Done_GameController>();
 		int gold = Play.Pref("gold"), gem = Play.Pref("gem"), p10 = Play.Pref("Present10");
 		gc.LuckyWheelResult(0);
@@ -168,7 +149,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void LuckyBoxOpensFromASavedBoxOrGemsAndShowsThreeRewards()
 	{
-		Launch(("gem", 35));
+		using var saved = Play.OnSavedData(("gem", 35));
 		UnityEngine.Random.InitState(1);
 		string shown = Play.Do("click LuckyBoxButton", "wait 0.1", "click NormalBoxFree", "click BoxTap", "wait 2", "show");
 		Assert.Equal(0, Play.Pref("CountNormalBox"));
@@ -185,7 +166,7 @@ public class HangarTests : IDisposable
 	public void BoxWeightsDropPerDrawAndCappedPiecesAreNeverDrawn()
 	{
 		// Fighter 3's pieces (reward 12) are capped at 5; fighter 1's skin owned removes its pieces (17).
-		Launch(("ManhType2", 5), ("type0", 1), ("gem", 1000));
+		using var saved = Play.OnSavedData(("ManhType2", 5), ("type0", 1), ("gem", 1000));
 		UnityEngine.Random.InitState(7);
 		OpenLuckyBox box = UnityEngine.Object.FindObjectsOfType<OpenLuckyBox>().First(b => b.typeBox == 0);
 		Assert.Equal(0, Play.Pref("BoxOdds0_12"));
@@ -206,7 +187,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void RewardedButtonsPayWhatTheyShowOncePerCooldown()
 	{
-		Launch();
+		using var saved = Play.OnSavedData();
 		string shown = Play.Do("click CoinShopButton", "wait 0.1", "show");
 		Assert.Contains("ShowCoinShop: 200", shown);
 		Assert.Contains("ShowGemFree: +1", shown);
@@ -221,7 +202,7 @@ public class HangarTests : IDisposable
 	public void CooldownLastsTheTierMinutesAndEndsOnTime()
 	{
 		// A launch counted past CountTimePlaytoCheckUser is a free user: 30 minutes instead of a new user's 20.
-		Launch(("CountPlay", 100));
+		using var saved = Play.OnSavedData(("CountPlay", 100));
 		string shown = Play.Do("click CoinShopButton", "wait 0.1", "click FreeBtnFree", "wait 0.1", "show");
 		Assert.Contains("timeFreeBtnFree: 00:29:5", shown);
 		// A cooldown ending a minute from now holds the button; one ended a second ago frees it.
@@ -238,7 +219,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void DailyGiftPaysTodayAndComesBackAfterQuittingUnclaimed()
 	{
-		Launch(("level_name", 1));
+		using var saved = Play.OnSavedData(("level_name", 1));
 		string shown = Play.Do("show");
 		Assert.Contains("DailyGiftPanel", shown);
 		Play.Do("press UIcontroler.Disable_Daily", "wait 3");
@@ -260,7 +241,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void DailyGiftCalendarWrapsAfterDay28AndVideoButtonsComeOncePerDay()
 	{
-		Launch(("level_name", 1), ("countday", 27));
+		using var saved = Play.OnSavedData(("level_name", 1), ("countday", 27));
 		PlayerPrefs.SetString("begindaily", Yesterday());
 		Scene.Build();
 		Assert.Equal(0, Play.Pref("countday"));
@@ -274,7 +255,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void DailyTasksFillFromWinsPayOnceAndResetNextDay()
 	{
-		Launch(("gold_daily_quest2", 1000));
+		using var saved = Play.OnSavedData(("gold_daily_quest2", 1000));
 		Assert.Contains("DailyTaskDot", Play.Do("wait 0.1", "show"));
 		string shown = Play.Do("press Done_GameController.luachontenman 1", "press Done_GameController.Khoidong", "wait 2");
 		Play.Find<Done_GameController>().hienthiVictory();
@@ -296,7 +277,7 @@ public class HangarTests : IDisposable
 	[Fact]
 	public void MainQuestsPayTierByTierAndTheRedDotFollows()
 	{
-		Launch(("Q0", 600), ("Q8", 1));
+		using var saved = Play.OnSavedData(("Q0", 600), ("Q8", 1));
 		string shown = Play.Do("wait 0.1", "show");
 		Assert.Contains("QuestDot", shown);
 		shown = Play.Do("click MainQuestButton", "wait 0.1", "click Quest0.1.0", "click Quest0.1.0", "click Quest0.1.0", "click Quest8.1.0", "show");

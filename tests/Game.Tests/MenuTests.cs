@@ -30,7 +30,7 @@ public class MenuTests
 	[Fact]
 	public void MapOpensTheNodesPathsAndBossesUpToTheLevelReached()
 	{
-		Play.OnSavedData(() => PlayerPrefs.SetInt("level_name", 4), () =>
+		using (Play.OnSavedData(("level_name", 4)))
 		{
 			string shown = Play.Do("click CampaignButton", "wait 1", "show");
 			Assert.Contains("Level4: 4\n", shown.Replace("\r", ""));
@@ -45,13 +45,13 @@ public class MenuTests
 			Assert.Equal(3, ui.Binhthuong.GetComponent<LineRenderer>().positionCount);
 			Play.Do("click CampaignBack");
 			Assert.Equal(0, Line(ui.line, 3));
-		});
+		}
 	}
 
 	[Fact]
 	public void MusicSoundAndControlChoicesOutlastARestartAndQuitEndsThePlayer()
 	{
-		Play.OnSavedData(() => { }, () =>
+		using (Play.OnSavedData())
 		{
 			Play.Do("click SettingsButton", "click MusicOn", "click SoundOn", "click TouchIcon");
 			Assert.True(Play.Find<UIcontroler>().player.ismove);
@@ -65,7 +65,7 @@ public class MenuTests
 			Play.Do("click QuitButton");
 			Assert.True(Application.QuitRequested);
 			Assert.True(Commands.Quit);
-		});
+		}
 	}
 
 	[Fact]

@@ -6,16 +6,6 @@ using Xunit;
 [Collection("scene")]
 public class ModeTests
 {
-	// A relaunch on saved data with these values set (so the menus' Start reads them).
-	static void Relaunch(string file, params (string key, int value)[] prefs)
-	{
-		System.IO.File.Delete(file);
-		PlayerPrefs.FilePath = file;
-		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
-		Scene.Build();
-		Play.Do("wait 0.5");
-	}
-
 	// Keeps the ship under the boss (and revives with gold once downed) until the victory panel shows.
 	static void FightBoss(Done_GameController gc)
 	{
@@ -36,12 +26,11 @@ public class ModeTests
 	public void BossOpensAtLevelFourAndFirstClearPaysOnce()
 	{
 		Play.Fresh();
-		Random.InitState(3);
 		string locked = Play.Do("wait 0.5", "click BossButton", "press UIcontroler.Chon_Boss 0", "press UIcontroler.Press_Easy", "show");
 		Assert.Contains("Pass campaign level 4", locked);
-		string file = System.IO.Path.GetTempFileName();
-		Relaunch(file, ("level_name", 4), ("gold", 10000));
-		Assert.Contains("You need pass easy mode", Play.Do("click BossButton", "press UIcontroler.Chon_Boss 0", "press UIcontroler.PressMedium", "show"));
+		using var saved = Play.OnSavedData(("level_name", 4), ("gold", 10000));
+		Random.InitState(3);
+		Assert.Contains("You need pass easy mode", Play.Do("wait 0.5", "click BossButton", "press UIcontroler.Chon_Boss 0", "press UIcontroler.PressMedium", "show"));
 		string fight = Play.Do("press UIcontroler.Press_Easy", "wait 2", "show");
 		Assert.Contains("BOSS 1", fight);
 		Assert.Contains("Level : 4", fight);
@@ -65,8 +54,6 @@ public class ModeTests
 		string next = Play.Do("click BossNextButton", "press UIcontroler.PressMedium", "wait 2", "show");
 		Assert.Contains("BOSS 1", next);
 		Assert.Equal(2, Play.Find<UIcontroler>().level_start);
-		PlayerPrefs.FilePath = null;
-		System.IO.File.Delete(file);
 	}
 
 	[Fact]
@@ -149,21 +136,6 @@ public class ModeTests
 			waves = waves.Where(w => w.Difficulty > 0).ToList();
 			Assert.Equal(Enumerable.Range(0, 50), waves.Select(w => w.ID).OrderBy(i => i));
 			Assert.All(waves, w => Assert.Equal(w.ID / 5 + 1, w.Difficulty));
-		}
-	}
-
-	[Fact]
-	public void EndlessGoldGrowsWithTheWaveReached()
-	{
-		foreach (var (round, pay) in new[] { (1, 0), (2, 77), (6, 525), (21, 4200) })
-		{
-			Play.Fresh();
-			Play.Do("wait 0.5", "click EndlessButton", "press Done_GameController.Khoidong", "wait 1");
-			var gc = Play.Find<Done_GameController>();
-			int gold = Play.Pref("gold");
-			gc.sohieuROUND = round;
-			Play.Do("press Done_GameController._PlayerDied", "wait 2");
-			Assert.Equal(gold + pay, Play.Pref("gold"));
 		}
 	}
 

@@ -1,6 +1,8 @@
 using System.Text;
 using UnityEngine;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // Drives the player's scene the way a user does: a fresh install (saved data in memory), then typed commands.
 public static class Play
 {
@@ -15,20 +17,28 @@ public static class Play
 		if (prototype) Scene.BuildPrototype(); else Scene.Build();
 	}
 
-	// A fresh install launched on a saved-data file holding what set writes, then body; the file is gone afterwards.
-	public static void OnSavedData(System.Action set, System.Action body)
+	// A fresh install launched on a saved-data file holding these values; Scene.Build() relaunches on the same file.
+	// Disposing it (using) deletes the file.
+	public static System.IDisposable OnSavedData(params (string key, int value)[] ints)
 	{
-		string file = System.IO.Path.GetTempFileName();
-		System.IO.File.Delete(file);
+		var saved = new SavedData();
 		try
 		{
 			Fresh();
-			PlayerPrefs.FilePath = file;
-			set();
+			PlayerPrefs.FilePath = saved.file;
+			foreach (var (k, v) in ints)
+				PlayerPrefs.SetInt(k, v);
 			Scene.Build();
-			body();
+			return saved;
 		}
-		finally
+		catch { saved.Dispose(); throw; }
+	}
+
+	class SavedData : System.IDisposable
+	{
+		public readonly string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "play-" + System.Guid.NewGuid() + ".json");
+
+		public void Dispose()
 		{
 			PlayerPrefs.FilePath = null;
 			System.IO.File.Delete(file);

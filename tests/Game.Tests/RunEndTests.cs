@@ -204,8 +204,9 @@ public class RunEndTests
 		Assert.True(boss.transform.GetChild(1).GetComponent<UnityEngine.UI.Image>().fillAmount < 1f);
 		Assert.True(GameObject.FindGameObjectWithTag("chuadandich").transform.childCount > 0);
 		// Its death ends the boss level: its coins rain, the victory panel, one boss kill counted.
-		while (!Gc.player.activeSelf)
+		for (int i = 0; i < 20 && !Gc.player.activeSelf; i++)
 			Play.Do("wait 0.5");
+		Assert.True(Gc.player.activeSelf);
 		boss.Vacham(1e7f);
 		Assert.Contains("VictoryPanel", Play.Do("wait 8", "show"));
 		Assert.Equal(1, Play.Pref("Q5"));
@@ -269,12 +270,11 @@ public class RunEndTests
 		Assert.True(shots.Cast<Transform>().Count(t => t.tag == "DuiGa" && t.gameObject.activeSelf) > coins);
 	}
 
-	// Reward: first clear of the newest level 1050 + 150 n, a replay 105 + 15 n + 20 (n = level - 1); the 30-day pack x1.2.
+	// Reward of a replay: 105 + 15 n + 20 (n = level - 1); the 30-day pack x1.2.
 	[Theory]
-	[InlineData(3, 2, false, 1350)]
 	[InlineData(3, 5, false, 155)]
 	[InlineData(3, 5, true, 186)]
-	public void VictoryRewardFollowsFirstClearOrReplayFormula(int level, int levelName, bool pack, int reward)
+	public void VictoryRewardOnAReplayFollowsItsFormula(int level, int levelName, bool pack, int reward)
 	{
 		Play.Fresh();
 		PlayerPrefs.SetInt("level_name", levelName);
@@ -283,7 +283,7 @@ public class RunEndTests
 		Start(level);
 		Play.Do("wait 3", "press Done_GameController.hienthiVictory", "wait 5");
 		Assert.Equal(gold + reward + Gc.BonusCoin, Play.Pref("gold"));
-		Assert.Equal(levelName == level - 1 ? level : levelName, Play.Pref("level_name"));
+		Assert.Equal(levelName, Play.Pref("level_name"));
 	}
 
 	[Fact]

@@ -72,9 +72,10 @@ public class RunTests
 	{
 		// A hit that leaves a level 5 chicken (40 health) alive plays its hit animation, back to idle at its "idle" event.
 		Start(5);
-		Done_DestroyByContact hit;
-		while ((hit = Enemies().FirstOrDefault(e => e.m > 0f && e.m < 40f)) == null)
+		Done_DestroyByContact hit = null;
+		for (int i = 0; i < 500 && (hit = Enemies().FirstOrDefault(e => e.m > 0f && e.m < 40f)) == null; i++)
 			Play.Do("wait 0.02");
+		Assert.NotNull(hit);
 		Spine.Unity.SkeletonAnimation look = hit.transform.GetChild(0).GetComponent<Spine.Unity.SkeletonAnimation>();
 		Assert.Equal("idle2", look.AnimationName);
 		Play.Do("wait 0.3");
@@ -250,8 +251,9 @@ public class RunTests
 		Play.Do("wait 4");
 		Assert.DoesNotContain(angles(), a => nway(a));
 		Play.Do("wait 0.6");
-		while (Play.Pref("Q0") == 0)
+		for (int i = 0; i < 100 && Play.Pref("Q0") == 0; i++)
 			Play.Do("wait 0.1");
+		Assert.True(Play.Pref("Q0") > 0);
 		float[] shot = angles().Where(nway).ToArray(), spikes = angles().Where(a => !nway(a)).ToArray();
 		Assert.True(shot.Length % 5 == 0 && shot.Length >= 5 * (30 - Play.Pref("Q0")) && shot.Length <= 150, shot.Length + " " + Play.Pref("Q0"));
 		Assert.Equal(new[] { 160f, 170f, 180f, 190f, 200f }, shot.Distinct().OrderBy(a => a));
@@ -275,24 +277,33 @@ public class RunTests
 		Start(5);
 		Play.Do("wait 3");
 		Assert.All(Enemies(), e => Assert.True(e.GetComponent<FindAndFly2>().enabled));
-		// A follower closes a quarter of its distance to the ship in a quarter of its flight time.
-		Start(1);
-		Play.Do("wait 16");
+		// Level 5's first wave, in place by 12 s, follows the ship 10 s after it spawned: a chicken closes a quarter of
+		// its distance in a quarter of its 2 s flight out, and is back in its place once the 2 s flight back is over.
+		GC.mang = 1000;
+		Play.Do("wait 9.2");
 		Transform ship = GC.player.transform;
-		FindAndFly2 chaser = Enemies().OrderBy(e => e.transform.position.y).Last(e => Mathf.Abs(e.transform.position.x) > 1f).GetComponent<FindAndFly2>();
-		chaser.enabled = true;
-		chaser.SetUp(1, 2f, 2f, 0f);
-		float d = (chaser.transform.position - ship.position).magnitude;
+		var places = Enemies().ToDictionary(e => e, e => e.transform.position);
+		Done_DestroyByContact chaser = null;
+		for (int i = 0; i < 40 && chaser == null; i++)
+		{
+			Play.Do("wait 0.05");
+			chaser = places.Keys.FirstOrDefault(e => e.gameObject.activeInHierarchy && e.transform.position != places[e]);
+		}
+		Assert.NotNull(chaser);
+		float d = (chaser.transform.position - ship.position).magnitude, full = (places[chaser] - ship.position).magnitude;
 		Play.Do("wait 0.5");
-		Assert.True(Mathf.Abs(d * 0.75f - (chaser.transform.position - ship.position).magnitude) < 0.1f);
+		Assert.True(Mathf.Abs(d - full / 4f - (chaser.transform.position - ship.position).magnitude) < 0.1f);
+		Play.Do("wait 3.6");
+		Assert.True((places[chaser] - chaser.transform.position).magnitude < 0.01f);
 	}
 
 	[Fact]
 	public void ShotEggDiesAndHatchesAChickenWithTheWavesHealth()
 	{
 		Start(2);
-		while (Play.Pref("Q0") == 0)
+		for (int i = 0; i < 100 && Play.Pref("Q0") == 0; i++)
 			Play.Do("wait 0.1");
+		Assert.True(Play.Pref("Q0") > 0);
 		int left = GC.soLuongEnemy;
 		Assert.DoesNotContain(Live<Done_DestroyByContact>(), e => e.name == "ChickenHatch(Clone)");
 		Play.Do("wait 0.6");

@@ -299,19 +299,17 @@ public class ServiceTests
 	[Fact]
 	public void RemoveAdsForSevenDaysCountsFromNowOnceAnEarlierBuyRanOut()
 	{
-		// A launch that finds the end of a 7-day buy of a month ago.
-		Play.OnSavedData(() =>
+		// A relaunch that finds the end of a 7-day buy of a month ago.
+		using (Play.OnSavedData(("level_name", 2)))
 		{
 			PlayerPrefs.SetString("RemoveAdd7day", Stamp(DateTime.Now.AddDays(-30)));
-			PlayerPrefs.SetInt("level_name", 2);
-		}, () =>
-		{
+			Scene.Build();
 			Paid(() => Play.Do("click CoinShopButton", "click RemoveAds7DaysButton", "wait 0.1"));
 			Assert.True(watchtoEarnCoins.Current.isRemovead);
 			int ads = AdNetwork.InterstitialsShown;
 			Play.Do("press Done_GameController.HomeBtn");
 			Assert.Equal(ads, AdNetwork.InterstitialsShown);
 			Assert.StartsWith("06d:23h:59m", watchtoEarnCoins.Current.Removeadd.text);
-		});
+		}
 	}
 }

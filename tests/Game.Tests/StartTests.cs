@@ -8,7 +8,7 @@ public class StartTests
 	[Fact]
 	public void BootShowsMainMenuAndWritesDefaultsOnce()
 	{
-		Play.OnSavedData(() => { }, () =>
+		using (Play.OnSavedData())
 		{
 			string shown = Play.Do("wait 1", "show");
 			Assert.Contains("MainMenu", shown);
@@ -22,7 +22,7 @@ public class StartTests
 			PlayerPrefs.SetInt("gold", gold - 1);
 			Scene.Build();
 			Assert.Equal(gold - 1, Play.Pref("gold"));
-		});
+		}
 	}
 
 	[Fact]
@@ -33,6 +33,6 @@ public class StartTests
 		Assert.Contains("InGame", shown);
 		Assert.Contains("LEVEL 1 - WAVE", shown);
 		Assert.Matches("_scoreText: [1-9]", shown);
-		Assert.Contains("_mang: ", shown);
+		Assert.Matches("_mang: 1\r?\n", shown);
 	}
 }
