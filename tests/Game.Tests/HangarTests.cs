@@ -126,8 +126,10 @@ public class HangarTests
 		Play.Do("click LuckyWheelGoldBtn");
 		Assert.Equal(gold - 2400, Play.Pref("gold"));
 		Assert.True(wheel.RoundAllowed);
+		int videos = AdNetwork.VideosShown;
 		shown = Play.Do("click SpinButton", "wait 4", "click LuckyWheelVideoBtn", "click SpinButton", "wait 4", "click LuckyWheelVideoBtn", "show");
 		Assert.Contains("button LuckyWheelVideoBtn is off", shown);
+		Assert.Equal(videos + 1, AdNetwork.VideosShown);
 		Assert.False(wheel.RoundAllowed);
 	}
 
@@ -293,7 +295,7 @@ public class HangarTests
 	[Fact]
 	public void SaleTestFlightReturnsToTheMainMenu()
 	{
-		Launch(("level_name", 1));
+		using var saved = Play.OnSavedData(("level_name", 1));
 		Assert.Contains("SaleFighterPanel", Play.Do("wait 3", "show"));
 		Play.Do("click SaleTry0", "wait 2", "touch 540 200");
 		GameObject inGame = Play.Find<UIcontroler>().InGame;

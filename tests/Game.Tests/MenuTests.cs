@@ -123,7 +123,7 @@ public class MenuTests
 	[Fact]
 	public void DailyTaskAndGiftClaimButtonsPayOnceAndStayClaimedOnReopen()
 	{
-		Play.OnSavedData(() => { PlayerPrefs.SetInt("level_name", 1); PlayerPrefs.SetInt("gold_daily_quest1", 1000); PlayerPrefs.SetInt("gold_daily_quest2", 1000); }, () =>
+		using (Play.OnSavedData(("level_name", 1), ("gold_daily_quest1", 1000), ("gold_daily_quest2", 1000)))
 		{
 			Assert.Equal("", Play.Do("click DailyGiftClaim", "wait 3").Trim());
 			Assert.Contains("is not on screen", Play.Do("click DailyGiftClaim"));
@@ -134,7 +134,7 @@ public class MenuTests
 			Assert.Equal(2, shown.Split("is not on screen").Length - 1);
 			Assert.DoesNotContain("DailyTaskDot", shown);
 			Assert.Equal(5000, Play.Pref("gold"));
-		});
+		}
 	}
 
 	[Fact]
@@ -150,7 +150,7 @@ public class MenuTests
 	[Fact]
 	public void DailyTaskPercentShowsAsTheEngineFormatsAFloat()
 	{
-		Play.OnSavedData(() => PlayerPrefs.SetInt("gold_daily_quest2", 300), () =>
-			Assert.Contains("Task2: 30%", Play.Do("click DailyTaskButton", "show")));
+		using var saved = Play.OnSavedData(("gold_daily_quest2", 300));
+		Assert.Contains("Task2: 30%", Play.Do("click DailyTaskButton", "show"));
 	}
 }

@@ -184,15 +184,11 @@ public class ModeTests
 	[Fact]
 	public void BossNextLeavesTheRunForTheBossList()
 	{
-		Play.Fresh();
-		string file = System.IO.Path.GetTempFileName();
-		Relaunch(file, ("level_name", 4), ("gold", 10000));
+		using var saved = Play.OnSavedData(("level_name", 4), ("gold", 10000));
 		Play.Do("click BossButton", "press UIcontroler.Chon_Boss 0", "press UIcontroler.Press_Easy", "wait 2");
 		FightBoss(Play.Find<Done_GameController>());
 		string shown = Play.Do("click BossNextButton", "show");
 		Assert.Contains("Panels: MenuChuan, BossMenu", shown);
 		Assert.DoesNotContain("InGame", shown);
-		PlayerPrefs.FilePath = null;
-		System.IO.File.Delete(file);
 	}
 }

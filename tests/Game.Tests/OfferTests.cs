@@ -1,8 +1,7 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 16: the menu sparks (J25), the chickens' n-way fire (J11), the replay offer and the lucky wheel's video.
+// The menu sparks (J25), the chickens' n-way fire (J11) and the replay offer (J42).
 [Collection("scene")]
 public class OfferTests
 {
@@ -29,12 +28,7 @@ public class OfferTests
 	[Fact]
 	public void ReplayPressReplaysWhenTheOfferDrawnIsBought()
 	{
-		Play.OnSavedData(() =>
-		{
-			foreach (string k in new[] { "StartOffer", "GreatOffer", "SuperOffer" })
-				PlayerPrefs.SetInt(k, 1);
-			PlayerPrefs.SetInt("Count_replay", 6);
-		}, () =>
+		using (Play.OnSavedData(("StartOffer", 1), ("GreatOffer", 1), ("SuperOffer", 1), ("Count_replay", 6)))
 		{
 			Play.Do("press Done_GameController.luachontenman 1", "press Done_GameController.Khoidong", "wait 1",
 				"press Done_GameController.TuChoiHoiSinh", "wait 2");
@@ -42,17 +36,6 @@ public class OfferTests
 			Assert.DoesNotContain("GameOverPanel", shown);
 			Assert.DoesNotContain(Done_GameController.Current.checkOffer.panelOffer, p => p.activeSelf);
 			Assert.Equal(7, Play.Pref("Count_replay"));
-		});
-	}
-
-	[Fact]
-	public void WheelVideoButtonShowsAVideoBeforeTheSpin()
-	{
-		Play.Fresh();
-		Play.Do("click LuckyWheelButton", "wait 0.1");
-		int videos = AdNetwork.VideosShown;
-		Play.Do("click LuckyWheelVideoBtn");
-		Assert.Equal(videos + 1, AdNetwork.VideosShown);
-		Assert.True(Play.Find<I2.MiniGames.MiniGame_Controller>().RoundAllowed);
+		}
 	}
 }
