@@ -346,8 +346,7 @@ public class ControlSkin : MonoBehaviour
     }
     public void TestFighterHasSkin(int b)
     {
-        // ThaySkin writes to the slot of UI.showing_player, so this line sets skin 1 for b
-        // directly.
+        // ThaySkin in BatDau writes the same skin 1 to b's slot.
         sohieuskinTamthoi[b] = 1;
         StartCoroutine(BatDau(b, 1));
         watchtoEarnCoins.Current.SaleFighterPanel.SetActive(false);
@@ -368,7 +367,7 @@ public class ControlSkin : MonoBehaviour
         string a = "Present" + (sohieumaybay + 4);
         PlayerPrefs.SetInt(a, PlayerPrefs.GetInt(a) + 1);
         firstPlay.control.Kiemtraquadangco2(sohieumaybay + 4);
-        ThaySkin(sohieuskin);
+        ThaySkin(sohieumaybay, sohieuskin);
         // The effect flag is set only when testing skin 1.
         if(sohieuskin==0)
         {
@@ -384,9 +383,9 @@ public class ControlSkin : MonoBehaviour
         firstPlay.control.QuayLaiManChoi(true);
         firstPlay.control.Khoidong();
     }
-    void ThaySkin(int sohieuSkin)
+    void ThaySkin(int sohieumaybay, int sohieuSkin)
     {
-        sohieuskinTamthoi[UI.showing_player] = sohieuSkin;
+        sohieuskinTamthoi[sohieumaybay] = sohieuSkin;
     }
     public bool isJalnolioUng = false;
     public void HU()

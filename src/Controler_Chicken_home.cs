@@ -7,8 +7,14 @@ using DG.Tweening;
 /// </summary>
 public class Controler_Chicken_home : MonoBehaviour {
 	public float y;
+	Tween bay;
 	void OnEnable() {
 		StartCoroutine (khoidong());
+	}
+	void OnDisable() {
+		// The looping path is killed here; the next OnEnable starts it again.
+		if (bay != null)
+			bay.Kill ();
 	}
 	IEnumerator khoidong()
 	{
@@ -23,6 +29,6 @@ public class Controler_Chicken_home : MonoBehaviour {
 		// Snaps to the first point so the path does not start with a jump.
 		transform.position = quelo [0];
 		// -1 loops forever; Yoyo runs back along the same curve instead of jumping to the start.
-		transform.DOPath (quelo, 10, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetLoops (-1, LoopType.Yoyo);
+		bay = transform.DOPath (quelo, 10, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetLoops (-1, LoopType.Yoyo);
 	}
 }

@@ -223,7 +223,8 @@ public class OpenLuckyBox : MonoBehaviour
         Check(randomValue, congdon1);
         print("SoluongMohop   " + nameOfTime + "   " + PlayerPrefs.GetInt(nameOfTime));
         // The cycle is complete, so the draw count and all weights go back to their seeded values.
-        if (PlayerPrefs.GetInt(nameOfTime) == tong)
+        // A count saved past a cycle that capped rewards have since shortened also ends it.
+        if (PlayerPrefs.GetInt(nameOfTime) >= tong)
         {
 
 
@@ -265,10 +266,11 @@ public class OpenLuckyBox : MonoBehaviour
         if (tenPhanThuong.Length > 12)
         {
             // Reaching the count, or the type key merely existing, removes this reward. Both the
-            // seed value and the stored weight become 0.
+            // seed value and the stored weight become 0, and the weight left leaves the cycle.
             if (PlayerPrefs.GetInt(tenPhanThuong[12]) >= 5 || PlayerPrefs.HasKey("type2"))
             {
                 newSX[12] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 12);
                 PlayerPrefs.SetInt(nameOfProbability + 12, 0);
             }
         }
@@ -277,6 +279,7 @@ public class OpenLuckyBox : MonoBehaviour
             if (PlayerPrefs.GetInt(tenPhanThuong[13]) >= 7 || PlayerPrefs.HasKey("type4"))
             {
                 newSX[13] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 13);
                 PlayerPrefs.SetInt(nameOfProbability + 13, 0);
             }
         }
@@ -285,6 +288,7 @@ public class OpenLuckyBox : MonoBehaviour
             if (PlayerPrefs.GetInt(tenPhanThuong[14]) >= 10 || PlayerPrefs.HasKey("type6"))
             {
                 newSX[14] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 14);
                 PlayerPrefs.SetInt(nameOfProbability + 14, 0);
             }
         }
@@ -293,6 +297,7 @@ public class OpenLuckyBox : MonoBehaviour
             if (PlayerPrefs.GetInt(tenPhanThuong[17]) >= 6 || PlayerPrefs.HasKey("type0"))
             {
                 newSX[17] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 17);
                 PlayerPrefs.SetInt(nameOfProbability + 17, 0);
             }
         }
@@ -301,6 +306,7 @@ public class OpenLuckyBox : MonoBehaviour
             if (PlayerPrefs.GetInt(tenPhanThuong[18]) >= 6 || PlayerPrefs.HasKey("type1"))
             {
                 newSX[18] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 18);
                 PlayerPrefs.SetInt(nameOfProbability + 18, 0);
             }
         }
@@ -309,6 +315,7 @@ public class OpenLuckyBox : MonoBehaviour
             if (PlayerPrefs.GetInt(tenPhanThuong[19]) >= 8 || PlayerPrefs.HasKey("type3"))
             {
                 newSX[19] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 19);
                 PlayerPrefs.SetInt(nameOfProbability + 19, 0);
             }
         }
@@ -317,6 +324,7 @@ public class OpenLuckyBox : MonoBehaviour
             if (PlayerPrefs.GetInt(tenPhanThuong[20]) >= 9 || PlayerPrefs.HasKey("type5"))
             {
                 newSX[20] = 0;
+                tong -= PlayerPrefs.GetInt(nameOfProbability + 20);
                 PlayerPrefs.SetInt(nameOfProbability + 20, 0);
             }
         }

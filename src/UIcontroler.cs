@@ -1403,8 +1403,7 @@ public class UIcontroler : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("damua" + i) == 1)
             {
-                // At the max level the flag is left as it was on the previous pass, not set to
-                // false.
+                // At the max level there is nothing left to afford, so the flag is set to false.
                 if (PlayerPrefs.GetInt("limitlv" + i) < strength_player[i].max_LimitLv)
                 {
                     int nostrengthShop = PlayerPrefs.GetInt("limitlv" + i) - 10;
@@ -1449,6 +1448,10 @@ public class UIcontroler : MonoBehaviour
                         isEnoughtLimitLV[i] = false;
                         notification();
                     }
+                }
+                else
+                {
+                    isEnoughtLimitLV[i] = false;
                 }
 
 
@@ -1518,6 +1521,10 @@ public class UIcontroler : MonoBehaviour
                         isEnoughtPower[i] = false;
                         notification();
                     }
+                }
+                else
+                {
+                    isEnoughtPower[i] = false;
                 }
 
 
@@ -1691,7 +1698,7 @@ public class UIcontroler : MonoBehaviour
     {
 
         Congtien_congitem(PlayerPrefs.GetInt("countday"));
-        StopCoroutine(Repeat(image_red[PlayerPrefs.GetInt("countday")]));
+        CancelInvoke("TrungGianDaily");
         // The log uses a day number starting at 1, while countday starts at 0. Example: slot 0 is
         // logged as day 1.
         CC_Interface.Current.LogDailyGift(PlayerPrefs.GetInt("countday") + 1);
@@ -2270,7 +2277,7 @@ public class UIcontroler : MonoBehaviour
             Invoke("Soundgold", 1f);
             PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 500);
             int[] dangthuchien = new int[1];
-            dangthuchien[0] = 200;
+            dangthuchien[0] = 500;
             string[] khieuung = new string[1];
             khieuung[0] = "gold";
             Done_GameController.Current.JalnolioUngNhanTien(khieuung, dangthuchien);

@@ -110,6 +110,9 @@ public class watchtoEarnCoins : MonoBehaviour {
 		// Runs one second after Start rather than at once.
 		Invoke ("SetSaleX2Coin",1f);
 	}
+	void OnDestroy(){
+		RemoteSettings.Updated -= HandleRemoteUpdate;
+	}
 	/// <summary>
 	/// The gold, gem and Present0 to Present10 defaults are written only when the key is absent, so
 	/// first-play gifts are never granted twice.
@@ -743,8 +746,8 @@ public class watchtoEarnCoins : MonoBehaviour {
 						WriteTimestamp ("unbiasedTimer", unbiasedTimerEndTimestamp);
 				}
 				/// <summary>
-				/// Unlike Click, this always uses UnbiasedTime, even for flagged players, while the
-				/// countdown for flagged players reads the device clock.
+				/// Like Click, flagged players get their end time from the device clock, the clock
+				/// their countdown reads.
 				/// </summary>
 				public void Click2(){
 			if (!PlayerPrefs.HasKey ("FreeUser")&&!PlayerPrefs.HasKey("PaidUser")) {
@@ -756,7 +759,7 @@ public class watchtoEarnCoins : MonoBehaviour {
 			else if (PlayerPrefs.HasKey("PaidUser")) {
 				t1=Minutes_PaidUser_RewardFreeShop_Coins ;
 			}
-						earncoin2 = UnbiasedTime.Instance.Now().AddSeconds(t1 * 60);
+						earncoin2 = (PlayerPrefs.HasKey ("YouAreHacker") ? System.DateTime.Now : UnbiasedTime.Instance.Now()).AddSeconds(t1 * 60);
 						WriteTimestamp("earnCoin2",earncoin2);
 				}
 				public void Click3(){
@@ -769,7 +772,7 @@ public class watchtoEarnCoins : MonoBehaviour {
 			else if (PlayerPrefs.HasKey("PaidUser")) {
 				t1=Minutes_PaidUser_RewardFreeShop_Gems ;
 			}
-						earnGemFree= UnbiasedTime.Instance.Now().AddSeconds(t1 * 60);
+						earnGemFree= (PlayerPrefs.HasKey ("YouAreHacker") ? System.DateTime.Now : UnbiasedTime.Instance.Now()).AddSeconds(t1 * 60);
 						WriteTimestamp("earnGemFree",earnGemFree);
 				}
 				public void Click4(){
@@ -782,7 +785,7 @@ public class watchtoEarnCoins : MonoBehaviour {
 			else if (PlayerPrefs.HasKey("PaidUser")) {
 				t1=Minutes_PaidUser_RewardShop_Gems ;
 			}
-						earnGemCoin = UnbiasedTime.Instance.Now().AddSeconds(t1 * 60);
+						earnGemCoin = (PlayerPrefs.HasKey ("YouAreHacker") ? System.DateTime.Now : UnbiasedTime.Instance.Now()).AddSeconds(t1 * 60);
 						WriteTimestamp("earnGemCoin",earnGemCoin);
 				}
 

@@ -312,4 +312,45 @@ public class HangarTests
 		Assert.Contains("Panels: MenuChuan, MainMenu", shown);
 		Assert.Contains("gold: ", shown);
 	}
+
+	[Fact]
+	public void SaleTestFlightOfASkinGivesTheSkinToTheFighterTriedOnly()
+	{
+		// Fighter 3 owned: the sale offers its skin (slot 4), tried from the menu while the hangar's fighter is fighter 1.
+		using var saved = Play.OnSavedData(("level_name", 1), ("damua3", 1));
+		Play.Do("wait 3", "click SaleTry4", "wait 1");
+		Assert.Equal(new[] { 0, 0, 0, 1, 0, 0, 0 }, ControlSkin.controlSkin.sohieuskinTamthoi);
+	}
+
+	[Fact]
+	public void UpgradeHintGoesOffOnceTheFighterIsMaxed()
+	{
+		// Ten power and three limit upgrades use all the gold and gems; the last of each was affordable up to its press.
+		using var saved = Play.OnSavedData(("gold", 45000), ("gem", 70), ("level_name", 60));
+		UIcontroler ui = Play.Find<UIcontroler>();
+		Play.Do("click HangarButton");
+		for (int i = 0; i < 10; i++)
+			Play.Do("press UIcontroler.Upgrade_power");
+		Play.Do("press UIcontroler.Upgrade_limitlv", "press UIcontroler.Upgrade_limitlv", "press UIcontroler.Upgrade_limitlv");
+		Assert.Equal(new[] { 20, 13, 0, 0 }, new[] { "power0", "limitlv0", "gold", "gem" }.Select(Play.Pref));
+		Assert.False(ui.NoteUpgrade[0].activeSelf);
+	}
+
+	[Fact]
+	public void BoxCycleEndsWhenCappedPiecesShortenItSinceTheLastLaunchOrDuringPlay()
+	{
+		// The last launch drew 118 of the 119-draw cycle; fighter 3's pieces have reached their cap since, so it is 116 long now.
+		using var saved = Play.OnSavedData(("BoxOpened0", 118), ("ManhType2", 5), ("gem", 1000));
+		UnityEngine.Random.InitState(7);
+		OpenLuckyBox box = UnityEngine.Object.FindObjectsOfType<OpenLuckyBox>().First(b => b.typeBox == 0);
+		box.OpenLuckyNormalBox();
+		Assert.Equal(2, Play.Pref("BoxOpened0"));
+		// Fighter 5's skin is got in play: its pieces leave the cycle, and every draw to the cycle's end still gives a reward.
+		PlayerPrefs.SetInt("type4", 1);
+		for (int i = 0; i < 40; i++)
+		{
+			box.OpenLuckyNormalBox();
+			Assert.NotEqual(0, Enumerable.Range(0, 21).Sum(k => Play.Pref("BoxOdds0_" + k)));
+		}
+	}
 }

@@ -153,4 +153,12 @@ public class MenuTests
 		using var saved = Play.OnSavedData(("gold_daily_quest2", 300));
 		Assert.Contains("Task2: 30%", Play.Do("click DailyTaskButton", "show"));
 	}
+
+	[Fact]
+	public void HomeChickenRunsOnePathAfterTheMenuIsLeftAndReopened()
+	{
+		Play.Fresh();
+		Play.Do("wait 2", "click HangarButton", "wait 0.5", "click HangarBack", "wait 2", "click HangarButton", "click HangarBack", "wait 2");
+		Assert.Equal(1, DG.Tweening.DOTween.Rewind(GameObject.Find("HomeChicken").transform));
+	}
 }
