@@ -17,12 +17,12 @@ public class FireAnim : MonoBehaviour
     public UIcontroler UI;
     /// <summary>
     /// Stops every weapon type, not just the shown one, so switching ships leaves no old pattern
-    /// firing.
+    /// firing; congdan(0) also hides a muzzle flash whose hide it cancels.
     /// </summary>
     void Turn_Off_Fire()
     {
-        type0.CancelInvoke();
-        type1.CancelInvoke();
+        type0.congdan(0);
+        type1.congdan(0);
         type2.CancelInvoke();
         type3.CancelInvoke();
         if (type2.loesang != null)
@@ -30,7 +30,7 @@ public class FireAnim : MonoBehaviour
             type2.loesang.gameObject.SetActive(false);
         }
         type4.Turnoff();
-        type5.CancelInvoke();
+        type5.congdan(0);
         type6.CancelInvoke();
         if (fireRoutine != null)
         {
@@ -94,11 +94,12 @@ public class FireAnim : MonoBehaviour
             {
                 yield return new WaitForSeconds(1f);
                 i = 0;
-                // A second coroutine is started only once; FireNow stops both through the stored
-                // handles.
+                // A second coroutine is started only once and takes over the loop, so this one ends;
+                // FireNow stops both through the stored handles.
                 if (loopRoutine == null)
                 {
                     loopRoutine = StartCoroutine(Cong(loaimaybay));
+                    yield break;
                 }
             }
         }

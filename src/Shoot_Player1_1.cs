@@ -23,7 +23,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		if (loesang != null) {
 			loesang.gameObject.SetActive (true);
 			// The flash is shown for 0.04 s. CancelInvoke in congdan or pow also cancels this
-			// pending call and can leave the flash on.
+			// pending call; congdan(0) hides the flash itself, and any other level's next shot does.
 			Invoke ("tatloesang",0.04f);
 		}
 	}
@@ -46,6 +46,9 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		CancelInvoke ();
 		if (sco == 0) {
 			CancelInvoke ();
+			if (loesang != null) {
+				loesang.gameObject.SetActive (false);
+			}
 		} else {
 			InvokeRepeating ("Fire" + sco.ToString(), delay, fireRate);
 		}

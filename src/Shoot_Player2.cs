@@ -51,6 +51,9 @@ public class Shoot_Player2 : MonoBehaviour {
 		CancelInvoke ();
 		if (newScoreValue == 0) {
 			CancelInvoke ();
+			if (loesang != null) {
+				loesang.gameObject.SetActive (false);
+			}
 		} else {
 			// sodan above 20 makes Fire overflow the 20-slot arrays.
 			sodan = newScoreValue;

@@ -49,7 +49,9 @@ public class Shoot_Player6 : MonoBehaviour {
 	{	CancelInvoke ();
 		sodan=newScoreValue;
 		if (sodan==0)
-			CancelInvoke ();
+		{	CancelInvoke ();
+			if (loesang != null) {loesang.gameObject.SetActive(false);}
+		}
 		else
 		{
 		// The interval shrinks by GiamFireRate per level and must stay above zero. For example,

@@ -312,4 +312,35 @@ public class HangarTests
 		Assert.Contains("Panels: MenuChuan, MainMenu", shown);
 		Assert.Contains("gold: ", shown);
 	}
+
+	[Fact]
+	public void PreviewFlashGoesOutWhenTheFighterIsSwitchedRightAfterAShot()
+	{
+		Play.Fresh();
+		UIcontroler ui = Play.Find<UIcontroler>();
+		Play.Do("click HangarButton");
+		FireAnim preview = ui.fireanim;
+		// Fighters 0, 1 and 5 show a muzzle flash for 0.04 s a shot; switching away within it stops their fire at level 0.
+		foreach (var (flash, fighter) in new[] { (preview.type0.loesang, 0), (preview.type1.loesang, 1), (preview.type5.loesang, 5) })
+		{
+			while (ui.showing_player != fighter)
+				Play.Do("press UIcontroler.NextPlayer");
+			for (int i = 0; i < 300 && !flash.activeSelf; i++)
+				Play.Do("wait 0.01");
+			Assert.True(flash.activeSelf);
+			Play.Do("press UIcontroler.NextPlayer", "wait 1");
+			Assert.False(flash.activeSelf);
+		}
+	}
+
+	[Fact]
+	public void PreviewHoldsTheTopLevelTwoSecondsOnEveryPass()
+	{
+		Play.Fresh();
+		Play.Do("click HangarButton");
+		// Level 13 fires twelve bullets a volley from 13.4 s to 15.4 s, then from 28.4 s to 30.4 s on the next pass.
+		Transform ship = Play.Find<UIcontroler>().fireanim.type0.transform, shots = GameObject.FindGameObjectWithTag("chuadanplayer").transform;
+		Play.Do("wait 30.1");
+		Assert.True(shots.Cast<Transform>().Count(t => t.gameObject.activeSelf && (t.position - ship.position).magnitude < 3f) >= 12);
+	}
 }
