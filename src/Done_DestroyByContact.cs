@@ -240,11 +240,11 @@ public class Done_DestroyByContact : MonoBehaviour
             if (isnhim)
             {
                 this.transform.GetChild(0).GetChild(3).transform.gameObject.SetActive(true);
-                // The shots are spread evenly around a circle at 360 / soluonggai degrees each, in
-                // integer division. With 8 spikes that gives 45 degrees. soluonggai must not be
-                // zero here or the division throws.
+                // The shots are spread evenly around a circle at 360 / soluonggai degrees each. With
+                // 8 spikes that gives 45 degrees, with 7 about 51.4. soluonggai must not be zero
+                // here or the spread is infinite.
                 this.transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BulletNum = this.transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BulletNum = this.transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BulletNum = soluonggai;
-                this.transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = this.transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = this.transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = 360 / soluonggai;
+                this.transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = this.transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = this.transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = 360f / soluonggai;
             }
             else
             {
@@ -359,8 +359,9 @@ public class Done_DestroyByContact : MonoBehaviour
             try
             {
                 mySkeleton.AnimationName = "idle2";
-                // The handler is added on every hit that starts the animation, so it builds up on
+                // The handler is taken off before it is added, so it stays subscribed once on
                 // pooled objects. isDangVacham keeps this to once per animation cycle.
+                mySkeleton.AnimationState.Event -= HandleEvent;
                 mySkeleton.AnimationState.Event += HandleEvent;
                 isDangVacham = true;
             }

@@ -45,6 +45,7 @@ public class PlayerControll : MonoBehaviour {
     private bool b1;
     private bool b2;
     private Tween my;
+    private Coroutine dangdichuyen;
 
     void Start() {
         iscontrol = true;
@@ -165,10 +166,11 @@ public class PlayerControll : MonoBehaviour {
         if (PausePanel.gameObject.activeSelf == false && ShopInGame.activeSelf == false) {
             if (Input.touchCount > 0) {
                 // Ending the touch resets a and b2, so the next touch tweens again instead of
-                // snapping.
+                // snapping; a glide still running no longer sets a when it ends.
                 if (Input.GetTouch(0).phase == TouchPhase.Ended) {
                     a = false;
                     b2 = false;
+                    if (dangdichuyen != null) StopCoroutine(dangdichuyen);
                 }
             }
             if (Input.touchCount > 0) {
@@ -182,11 +184,11 @@ public class PlayerControll : MonoBehaviour {
                         m4 = m3 - m2;
                     } else {
                         Hanchedichuyen2();
-                        StopCoroutine(dichuyen2());
+                        if (dangdichuyen != null) StopCoroutine(dangdichuyen);
                         // The tween starts only if the ship is not already at the target, no tween
                         // has finished, and the touch is not on a button.
                         if (transform.position != Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) + tinhtien && a == false && b2 == false) {
-                            StartCoroutine(dichuyen2());
+                            dangdichuyen = StartCoroutine(dichuyen2());
                         }
                     }
                     // Any touch that begins or moves sets the time scale back to 1.

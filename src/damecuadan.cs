@@ -19,6 +19,10 @@ public class damecuadan : MonoBehaviour {
     void OnEnable()
     {
         isDestroy = false;
+        if (thistrai != null)
+        {
+            thistrai.enabled = true;
+        }
         // Damage is read again on every enable from the saved power for this bullet type, so the
         // multipliers that shooters and skins apply after a spawn count once on a pooled bullet.
         damemage = PlayerPrefs.GetInt("power"+Sothutudan.ToString());
