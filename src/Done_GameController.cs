@@ -1422,8 +1422,6 @@ public class Done_GameController : MonoBehaviour {
 	}
 	void SinhWaveTest(ImportXMLParent thongtinwave)
 	{
-		// Endless (XepRanDom) renumbers the same wave entries, so their IDs are set back first.
-		thongtinwave.ImPortXML();
 		Lv = (GameObject)Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
 		for (int i = 0; i < thongtinwave.countWaveEachLV[mandangchon]; i++)
 		{
@@ -1804,8 +1802,9 @@ public class Done_GameController : MonoBehaviour {
 
 						// Health grows with both wave and level. Below index 20 it is 40 + i × (5
 						// + level), for example level 10, wave 3 gives 40 + 3 × 15 = 85. From
-						// index 20 it is 80 + i × (level − 28), for example level 25, wave 4 gives
-						// 80 − 12 = 68. Egg waves get two thirds of that, so 68 becomes 45.
+						// index 20 it is 80 + i × (level − 28), that wave term never below 0, so
+						// level 25 gives 80 on every wave and level 35, wave 4 gives 80 + 4 × 7 =
+						// 108. Egg waves get two thirds of that, so 108 becomes 72.
 						if (mandangchon < 20)
 						{
 							SinhGa.health = thongtinwave.infomationlevel[mandangchon].basic[j].health = 40 + i * (5 + mandangchon);
@@ -1824,12 +1823,12 @@ public class Done_GameController : MonoBehaviour {
 						{
 							if (!SinhGa.istrung)
 							{
-								SinhGa.health = thongtinwave.infomationlevel[mandangchon].basic[j].health = 80 + i * (-28 + mandangchon);
+								SinhGa.health = thongtinwave.infomationlevel[mandangchon].basic[j].health = 80 + i * System.Math.Max(0, -28 + mandangchon);
 
 							}
 							else
 							{
-								SinhGa.health = thongtinwave.infomationlevel[mandangchon].basic[j].health = ((80 + i * (-28 + mandangchon)) * 2) / 3;
+								SinhGa.health = thongtinwave.infomationlevel[mandangchon].basic[j].health = ((80 + i * System.Math.Max(0, -28 + mandangchon)) * 2) / 3;
 							}
 							SinhGa.score = thongtinwave.infomationlevel[mandangchon].basic[j].score = 100 + 10 * mandangchon;
 							SinhGa.scale = thongtinwave.infomationlevel[mandangchon].basic[j].scale = 0.8f * heSoTiLeManHinh;
@@ -1890,7 +1889,7 @@ public class Done_GameController : MonoBehaviour {
 							Direct.delay_bullet = thongtinwave.infomationlevel[mandangchon].meteorite[j].veloboom.delay = 0f;
 							// Non-rock meteor rates drop as level plus wave rises. At level 4,
 							// wave 0, fireRate is 0.6 − 4 × 0.007 = 0.572.
-							Direct.firerate = thongtinwave.infomationlevel[mandangchon].meteorite[j].veloboom.fireRate = 0.6f - (mandangchon + i) * 0.15f;
+							Direct.firerate = thongtinwave.infomationlevel[mandangchon].meteorite[j].veloboom.fireRate = 0.6f - (mandangchon + i) * 0.007f;
 							Direct.speed = thongtinwave.infomationlevel[mandangchon].meteorite[j].veloboom.speed = -1f - 0.2f * mandangchon;
 							Direct.health_of_rock = thongtinwave.infomationlevel[mandangchon].meteorite[j].health = (int)((40 + i * (5 + mandangchon * 0.9f)) * 2);
 							Direct.fireRate = thongtinwave.infomationlevel[mandangchon].meteorite[j].fireRate = 0.6f - (mandangchon + i) * 0.007f;
@@ -2377,14 +2376,15 @@ public class Done_GameController : MonoBehaviour {
 		PlayerPrefs.SetInt("YouAreHacker", 1);
 		hackLv_1 = 0;
 		hackLv_2 = 0;
-		// The fields are parsed as 64-bit numbers and then cut to int when stored. The level is
-		// entered 1-based and stored 0-based.
-		long gold_hack = System.Convert.ToInt64(goldhack.text);
-		PlayerPrefs.SetInt("gold", (int)gold_hack);
-		long level_hack = System.Convert.ToInt64(levelhack.text);
-		PlayerPrefs.SetInt("level_name", (int)level_hack - 1);
-		long gem_hack = System.Convert.ToInt64(gemHack.text);
-		PlayerPrefs.SetInt("gem", (int)gem_hack);
+		// The fields are parsed as 64-bit numbers and then cut to int when stored; a field left
+		// empty or not a number keeps its value. The level is entered 1-based and stored 0-based.
+		long gold_hack, level_hack, gem_hack;
+		if (long.TryParse(goldhack.text, out gold_hack))
+			PlayerPrefs.SetInt("gold", (int)gold_hack);
+		if (long.TryParse(levelhack.text, out level_hack))
+			PlayerPrefs.SetInt("level_name", (int)level_hack - 1);
+		if (long.TryParse(gemHack.text, out gem_hack))
+			PlayerPrefs.SetInt("gem", (int)gem_hack);
 		panelHack.gameObject.SetActive(false);
 		if (hack.isOn == true)
 		{

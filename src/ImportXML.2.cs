@@ -46,6 +46,8 @@ public class Meteorite
 	public Meteorite () {
 		veloboom = new VelocytyBoom ();
 	}
+	// A shallow copy: the endless shuffle renumbers the copy, not the parsed level's entry.
+	public Meteorite BanSao() { return (Meteorite)MemberwiseClone(); }
 
 
 }
@@ -111,6 +113,8 @@ public class BOSSEX
 	[UnityEngine.Header("qua trong game")]
 	[UnityEngine.Range(0, 100)]
 	public float[] mypresent = new float[9];
+	// A shallow copy: the endless shuffle renumbers the copy, not the parsed level's entry.
+	public BOSSEX BanSao() { return (BOSSEX)MemberwiseClone(); }
 }
 public class FindAndKill
 {
@@ -172,6 +176,8 @@ public class Basic
 		// Nine slots, the same size the other wave types start with.
 		mypresent = new float[9];
 	}
+	// A shallow copy: the endless shuffle renumbers the copy, not the parsed level's entry.
+	public Basic BanSao() { return (Basic)MemberwiseClone(); }
 }
 public class BaseOfWave
 {

@@ -43,6 +43,7 @@ public class ImportXMLParent : MonoBehaviour {
 	public int LimitOfDifficulty = 11;
 	private XmlDocument xmlDoc;
 	int[] sau;
+	Random rd = new Random();
 	private void Awake()
 	{
 		
@@ -119,6 +120,9 @@ public class ImportXMLParent : MonoBehaviour {
 			
 		}
 		yield return new WaitForSeconds(0.1f);
+		// The file writes decimals with a dot, so it is read in the invariant culture, not the device's.
+		System.Globalization.CultureInfo vanhoa = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		for (int IDMap = 0; IDMap < listInfo.Count; IDMap++)
 		{
 			for (int k = 0; k < soluongbasic[IDMap]; k++)
@@ -301,6 +305,7 @@ public class ImportXMLParent : MonoBehaviour {
 				infomationlevel[IDMap].Boss[k].xacSuatRaQua = float.Parse(listInfo[IDMap].SelectSingleNode("Bosses").ChildNodes[k].SelectSingleNode("Mypresent").Attributes["XacSuatRaQua"].Value);
 			}
 		}
+		System.Globalization.CultureInfo.CurrentCulture = vanhoa;
 		ImPortXML();
 	}
 	public void ImPortXML()
@@ -344,7 +349,7 @@ public class ImportXMLParent : MonoBehaviour {
 					if (infomationlevel[Idmap].basic[basic].Difficulty == cap)
 					{
 
-						Basic NewBasic = infomationlevel[Idmap].basic[basic];
+						Basic NewBasic = infomationlevel[Idmap].basic[basic].BanSao();
 						NewBasic.ID = solannua;
 						ENDLESS[cap].basic.Add(NewBasic);
 						solannua++;
@@ -356,7 +361,7 @@ public class ImportXMLParent : MonoBehaviour {
 					if (infomationlevel[Idmap].meteorite[meteorite].Difficulty == cap)
 					{
 
-						Meteorite New = infomationlevel[Idmap].meteorite[meteorite];
+						Meteorite New = infomationlevel[Idmap].meteorite[meteorite].BanSao();
 						ENDLESS[cap].meteorite.Add(New);
 						solannua++;
 					}
@@ -367,7 +372,7 @@ public class ImportXMLParent : MonoBehaviour {
 					if (infomationlevel[Idmap].Boss[bosss].Difficulty == cap)
 					{
 
-						BOSSEX New = infomationlevel[Idmap].Boss[bosss];
+						BOSSEX New = infomationlevel[Idmap].Boss[bosss].BanSao();
 						ENDLESS[cap].Boss.Add(New);
 						solannua++;
 					}
@@ -428,7 +433,7 @@ public class ImportXMLParent : MonoBehaviour {
 					}
 				}
 			}
-			for (int meteorite = ENDLESS[cap].basic.Count; meteorite < ENDLESS[cap].meteorite.Count + ENDLESS[cap].basic.Count; meteorite++)
+			for (int meteorite = 0; meteorite < ENDLESS[cap].meteorite.Count; meteorite++)
 			{
 				// Swap <1> end <2> when <1> > <2>
 				for (int meteorite1 = meteorite + 1; meteorite1 < ENDLESS[cap].meteorite.Count; meteorite1++)
@@ -507,7 +512,6 @@ public class ImportXMLParent : MonoBehaviour {
 	}
     private void RandomDS(int diembatdau, int soluong)
     {
-        Random rd = new Random();
         string n = string.Empty;
         int temp = 0;
         #region Shuffle

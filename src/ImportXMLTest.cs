@@ -163,6 +163,9 @@ public class ImportXMLTest : MonoBehaviour
         // Waits 0.1 seconds of game time between counting and filling; with Time.timeScale at 0
         // the fill is delayed until time runs again.
         yield return new WaitForSeconds(0.1f);
+        // The file writes decimals with a dot, so it is read in the invariant culture, not the device's.
+        System.Globalization.CultureInfo vanhoa = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         for (int i = 0; i < listInfo.Count; i++)
         {
             for (int j = 0; j < soluongbasic[i]; j++)
@@ -207,8 +210,6 @@ public class ImportXMLTest : MonoBehaviour
                            .SelectSingleNode("Thongsocoban")
                            .Attributes["Score"].Value);
 
-                // float.Parse uses the current culture, so on a device whose culture uses a comma
-                // decimal separator a value written as 1.5 fails or is read differently.
                 infomationlevel[i].basic[j].scale = float.Parse(listInfo[i]
                            .SelectSingleNode("Basics")
                            .ChildNodes[j]
@@ -744,6 +745,7 @@ public class ImportXMLTest : MonoBehaviour
                       .Attributes["XacSuatRaQua"].Value);
             }
         }
+        System.Globalization.CultureInfo.CurrentCulture = vanhoa;
     }
     /// <summary>
     /// Overwrites every parsed ID with its position in its list, so IDs become 0, 1, 2 and so on

@@ -204,7 +204,7 @@ public class taothienthach : MonoBehaviour {
 	}
 	void OnDisable()
 	{
-		this.StopCoroutine (Waitbt ());
+		this.StopAllCoroutines ();
 		CancelInvoke ("Fire0");
 		// A 20-second delay lets the next enable spawn for 20 seconds before checking whether the
 		// field has cleared.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -190,5 +191,40 @@ public class ModeTests
 		string shown = Play.Do("click BossNextButton", "show");
 		Assert.Contains("Panels: MenuChuan, BossMenu", shown);
 		Assert.DoesNotContain("InGame", shown);
+	}
+
+	[Fact]
+	public void EndlessShuffleLeavesTheTestLevelsWavesInPlace()
+	{
+		Play.Fresh();
+		Play.Do("wait 0.5", "click EndlessButton");
+		var xml = Play.Find<ImportXMLParent>();
+		xml.XepRanDom();
+		// Each list of a parsed level keeps its entries numbered 0, 1, 2... in order, so test level 101 plays them in turn.
+		Assert.All(xml.infomationlevel, l =>
+		{
+			Assert.Equal(Enumerable.Range(0, l.basic.Count), l.basic.Select(b => b.ID));
+			Assert.Equal(Enumerable.Range(0, l.meteorite.Count), l.meteorite.Select(m => m.ID));
+			Assert.Equal(Enumerable.Range(0, l.Boss.Count), l.Boss.Select(b => b.ID));
+		});
+	}
+
+	[Fact]
+	public void LevelFilesReadAlikeOnADeviceWithCommaDecimals()
+	{
+		var device = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			Play.Fresh();
+			Play.Do("wait 0.5");
+			Assert.Equal("de-DE", CultureInfo.CurrentCulture.Name);
+		}
+		finally { CultureInfo.CurrentCulture = device; }
+		// Endless and test levels (ImportXMLParent), the test flight (ImportXMLTest): "0.8" and "-1.2" in the files.
+		Basic first = Play.Find<ImportXMLParent>().infomationlevel[0].basic[0];
+		Assert.Equal(0.8f, first.scale);
+		Assert.Equal(-1.2f, first.veloboom.speed);
+		Assert.Equal(0.8f, Play.Find<ImportXMLTest>().infomationlevel[0].basic[0].scale);
 	}
 }

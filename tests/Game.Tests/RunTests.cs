@@ -314,4 +314,14 @@ public class RunTests
 		Assert.Equal(left, GC.soLuongEnemy);
 		Assert.Equal(100 + 10 * 1, chick.scoreValue);
 	}
+
+	[Fact]
+	public void LaterWavesOfLevelTwentyOneAreNeverWeaker()
+	{
+		Play.Fresh();
+		Play.Do("wait 0.5", "press Done_GameController.luachontenman 21", "press Done_GameController.Khoidong", "wait 1");
+		int[] health = GC.thongtinwave.infomationlevel[20].basic.OrderBy(b => b.ID).Select(b => b.health).ToArray();
+		Assert.Equal(4, health.Length);
+		Assert.All(health.Zip(health.Skip(1)), p => Assert.True(p.First <= p.Second, p.First + " then " + p.Second));
+	}
 }
