@@ -4028,19 +4028,20 @@ public class Done_GameController : MonoBehaviour {
 	#region Control Shoot
 	float timeOutPow;
 	/// <summary>
-	/// Stops the firing of all seven plane types, so only the one started afterwards fires.
+	/// Stops the firing of all seven plane types, so only the one started afterwards fires;
+	/// congdan(0) also hides a muzzle flash whose hide it cancels.
 	/// </summary>
 	public void Turn_Off_Fire()
 	{
 		power = false;
 		showPow.gameObject.SetActive(false);
-		game1_1.CancelInvoke();
-		game2.CancelInvoke();
+		game1_1.congdan(0);
+		game2.congdan(0);
 		game3.CancelInvoke();
 		game3.loesang.SetActive(false);
 		game3_1.CancelInvoke();
 		game5.Turnoff();
-		game6.CancelInvoke();
+		game6.congdan(0);
 		game7.CancelInvoke();
 	}
 	/// <summary>
