@@ -30,8 +30,8 @@ public class Type18 : MonoBehaviour {
 	}
 	void OnEnable(){
 		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		// Accumulates on each enable; there is no reset.
-		timeRun +=TIME;
+		// The base 8 s plus this wave's TIME, the same on every enable.
+		timeRun = 8f + TIME;
 		for(int i=0;i<6;i++){
 			waypoints1[i] = waypoints[i]*0.6f;
 			waypoints2[i] = waypoints[i]*0.3f;

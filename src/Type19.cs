@@ -39,8 +39,8 @@ public class Type19 : MonoBehaviour {
 	}
 	void OnEnable(){
 		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		// Grows on every enable, which also pushes back the Turn2 and Turn3 start times.
-		time_turn1+=TIME;
+		// The base 3 s plus this wave's TIME on every enable; it also sets the Turn2 and Turn3 start times.
+		time_turn1 = 3f + TIME;
 		for (int i = 0; i < waypoint1_left.Length; i++) {
 			waypoint1_right [i].y = waypoint1_left [i].y;
 			// The right paths mirror the left ones in x; this works because the left paths are

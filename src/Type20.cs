@@ -25,7 +25,7 @@ public class Type20 : MonoBehaviour {
 	}
 	void OnEnable(){
 		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		time_move+=TIME;
+		time_move = 2f + TIME;
 		SetVector ();
 		StartCoroutine (run (time_wait));
 	}

@@ -71,9 +71,8 @@ public class Type21 : MonoBehaviour {
 	void OnEnable()
 	{
 		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		// This adds to the field on every enable, so each re-enable makes the path take longer.
-		// Example: TIME 0.5 gives 3.5 s the first time and 4 s the second.
-		time_move += TIME;
+		// The base 3 s plus this wave's TIME on every enable: TIME 0.5 gives 3.5 s each time.
+		time_move = 3f + TIME;
 		Setline();
 		StartCoroutine(Total());
 	}
@@ -163,7 +162,6 @@ public class Type21 : MonoBehaviour {
 		
 		yield return new WaitForSeconds (2f);
 		
-		// These column x values are not multiplied by tile, unlike the groups above.
-		Turn2 (group[4],waypoint3_left,waypoint3_right,0.8f,-0.8f);
+		Turn2 (group[4],waypoint3_left,waypoint3_right,0.8f*tile,-0.8f*tile);
 	}
 }

@@ -104,7 +104,7 @@ public class Type22 : LV1_W1_ALL {
 	void OnEnable()
 	{
 		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		time_move += TIME;
+		time_move = 2.5f + TIME;
 		StartCoroutine(Total());
 		// delay1 and timerun are set after the coroutine starts but in the same frame, before Run.
 		// Run is called only when the controller reports isfindPlayer false and isdanduoi 0.

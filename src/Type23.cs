@@ -32,7 +32,7 @@ public class Type23 : MonoBehaviour {
 	void OnEnable()
 	{
 		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		time_move += TIME;
+		time_move = 2f + TIME;
 		StartCoroutine(Tachnhom());
 	}
 	

@@ -30,7 +30,7 @@ public class Type24 : LV1_W1_ALL {
 	void OnEnable()
 	{
 		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		time_move += TIME;
+		time_move = 2f + TIME;
 		StartCoroutine(Tachnhom());
 		
 		timerun=0.7f;
