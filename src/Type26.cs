@@ -79,7 +79,7 @@ public class Type26 : MonoBehaviour
 
 	private void Nhom1(GameObject[] enemy)
 	{
-		for (int j = 0; j < 5; j++)
+		for (int j = 0; j < 5 && enemy[j] != null; j++)
 		{
 			// The last waypoint is the grid slot: x fixed per group, y steps down 0.8 per enemy,
 			// e.g. j = 3 gives 4 - 2.4 = 1.6, times tile.
@@ -105,7 +105,7 @@ public class Type26 : MonoBehaviour
 
 	private void Nhom2(GameObject[] enemy)
 	{
-		for (int j = 0; j < 5; j++)
+		for (int j = 0; j < 5 && enemy[j] != null; j++)
 		{
 			Vector3[] path = new Vector3[9]
 			{
@@ -126,7 +126,7 @@ public class Type26 : MonoBehaviour
 
 	private void Nhom3(GameObject[] enemy)
 	{
-		for (int j = 0; j < 5; j++)
+		for (int j = 0; j < 5 && enemy[j] != null; j++)
 		{
 			enemy[j].transform.position = new Vector3(-6.3f, 0f, 0f) * tile;
 			// Two hops of height 3, unscaled by tile, ending in a column at x = 0; enemies leave
@@ -141,7 +141,7 @@ public class Type26 : MonoBehaviour
 	/// </summary>
 	private void Nhom4(GameObject[] enemy, int c)
 	{
-		for (int j = 0; j < 5; j++)
+		for (int j = 0; j < 5 && enemy[j] != null; j++)
 		{
 			Vector3[] path = new Vector3[8]
 			{

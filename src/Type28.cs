@@ -27,7 +27,7 @@ public class Type28 : MonoBehaviour
 
 	private void Thuchien()
 	{
-		// Sized from the actual child count, but Xep walks a fixed 35 entries.
+		// Sized from the actual child count, which Xep walks.
 		GameObject[] array = new GameObject[group[0].transform.childCount];
 		for (int i = 0; i < group[0].transform.childCount; i++)
 		{
@@ -74,7 +74,7 @@ public class Type28 : MonoBehaviour
 
 	private IEnumerator Xep(GameObject[] enemy, Vector3[] mid)
 	{
-		for (int i = 0; i < 35; i++)
+		for (int i = 0; i < enemy.Length; i++)
 		{
 			enemy[i].transform.position = mid[0];
 			// closePath joins the last point back to the first, so with SetLoops(-1) the loop

@@ -20,9 +20,7 @@ public class Type30 : MonoBehaviour
 		// 1, times tile.
 		if (group [0].transform.childCount < 3) {
 			for (int i = 0; i < group [0].transform.childCount; i++) {
-				// The row height tungdo is not multiplied by tile in this branch, unlike the other
-				// branch.
-				Vector3 vitri = new Vector3 ((i - ((float)group [0].transform.childCount - 1) / 2) * 2 * tile, tungdo, 0);
+				Vector3 vitri = new Vector3 ((i - ((float)group [0].transform.childCount - 1) / 2) * 2 * tile, tungdo * tile, 0);
 				group [0].transform.GetChild (i).gameObject.transform.DOMove (vitri, 1 + TIME);
 			}
 		} else {

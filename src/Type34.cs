@@ -87,7 +87,7 @@ public class Type34 : MonoBehaviour
 			// ships along the same track.
 			enemy[i].transform.DOPath(waypoints, 4f + TIME, PathType.Linear, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
 			// Rows step by 0.9: y = 2.7, 1.8, 0.9, 0.0, -0.9 before scaling.
-			enemy[i].transform.DOMove(new Vector3(hoanhdo,2.7f-i*0.9f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(hoanhdo,(2.7f-i*0.9f)*tile,0f),1.5f).SetDelay(4f+i*0.1f);
 		}
 	}
 	void Nhom2(GameObject[] enemy2,float hoanhdo)
@@ -105,7 +105,7 @@ public class Type34 : MonoBehaviour
 			waypoints1[waypoints1.Length-1].x=hoanhdo;
 			enemy2[i].transform.position=waypoints1[0];
 			enemy2[i].transform.DOPath(waypoints1, 4f + TIME, PathType.Linear, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(hoanhdo,2.7f-i*0.9f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(hoanhdo,(2.7f-i*0.9f)*tile,0f),1.5f).SetDelay(4f+i*0.1f);
 		}
 	}
 	IEnumerator thuchien()
