@@ -11,8 +11,8 @@ public class Type29 : MonoBehaviour
 	/// </summary>
 	private float tile;
 	/// <summary>
-	/// Per-level slowdown added to each path duration; the follow-up DOMove delays stay fixed, so
-	/// with TIME above zero the slot move starts while the path tween is still running.
+	/// Per-level slowdown added to each path duration and to the follow-up DOMove delays, so the slot
+	/// move starts as the path tween ends.
 	/// </summary>
 	private float TIME;
 	private GameObject[] group = new GameObject[1];
@@ -82,7 +82,7 @@ public class Type29 : MonoBehaviour
 			// Slots form a column at x 2.45, starting at y 2.8 and stepping down 0.7 per ship;
 			// ship 4 sits at y 0, times tile.
 			enemy [i].transform.DOMove ((new Vector3 (2.45f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (4 + i * 0.1f);
+                .SetDelay (4 + TIME + i * 0.1f);
 			// The second group flies a mirror image of the curve, x negated, so the two columns
 			// fill in symmetric about the screen's vertical centre.
 			Vector3[] path2 = new Vector3[path.Length];
@@ -96,7 +96,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy2 [i].transform.DOMove ((new Vector3 (-2.45f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (4 + i * 0.1f);
+                .SetDelay (4 + TIME + i * 0.1f);
 		}
 	}
 
@@ -120,7 +120,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy [i].transform.DOMove ((new Vector3 (1.75f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (3 + i * 0.1f);
+                .SetDelay (3 + TIME + i * 0.1f);
 			Vector3[] path2 = new Vector3[path.Length];
 			for (int j = 0; j < path.Length; j++) {
 				path2 [j].x = -path [j].x;
@@ -132,7 +132,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy2 [i].transform.DOMove ((new Vector3 (-1.75f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (3 + i * 0.1f);
+                .SetDelay (3 + TIME + i * 0.1f);
 		}
 	}
 
@@ -154,7 +154,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy [i].transform.DOMove ((new Vector3 (-1.05f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (2 + i * 0.1f);
+                .SetDelay (2 + TIME + i * 0.1f);
 			Vector3[] path2 = new Vector3[path.Length];
 			for (int j = 0; j < path.Length; j++) {
 				path2 [j].x = -path [j].x;
@@ -166,7 +166,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy2 [i].transform.DOMove ((new Vector3 (1.05f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (2 + i * 0.1f);
+                .SetDelay (2 + TIME + i * 0.1f);
 		}
 	}
 
@@ -186,7 +186,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy [i].transform.DOMove ((new Vector3 (-0.35f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (1 + i * 0.1f);
+                .SetDelay (1 + TIME + i * 0.1f);
 			Vector3[] path2 = new Vector3[path.Length];
 			for (int j = 0; j < path.Length; j++) {
 				path2 [j].x = -path [j].x;
@@ -198,7 +198,7 @@ public class Type29 : MonoBehaviour
                 .SetDelay(i * 0.1f)
                 .SetEase(Ease.Linear);
 			enemy2 [i].transform.DOMove ((new Vector3 (0.35f, 2.8f - i * 0.7f, 0)) * tile, 1.5f)
-                .SetDelay (1 + i * 0.1f);
+                .SetDelay (1 + TIME + i * 0.1f);
 		}
 	}
 

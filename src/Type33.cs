@@ -93,9 +93,9 @@ public class Type33 : MonoBehaviour
 			enemy[i].transform.position=waypoints[0];
 			// Ships leave 0.1 s apart. Ship 4 starts 0.4 s after ship 0.
 			enemy[i].transform.DOPath(waypoints, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			// The settle move starts 4 s after the call plus the same stagger. Rows step down by
-			// 0.7: y = 2.8, 2.1, 1.4, 0.7, 0.0 before scaling.
-			enemy[i].transform.DOMove(new Vector3(0.35f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			// The settle move starts as the path ends, 4 s plus TIME after the call plus the same
+			// stagger. Rows step down by 0.7: y = 2.8, 2.1, 1.4, 0.7, 0.0 before scaling.
+			enemy[i].transform.DOMove(new Vector3(0.35f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 			// Mirroring x keeps y and z, so the second group's path is the same shape reflected
 			// across x = 0.
 			Vector3[] waypoints1 = new Vector3[waypoints.Length];
@@ -108,7 +108,7 @@ public class Type33 : MonoBehaviour
 
 			enemy2[i].transform.position=waypoints1[0];
 			enemy2[i].transform.DOPath(waypoints1, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(-0.35f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(-0.35f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 		}
 	}
 	/// <summary>
@@ -124,7 +124,7 @@ public class Type33 : MonoBehaviour
 			}
 			enemy[i].transform.position=waypoints[0];
 			enemy[i].transform.DOPath(waypoints, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy[i].transform.DOMove(new Vector3(-2.45f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(-2.45f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 			Vector3[] waypoints1 = new Vector3[waypoints.Length];
 			for(int j=0;j<waypoints.Length;j++)
 			{
@@ -134,7 +134,7 @@ public class Type33 : MonoBehaviour
 			}
 			enemy2[i].transform.position=waypoints1[0];
 			enemy2[i].transform.DOPath(waypoints1, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(2.45f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(2.45f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 		}
 	}
 	/// <summary>
@@ -152,7 +152,7 @@ public class Type33 : MonoBehaviour
 			}
 			enemy[i].transform.position=waypoints[0];
 			enemy[i].transform.DOPath(waypoints, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy[i].transform.DOMove(new Vector3(1.05f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(1.05f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 			Vector3[] waypoints1 = new Vector3[waypoints.Length];
 			for(int j=0;j<waypoints.Length;j++)
 			{
@@ -162,7 +162,7 @@ public class Type33 : MonoBehaviour
 			}
 			enemy2[i].transform.position=waypoints1[0];
 			enemy2[i].transform.DOPath(waypoints1, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(-1.05f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(-1.05f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 		}
 	}
 	/// <summary>
@@ -178,7 +178,7 @@ public class Type33 : MonoBehaviour
 			}
 			enemy[i].transform.position=waypoints[0];
 			enemy[i].transform.DOPath(waypoints, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy[i].transform.DOMove(new Vector3(1.75f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(1.75f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 			Vector3[] waypoints1 = new Vector3[waypoints.Length];
 			for(int j=0;j<waypoints.Length;j++)
 			{
@@ -188,7 +188,7 @@ public class Type33 : MonoBehaviour
 			}
 			enemy2[i].transform.position=waypoints1[0];
 			enemy2[i].transform.DOPath(waypoints1, 4f + TIME, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(-1.75f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(-1.75f,2.8f-i*0.7f,0f)*tile,1.5f).SetDelay(4f+TIME+i*0.1f);
 		}
 	}
 	/// <summary>

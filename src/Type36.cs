@@ -124,9 +124,9 @@ public class Type36 : MonoBehaviour {
 				path[j]*=Done_GameController.Current.heSoTiLeManHinh;
 			enemy [i].transform.position = path [0];
 			enemy[i].transform.DOPath(path,3+TIME,PathType.CatmullRom,PathMode.Ignore,10,Color.blue).SetDelay(i*0.1f).SetEase (Ease.Linear);
-			// Starts when the path ends for TIME 0 and settles at z 0 in the column x=0.35. Row
+			// Starts when the path ends and settles at z 0 in the column x=0.35. Row
 			// heights run 2.8 down to 0.0.
-			enemy[i].transform.DOMove(new Vector3(0.35f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(0.35f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+TIME+i*0.1f);
 			Vector3[] path2 = new Vector3[path.Length];
 			for(int j=0;j<path.Length;j++)
 			{
@@ -136,7 +136,7 @@ public class Type36 : MonoBehaviour {
 			}
 			enemy2[i].transform.position=path2[0];
 			enemy2[i].transform.DOPath(path2,3+TIME,PathType.CatmullRom,PathMode.Ignore,10,Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(-0.35f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(-0.35f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+TIME+i*0.1f);
 		}
 
 	}
@@ -158,7 +158,7 @@ public class Type36 : MonoBehaviour {
 			enemy [i].transform.position = path [0];
 			enemy[i].transform.DOPath(path,2+TIME,PathType.CatmullRom,PathMode.Ignore,10,Color.blue).SetDelay(i*0.1f).SetEase (Ease.Linear);
 			// Settling columns are spaced 0.7 apart outward: ±0.35, ±1.05, then ±1.75.
-			enemy[i].transform.DOMove(new Vector3(-1.05f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(2+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(-1.05f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(2+TIME+i*0.1f);
 			Vector3[] path2 = new Vector3[path.Length];
 			for(int j=0;j<path.Length;j++)
 			{
@@ -168,7 +168,7 @@ public class Type36 : MonoBehaviour {
 			}
 			enemy2[i].transform.position=path2[0];
 			enemy2[i].transform.DOPath(path2,2+TIME,PathType.CatmullRom,PathMode.Ignore,10,Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(1.05f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(2+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(1.05f,2.8f-0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(2+TIME+i*0.1f);
 		}
 
 	}
@@ -188,7 +188,7 @@ public class Type36 : MonoBehaviour {
 			enemy [i].transform.position = path [0];
 			enemy[i].transform.DOPath(path,3+TIME,PathType.CatmullRom,PathMode.Ignore,10,Color.blue).SetDelay(i*0.1f).SetEase (Ease.Linear);
 			// This pair's rows count upward from 0 to 2.8, the reverse of the other groups.
-			enemy[i].transform.DOMove(new Vector3(-1.75f,0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+i*0.1f);
+			enemy[i].transform.DOMove(new Vector3(-1.75f,0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+TIME+i*0.1f);
 			Vector3[] path2 = new Vector3[path.Length];
 			for(int j=0;j<path.Length;j++)
 			{
@@ -198,7 +198,7 @@ public class Type36 : MonoBehaviour {
 			}
 			enemy2[i].transform.position=path2[0];
 			enemy2[i].transform.DOPath(path2,3+TIME,PathType.CatmullRom,PathMode.Ignore,10,Color.blue).SetDelay(i*0.1f).SetEase(Ease.Linear);
-			enemy2[i].transform.DOMove(new Vector3(1.75f,0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+i*0.1f);
+			enemy2[i].transform.DOMove(new Vector3(1.75f,0.7f*i,0)*Done_GameController.Current.heSoTiLeManHinh,1).SetDelay(3+TIME+i*0.1f);
 		}
 
 	}

@@ -113,10 +113,9 @@ public class Type37 : LV1_W1_ALL
             // Enemy i waits i * 0.1 s before starting, which strings the five into a line.
             enemy[i].transform.DOPath(path2, 1f + TIME, PathType.CatmullRom, PathMode.Full3D, 10, Color.blue).SetDelay(i * 0.1f).SetEase(Ease.Linear);
 
-           // The move to the slot starts 1 s after the path begins. When TIME > 0 the path is
-           // still running at that moment, so both tweens drive the position at once. Slots step
+           // The move to the slot starts as the path ends, 1 s plus TIME after it begins. Slots step
            // down from y = 3.6 by 0.9, giving 3.6, 2.7, 1.8, 0.9 and 0.
-           enemy[i].transform.DOMove(new Vector3(-2.25f, 3.6f-i*0.9f,0)*Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1+i*0.1f);
+           enemy[i].transform.DOMove(new Vector3(-2.25f, 3.6f-i*0.9f,0)*Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1 + TIME + i * 0.1f);
             
            // The mirror negates only x. Because the points are already scaled, the partner path is
            // symmetric about x = 0.
@@ -130,9 +129,8 @@ public class Type37 : LV1_W1_ALL
             enemy2[i].transform.position = path3[0];
             enemy2[i].transform.DOPath(path3, 1f + TIME, PathType.CatmullRom, PathMode.Full3D, 10, Color.blue).SetDelay(i * 0.1f).SetEase(Ease.Linear);
 
-            // This settle tween lasts 1.5 s, while the other side uses 1 s, so the two columns of
-            // this pair arrive at different times.
-            enemy2[i].transform.DOMove(new Vector3(2.25f, 3.6f - i * 0.9f,0)* Done_GameController.Current.heSoTiLeManHinh, 1.5f, false).SetDelay(1 + i * 0.1f);
+            // This settle tween lasts 1 s like the other side's, so the two columns arrive together.
+            enemy2[i].transform.DOMove(new Vector3(2.25f, 3.6f - i * 0.9f,0)* Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1 + TIME + i * 0.1f);
         }
     }
     void Nhom2(GameObject[] enemy, GameObject[] enemy2)
@@ -153,7 +151,7 @@ public class Type37 : LV1_W1_ALL
             enemy[i].transform.DOPath(path2, 1f + TIME, PathType.CatmullRom, PathMode.Full3D, 10, Color.blue).SetDelay(i * 0.1f).SetEase(Ease.Linear);
 
             // Settles in the inner columns at x = ±0.45, on the same y rows as Nhom1.
-            enemy[i].transform.DOMove(new Vector3(-0.45f, 3.6f - i * 0.9f, 0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1 + i * 0.1f); ;
+            enemy[i].transform.DOMove(new Vector3(-0.45f, 3.6f - i * 0.9f, 0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1 + TIME + i * 0.1f); ;
             
             Vector3[] path3 = new Vector3[path2.Length];
             for (int n = 0; n < path2.Length; n++)
@@ -165,7 +163,7 @@ public class Type37 : LV1_W1_ALL
             enemy2[i].transform.position = path3[0];
             enemy2[i].transform.DOPath(path3, 1f + TIME, PathType.CatmullRom, PathMode.Full3D, 10, Color.blue).SetDelay(i * 0.1f).SetEase(Ease.Linear);
 
-            enemy2[i].transform.DOMove(new Vector3(0.45f, 3.6f - i * 0.9f,0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1+i*0.1f); ;
+            enemy2[i].transform.DOMove(new Vector3(0.45f, 3.6f - i * 0.9f,0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(1 + TIME + i * 0.1f); ;
         }
     }
     void Nhom3(GameObject[] enemy, GameObject[] enemy2)
@@ -186,13 +184,13 @@ public class Type37 : LV1_W1_ALL
             }
             enemy[i].transform.position = path2[0];
             // The path lasts 2 + TIME, which is longer than in the other groups, so the settle
-            // move below is also delayed by 2 s.
+            // move below is also delayed by 2 s plus TIME.
             enemy[i].transform.DOPath(path2, 2f + TIME, PathType.CatmullRom, PathMode.Full3D, 10, Color.blue).SetDelay(i * 0.1f).SetEase(Ease.Linear);
 
 
             // Settles at x = ±1.35, between the outer and inner columns, which completes a
             // six-column grid.
-            enemy[i].transform.DOMove(new Vector3(-1.35f, 3.6f - i * 0.9f,0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(2 + i * 0.1f); ;
+            enemy[i].transform.DOMove(new Vector3(-1.35f, 3.6f - i * 0.9f,0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(2 + TIME + i * 0.1f); ;
 
             Vector3[] path3 = new Vector3[path2.Length];
             for (int n = 0; n < path2.Length; n++)
@@ -204,7 +202,7 @@ public class Type37 : LV1_W1_ALL
             enemy2[i].transform.position = path3[0];
             enemy2[i].transform.DOPath(path3, 2f + TIME, PathType.CatmullRom, PathMode.Full3D, 10, Color.blue).SetDelay(i * 0.1f).SetEase(Ease.Linear);
 
-            enemy2[i].transform.DOMove(new Vector3(1.35f, 3.6f - i * 0.9f,0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(2+ i * 0.1f); ;
+            enemy2[i].transform.DOMove(new Vector3(1.35f, 3.6f - i * 0.9f,0) * Done_GameController.Current.heSoTiLeManHinh, 1, false).SetDelay(2 + TIME + i * 0.1f); ;
         }
     }
   
