@@ -314,4 +314,94 @@ public class RunTests
 		Assert.Equal(left, GC.soLuongEnemy);
 		Assert.Equal(100 + 10 * 1, chick.scoreValue);
 	}
+
+	// Starts level n (101.. for the test levels) after set changes its table, keeps the ship alive, skips the first waves,
+	// and returns the formation T on the frame it starts to fly.
+	static T Formation<T>(int level, int skip, System.Action set) where T : Component
+	{
+		Play.Fresh();
+		// The test levels' table is read 0.1 s after launch.
+		Play.Do("wait 0.2");
+		set();
+		Play.Do("press Done_GameController.luachontenman " + level, "press Done_GameController.Khoidong");
+		GC.mang = 1000;
+		for (int i = 0; i < skip; i++)
+			Play.Do("wait 3", "press Done_GameController.HackDestroy", "press Done_GameController.HackDestroy");
+		T f = null;
+		for (int i = 0; i < 600 && f == null; i++)
+		{
+			Commands.Wait(EngineHost.FrameTime);
+			f = Live<T>().FirstOrDefault();
+		}
+		Assert.NotNull(f);
+		return f;
+	}
+
+	static Vector2 Flat(Transform t) { return t.position; }
+
+	// World point (x, y) times the tile.
+	static Vector2 V(float x, float y) { return new Vector2(x * Tile, y * Tile); }
+
+	[Fact]
+	public void FormationSlotsAreScaledToTheScreenOnce()
+	{
+		// Level 12 opens with Type34: six columns at +-0.45, +-1.35, +-2.25 and rows 2.7 down by 0.9, times the tile.
+		Formation<Type34>(12, 0, () => { });
+		Play.Do("wait 7");
+		Vector2[] slots = new[] { 0.45f, 1.35f, 2.25f, -0.45f, -1.35f, -2.25f }
+			.SelectMany(x => Enumerable.Range(0, 5).Select(r => V(x, 2.7f - 0.9f * r))).ToArray();
+		Assert.True(GC.groupenemy[0].transform.childCount > 0);
+		foreach (Transform e in GC.groupenemy[0].transform)
+			Assert.Contains(slots, v => (v - Flat(e)).magnitude < 0.01f);
+		// Level 10's third wave is Type30; with two ships they take one row at x -1 and 1, height 2, times the tile.
+		Formation<Type30>(10, 2, () => GC.thongtinwave.infomationlevel[9].basic[2].soluongType30 = 2);
+		Play.Do("wait 1.5");
+		Assert.Equal(2, GC.groupenemy[0].transform.childCount);
+		foreach (Transform e in GC.groupenemy[0].transform)
+			Assert.Contains(new[] { V(-1f, 2f), V(1f, 2f) }, v => (v - Flat(e)).magnitude < 0.01f);
+		// Level 7's third wave is Type21: its fifth group splits into the columns at x -0.8 and 0.8 times the tile.
+		Formation<Type21>(7, 2, () => { });
+		Play.Do("wait 7");
+		Assert.True(GC.groupenemy[4].transform.childCount > 0);
+		foreach (Transform e in GC.groupenemy[4].transform)
+			Assert.Equal(0.8f * Tile, Mathf.Abs(e.position.x), 2);
+	}
+
+	[Fact]
+	public void SlotMovesWaitForThePathsTheLevelsTimeSlows()
+	{
+		// Test levels 141, 145, 148 and 149 fly Type29, Type33, Type36 and Type37. With TIME 1 each first ship's path lasts a second
+		// longer; it is at the path's end when that second is over.
+		Formation<Type29>(141, 0, () => GC.thongtinwave2.infomationlevel[40].basic[0].TIME = 1f);
+		Play.Do("wait 5");
+		Assert.True((V(-2.485617f, -1.001397f) - Flat(GC.groupenemy[0].transform.GetChild(0))).magnitude < 0.2f);
+		Formation<Type33>(145, 0, () => GC.thongtinwave2.infomationlevel[44].basic[0].TIME = 1f);
+		Play.Do("wait 5");
+		Assert.True((V(-2.329454f, -0.3494633f) - Flat(GC.groupenemy[0].transform.GetChild(0))).magnitude < 0.2f);
+		// Type36's second pair (children 10..14) leaves 1 s in.
+		Formation<Type36>(148, 0, () => GC.thongtinwave2.infomationlevel[47].basic[0].TIME = 1f);
+		Play.Do("wait 5");
+		Assert.True((V(2.161493f, 2.41329f) - Flat(GC.groupenemy[0].transform.GetChild(10))).magnitude < 0.2f);
+		Formation<Type37>(149, 0, () => GC.thongtinwave2.infomationlevel[48].basic[0].TIME = 1f);
+		Play.Do("wait 2");
+		Assert.True((V(2.534935f, 0.8653732f) - Flat(GC.groupenemy[0].transform.GetChild(0))).magnitude < 0.2f);
+	}
+
+	[Fact]
+	public void FormationsFlyFewerShipsThanTheyHoldWithoutErrors()
+	{
+		var err = new System.IO.StringWriter();
+		System.IO.TextWriter old = System.Console.Error;
+		System.Console.SetError(err);
+		try
+		{
+			// Level 22 opens with Type26 (up to 25 ships), level 10 with Type28 (its loop takes as many as there are).
+			Formation<Type26>(22, 0, () => GC.thongtinwave.infomationlevel[21].basic[0].soluongType30 = 23);
+			Play.Do("wait 16");
+			Formation<Type28>(10, 0, () => GC.thongtinwave.infomationlevel[9].basic[0].soluongType30 = 20);
+			Play.Do("wait 8");
+		}
+		finally { System.Console.SetError(old); }
+		Assert.DoesNotContain("Exception", err.ToString());
+	}
 }
