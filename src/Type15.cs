@@ -30,7 +30,7 @@ public class Type15: LV1_W1_ALL {
 	void OnEnable(){
 		TIME = transform.parent.GetChild (1).gameObject.GetComponent<EnemyLevel1_2> ().TIME;
 
-		timeRun1 += TIME;
+		timeRun1 = 3f + TIME;
 		// Rebuilds hazards1/hazards2 twenty times; only the matching k is stored per cell, so each
 		// group needs at least 20 children.
 		for (int j = 0; j < 4; j++) {

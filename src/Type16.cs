@@ -31,7 +31,7 @@ public class Type16: MonoBehaviour {
 	}
 	void OnEnable () {
 		TIME = transform.parent.GetChild (1).gameObject.GetComponent<EnemyLevel1_2> ().TIME;
-		timeRun1 += TIME;
+		timeRun1 = 10f + TIME;
 		k = group [0].transform.childCount;
 		for (int i = 0; i < k; i++) {
 			hazards1 [i] = group [0].transform.GetChild (i).gameObject;

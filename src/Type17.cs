@@ -31,8 +31,8 @@ public class Type17 : MonoBehaviour {
 	}
 	void OnEnable(){
 		TIME =this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-		// Adds to the field without a reset, so each re-enable lengthens the move by another TIME.
-		timeRun1+=TIME;
+		// The base 2 s plus this wave's TIME, the same on every enable.
+		timeRun1 = 2f + TIME;
 		for (int i = 0; i < 12; i++) {
 			toado[i,0].x = vitri[i].x;
 			toado[i,0].y = vitri[i].y;
