@@ -7,6 +7,7 @@ using System.Collections.Generic;
 /// Scales the gaps between shots of one controller by difficulty, then starts it.
 /// </summary>
 public class BossLv44 : MonoBehaviour {
+	List<float> delayGoc;
 	void OnEnable()
 	{
 		StartCoroutine(setfireRate());
@@ -17,8 +18,12 @@ public class BossLv44 : MonoBehaviour {
 		yield return null;
 		if(GetComponent<Infomation_of_boss>()!=null)
 		{
+			// The authored delays are kept on the first enable, so every enable scales the same base.
+			if(delayGoc == null)
+				delayGoc = transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList.ConvertAll(s => s._AfterDelay);
 			for(int _dem = 0;_dem < transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList.Count;_dem++)
 			{
+				transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList[_dem]._AfterDelay = delayGoc[_dem];
 				if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 2.5f)
 					{
 						// Multiplying by one leaves the easiest level at its authored timing.
@@ -27,8 +32,7 @@ public class BossLv44 : MonoBehaviour {
 					else 
 					if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 1.8f)
 					{
-						// The scaling runs on every enable, so each re-enable shortens the same
-						// stored delays again, for example 1.0 becomes 0.8, then 0.64.
+						// Scaled from the authored delay on every enable, for example 1.0 becomes 0.8 each time.
 						transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>()._ShotList[_dem]._AfterDelay*=0.8f;
 					}
 					else

@@ -94,15 +94,14 @@ public class LV16_W10_BOSS : MonoBehaviour {
 		
 		
 		GameObject chuadan = GameObject.FindGameObjectWithTag ("chuadandich");
-		// 24 bullets 24 degrees apart; j = 15 already reaches 360, so the ring covers the circle
-		// about one and a half times.
+		// 24 bullets 15 degrees apart, an even ring round the full circle.
 		for (int j = 0; j < 24; j++) {
-			a [j].eulerAngles = new Vector3 (0f, 0f, (j) * 24);
+			a [j].eulerAngles = new Vector3 (0f, 0f, (j) * 15);
 			dandich [j] = ObjectPool.Spawn (shot1, transform.position + k, a [j]);
 			dandich [j].transform.SetParent (chuadan.transform);
 
-			dandich [j].GetComponent<Rigidbody2D> ().velocity = (transform.up * Mathf.Sin (Mathf.Deg2Rad * (270f + ((j ) * 24f))) + transform.right * 
-				Mathf.Cos (Mathf.Deg2Rad * (270f + ((j ) * 24f)))) * thongtin[dokho].cum[0].speed;
+			dandich [j].GetComponent<Rigidbody2D> ().velocity = (transform.up * Mathf.Sin (Mathf.Deg2Rad * (270f + ((j ) * 15f))) + transform.right * 
+				Mathf.Cos (Mathf.Deg2Rad * (270f + ((j ) * 15f)))) * thongtin[dokho].cum[0].speed;
 			dandich [j].GetComponent<Transform> ().localScale = Vector3.one;
 		}
 	}

@@ -9,7 +9,7 @@ using DG.Tweening;
 /// </summary>
 public abstract class LV1_W1_ALL : MonoBehaviour
 {
-    private GameObject[,] hazards = new GameObject[100, 10];
+    private GameObject[,] hazards = new GameObject[100, 20];
     int[] k = new int[20];
     [SerializeField]
     protected float timerun=0;

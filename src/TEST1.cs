@@ -31,8 +31,8 @@ public class TEST1 : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         timer += Time.deltaTime;
-        // The negative distance moves away from duongtron, past the start, by timer*speed.
-        this.gameObject.transform.position = Vector2.MoveTowards(mytran, duongtron,- timer * speed);
+        // The negative distance moves away from duongtron, past the start, by the radius bankinh.
+        this.gameObject.transform.position = Vector2.MoveTowards(mytran, duongtron,- bankinh);
         duongtron = new Vector3(mytran.x-bankinh*Mathf.Sin((timer*gocquay)/(58* bankinh) * speed), mytran.y+bankinh * Mathf.Cos((timer * gocquay) / (58 * bankinh) * speed),0);
     }
 }

@@ -6,7 +6,7 @@ public class Type12 : MonoBehaviour {
     float tile;
     float TIME;
     /// <summary>
-    /// Duration of one full pass down the zig-zag; TIME is added to it on every enable.
+    /// Duration of one full pass down the zig-zag: the base 6 s plus TIME, set on every enable.
     /// </summary>
     float timeRun1 = 6; //thời gian chạy dọc
     GameObject[] hazards1 = new GameObject[30];
@@ -24,7 +24,7 @@ public class Type12 : MonoBehaviour {
 	
 	void OnEnable () {
         TIME =transform .parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
-        timeRun1 +=TIME;
+        timeRun1 = 6 + TIME;
         // k is taken from group 0 only; group 1 is read with the same count, so it must have at
         // least k children.
         k = group[0].transform.childCount;

@@ -10,7 +10,7 @@ public class Type13 : MonoBehaviour {
     GameObject[] listEnemy3 = new GameObject[40];
 
     /// <summary>
-    /// These are in unscaled units; OnEnable multiplies them by tile in place.
+    /// These are in unscaled units; the first OnEnable multiplies them by tile in place.
     /// </summary>
     Vector3[] waypoints1 = new Vector3[]
     {
@@ -55,11 +55,12 @@ public class Type13 : MonoBehaviour {
     Vector3[] waypoints5 = new Vector3[13];
     Vector3[] waypoints6 = new Vector3[13];
     /// <summary>
-    /// Horizontal spacing between the three lanes; it is also scaled by tile in place.
+    /// Horizontal spacing between the three lanes; it is also scaled by tile in place, once.
     /// </summary>
     Vector3 number = new Vector3(2.0f, 0, 0);
     float heso = 0.15f;
     float timespace = 5;
+    bool daNhanTile;
 
     void Awake()
     {
@@ -72,17 +73,19 @@ public class Type13 : MonoBehaviour {
 	void OnEnable () {
 
         TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
-        timespace += TIME;
+        timespace = 5 + TIME;
         tile = Done_GameController.Current.heSoTiLeManHinh;
 
-        // Scaling mutates the fields, so each further enable multiplies waypoints1, waypoints2 and
-        // number by tile again and compounds the scale.
-        for (int i = 0; i < 13; i++)
+        // Scaling mutates the fields, so waypoints1, waypoints2 and number are scaled on the
+        // first enable only.
+        for (int i = 0; i < 13 && !daNhanTile; i++)
         {
             waypoints1[i] = waypoints1[i] * tile;
             waypoints2[i] *= tile;
         }
-        number = number * tile;
+        if (!daNhanTile)
+            number = number * tile;
+        daNhanTile = true;
 
         for (int i = 0; i < 13; i++)
         {

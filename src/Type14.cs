@@ -81,18 +81,18 @@ public class Type14: LV1_W1_ALL {
 	void OnEnable(){
 		// The wave time from the sibling controller stretches the fly-in duration.
 		TIME = transform.parent.GetChild (1).gameObject.GetComponent<EnemyLevel1_2> ().TIME;
-		// This adds to the field, so each re-enable makes the fly-in longer again.
-		timeRun1 += TIME;
+		// The base 2 s plus TIME, the same on every enable.
+		timeRun1 = 2.0f + TIME;
 
 		for (int i = 0; i < group [0].transform.childCount; i++) {
 			hazards1 [i] = group [0].transform.GetChild (i).gameObject;
-			hazards1 [i].transform.position = new Vector3 (-3.85f, 2.8f, 0.0f);
+			hazards1 [i].transform.position = new Vector3 (-3.85f, 2.8f, 0.0f) * tile;
 		}
 		// Uses group[0]'s child count for group[1] too, so both groups must hold the same number
 		// of ships.
 		for (int i = 0; i < group [0].transform.childCount; i++) {
 			hazards2 [i] = group [1].transform.GetChild (i).gameObject;
-			hazards2 [i].transform.position = new Vector3 (3.85f, 0, 0.0f);
+			hazards2 [i].transform.position = new Vector3 (3.85f, 0, 0.0f) * tile;
 		}
 		for (int i = 0; i < 4; i++) {
 			// Recomputed from the already scaled waypoints, so the mirror stays consistent with

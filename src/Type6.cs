@@ -27,6 +27,7 @@ public class Type6 : MonoBehaviour {
 	 int k2;
      float tile;
 	float TIME;
+	bool daNhanTile;
     /// <summary>
     /// Base lap time in seconds, restored in OnDisable.
     /// </summary>
@@ -55,12 +56,12 @@ public class Type6 : MonoBehaviour {
 	{
         TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
         timerun += TIME;
-		for (int i = 0;i < 12;i++ ) 
+		for (int i = 0;i < 12 && !daNhanTile;i++ ) 
 		{
-			// The scaling is applied to the stored array itself, so the values after this depend
-			// on what the array held before.
+			// The stored array itself is scaled, once, on the first enable.
 			waypoints [i] *= tile;
 		}
+		daNhanTile = true;
 
 			
 

@@ -24,6 +24,7 @@ public class Type7 : MonoBehaviour {
         };
     GameObject group1;
     float TIME;
+    bool daNhanTile;
     /// <summary>
     /// Public, so the Inspector value is what is in effect until OnDisable first resets it to 10.
     /// </summary>
@@ -44,12 +45,12 @@ public class Type7 : MonoBehaviour {
     {
         TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
         timerun += TIME;
-        for (int j = 0; j < 15; j++)
+        for (int j = 0; j < 15 && !daNhanTile; j++)
         {
-            // Scales the stored array itself, so what it holds after this depends on what it held
-            // before.
+            // Scales the stored array itself, once, on the first enable.
             waypoints[j] = waypoints[j] * Done_GameController.Current.heSoTiLeManHinh;
         }
+        daNhanTile = true;
 
         int k = group1.transform.childCount;
         for (int i = 0; i < k; i++)

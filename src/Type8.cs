@@ -7,7 +7,7 @@ public class Type8 : LV1_W1_ALL {
   
 
     /// <summary>
-    /// Seconds taken to move into the rows; OnEnable adds the level delay to it.
+    /// Seconds taken to move into the rows; OnEnable sets it to the base 2 s plus the level delay.
     /// </summary>
     float timespace = 2f;
 
@@ -19,7 +19,7 @@ public class Type8 : LV1_W1_ALL {
     {
         TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
         // With a level delay of 1, the enemies take 3 s to form up.
-        timespace += TIME;
+        timespace = 2f + TIME;
         Turn1(group[0]);
         Turn2(group[1]);
         // The timerun and delay1 fields come from the base class and are set before Run uses them.
@@ -111,9 +111,8 @@ public class Type8 : LV1_W1_ALL {
             }
 
         }
-        // Starting at 15 overlaps the previous loop, so enemy 15 gets a second target at x = 1.4,
-        // and that later tween is also running.
-        for (int i = 15; i < k; i++)
+        // Enemies from 16 on go to x = 1.4, after the column that ends with enemy 15.
+        for (int i = 16; i < k; i++)
         {
             if (hazards[i] != null)
             {

@@ -21,7 +21,7 @@ public class Type9 : MonoBehaviour {
 	void OnEnable ()
 	{
         TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
-        timesstart += TIME;
+        timesstart = 2f + TIME;
         k = group1.transform.childCount;
 		for (int i = 0; i < k; i++) 
 		{
@@ -32,22 +32,22 @@ public class Type9 : MonoBehaviour {
 		{
 			// The first three enemies appear at random spots to the left, the next three above,
 			// and the rest to the right.
-			hazards [i].transform.position = new Vector3 (Random.Range(-4.5f,-3.5f) * tile, Random.Range(-1,5), 0) * tile;
+			hazards [i].transform.position = new Vector3 (Random.Range(-4.5f,-3.5f), Random.Range(-1,5), 0) * tile;
 		}
         for (int i = 3; i < 6; i++)
         {
-            hazards[i].transform.position = new Vector3(Random.Range(-2.6f, 2.6f) * tile, Random.Range(6, 9), 0) * tile;
+            hazards[i].transform.position = new Vector3(Random.Range(-2.6f, 2.6f), Random.Range(6, 9), 0) * tile;
         }
         // Indices 0 to 5 are set without a null check, so the group needs at least six children.
         for (int i = 6; i < k; i++)
         {
-            hazards[i].transform.position = new Vector3(Random.Range(4.5f, 6.5f) * tile, Random.Range(-1, 5), 0) * tile;
+            hazards[i].transform.position = new Vector3(Random.Range(4.5f, 6.5f), Random.Range(-1, 5), 0) * tile;
         }
         for (int i = 0; i < k; i++) 
 		{
 			// Each enemy heads to its own random point near the centre; nothing holds the points
 			// apart, so two enemies can overlap.
-			hazards [i].transform.DOMove (new Vector3 (Random.Range(-2.5f,2.5f) * tile , Random.Range(-1,4) , 0) * tile, timesstart);
+			hazards [i].transform.DOMove (new Vector3 (Random.Range(-2.5f,2.5f) , Random.Range(-1,4) , 0) * tile, timesstart);
 		}
 	}
 }

@@ -191,4 +191,19 @@ public class ModeTests
 		Assert.Contains("Panels: MenuChuan, BossMenu", shown);
 		Assert.DoesNotContain("InGame", shown);
 	}
+
+	[Fact]
+	public void BossElevenShortensItsShotGapsOnceOnEachMediumFight()
+	{
+		using var saved = Play.OnSavedData(("level_name", 44), ("gold", 10000), ("Start_Boss10", 1));
+		Play.Do("click BossButton");
+		// On medium the boss's 1.5 s gap between volleys becomes 1.2 s, again on a fight after going home.
+		for (int fight = 0; fight < 2; fight++)
+		{
+			Play.Do("press UIcontroler.Chon_Boss 10", "press UIcontroler.PressMedium", "wait 4");
+			BossLv44 boss = Object.FindObjectsOfType<BossLv44>().Single(b => b.gameObject.activeInHierarchy);
+			Assert.Equal(1.2f, boss.transform.GetChild(2).GetChild(0).GetComponent<UbhShotCtrl>()._ShotList[0]._AfterDelay, 3);
+			Play.Do("click PauseButton", "click PauseHomeButton", "wait 1");
+		}
+	}
 }

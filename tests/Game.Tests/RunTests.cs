@@ -183,11 +183,11 @@ public class RunTests
 	{
 		Start(1);
 		float[] side = { 1f, -1f, -1f, 1f, 1f }, row = { 3.2f, 2.4f, 0.8f, 1.6f, 0f };
-		// Group 0 waits 3 s in the coroutine and 3 s more of SetDelay, parked off screen.
-		Play.Do("wait 9");
+		// Group 0 waits its 3 s in the coroutine, parked off screen.
+		Play.Do("wait 6");
 		foreach (Transform e in GC.groupenemy[0].transform)
 			Assert.True((e.position - new Vector3(6.5f, -1.2f, 0f) * Tile).magnitude < 0.01f, e.position.ToString());
-		Play.Do("wait 7");
+		Play.Do("wait 10");
 		Transform swinger = null;
 		for (int g = 0; g < 5; g++)
 		{
@@ -313,5 +313,28 @@ public class RunTests
 		Assert.Equal("idle", chick.transform.GetChild(0).GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName);
 		Assert.Equal(left, GC.soLuongEnemy);
 		Assert.Equal(100 + 10 * 1, chick.scoreValue);
+	}
+
+	[Fact]
+	public void Type9PlacesItsChickensBesideAndAboveTheScreenScaledOnce()
+	{
+		// Level 3's third wave is Type9: the bomb clears the first, then the meteors pass.
+		Start(3);
+		Play.Do("wait 12", "press Done_GameController.DestroyByNewAtomBoom");
+		Type9 wave = null;
+		for (int i = 0; i < 3600 && wave == null; i++)
+		{
+			Play.Do("wait 0.0167");
+			wave = Live<Type9>().FirstOrDefault();
+		}
+		Assert.NotNull(wave);
+		// As it turns on: three chickens at x -4.5..-3.5, three at -2.6..2.6 above the screen, the rest at 4.5..6.5, times tile.
+		Transform[] e = GC.groupenemy[0].transform.Cast<Transform>().ToArray();
+		Assert.Equal(9, e.Length);
+		for (int i = 0; i < e.Length; i++)
+		{
+			Assert.InRange(e[i].position.x / Tile, (i < 3 ? -4.5f : i < 6 ? -2.6f : 4.5f) - 0.001f, (i < 3 ? -3.5f : i < 6 ? 2.6f : 6.5f) + 0.001f);
+			Assert.InRange(e[i].position.y / Tile, (i < 3 || i >= 6 ? -1f : 6f) - 0.001f, (i < 3 || i >= 6 ? 4f : 8f) + 0.001f);
+		}
 	}
 }
