@@ -61,8 +61,9 @@ public class Type1 : LV1_W1_ALL
                             new Vector3(2.4f * traiphai * tile, y*tile, 0),
                             new Vector3((i-0.5f*(k-1) )* 0.7f * traiphai * tile,y * tile, 0
                 )};
-            // The coroutine already waited delay, so each enemy starts 0.15 s per index after it.
-            hazards[i].transform.DOPath(path, timerun, PathType.Linear, PathMode.Ignore, 1, Color.blue).SetDelay(i * 0.15f); ;
+            // SetDelay adds delay again on top of the coroutine wait, so each enemy starts at
+            // about 2*delay plus 0.15 s per index.
+            hazards[i].transform.DOPath(path, timerun, PathType.Linear, PathMode.Ignore, 1, Color.blue).SetDelay(delay + i * 0.15f); ;
 
         }
        

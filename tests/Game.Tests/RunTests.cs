@@ -183,11 +183,11 @@ public class RunTests
 	{
 		Start(1);
 		float[] side = { 1f, -1f, -1f, 1f, 1f }, row = { 3.2f, 2.4f, 0.8f, 1.6f, 0f };
-		// Group 0 waits its 3 s in the coroutine, parked off screen.
-		Play.Do("wait 6");
+		// Group 0 waits 3 s in the coroutine and 3 s more of SetDelay, parked off screen.
+		Play.Do("wait 9");
 		foreach (Transform e in GC.groupenemy[0].transform)
 			Assert.True((e.position - new Vector3(6.5f, -1.2f, 0f) * Tile).magnitude < 0.01f, e.position.ToString());
-		Play.Do("wait 10");
+		Play.Do("wait 7");
 		Transform swinger = null;
 		for (int g = 0; g < 5; g++)
 		{
