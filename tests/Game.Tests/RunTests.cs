@@ -414,4 +414,27 @@ public class RunTests
 		finally { System.Console.SetError(old); }
 		Assert.DoesNotContain("Exception", err.ToString());
 	}
+
+	[Fact]
+	public void Type9PlacesItsChickensBesideAndAboveTheScreenScaledOnce()
+	{
+		// Level 3's third wave is Type9: the bomb clears the first, then the meteors pass.
+		Start(3);
+		Play.Do("wait 12", "press Done_GameController.DestroyByNewAtomBoom");
+		Type9 wave = null;
+		for (int i = 0; i < 3600 && wave == null; i++)
+		{
+			Play.Do("wait 0.0167");
+			wave = Live<Type9>().FirstOrDefault();
+		}
+		Assert.NotNull(wave);
+		// As it turns on: three chickens at x -4.5..-3.5, three at -2.6..2.6 above the screen, the rest at 4.5..6.5, times tile.
+		Transform[] e = GC.groupenemy[0].transform.Cast<Transform>().ToArray();
+		Assert.Equal(9, e.Length);
+		for (int i = 0; i < e.Length; i++)
+		{
+			Assert.InRange(e[i].position.x / Tile, (i < 3 ? -4.5f : i < 6 ? -2.6f : 4.5f) - 0.001f, (i < 3 ? -3.5f : i < 6 ? 2.6f : 6.5f) + 0.001f);
+			Assert.InRange(e[i].position.y / Tile, (i < 3 || i >= 6 ? -1f : 6f) - 0.001f, (i < 3 || i >= 6 ? 4f : 8f) + 0.001f);
+		}
+	}
 }
