@@ -681,7 +681,6 @@ public static partial class Scene
 		// The menu's buttons that open a screen over the main menu, and each screen's way back.
 		Button dailyTaskButton = Opener("DailyTaskButton", mainMenu, dailyTask, null);
 		dailyTaskButton.onClick.AddListener(ui.Quest);
-		dailyTaskButton.onClick.AddListener(ui.SetQuest);
 		Opener("DailyTaskBack", dailyTask, null, dailyTask);
 		foreach (GameObject screen in new[] { campaign, bossMenu, hangar, wheel, boxPanel, coinShop, questPanel, leaderboard, pack30 })
 		{

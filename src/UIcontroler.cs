@@ -1958,6 +1958,8 @@ public class UIcontroler : MonoBehaviour
         {
             BT3.transform.GetChild(2).GetChild(0).gameObject.SetActive(true);
         }
+        // A quest claimed today keeps its claim button off.
+        SetQuest();
     }
     public void SetQuest()
     {
