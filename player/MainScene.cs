@@ -679,8 +679,7 @@ public static partial class Scene
 		Blank(first, mainMenu);
 		skin.firstPlay = first;
 		// The menu's buttons that open a screen over the main menu, and each screen's way back.
-		Button dailyTaskButton = Opener("DailyTaskButton", mainMenu, dailyTask, null);
-		dailyTaskButton.onClick.AddListener(ui.Quest);
+		Opener("DailyTaskButton", mainMenu, dailyTask, null).onClick.AddListener(ui.Quest);
 		Opener("DailyTaskBack", dailyTask, null, dailyTask);
 		foreach (GameObject screen in new[] { campaign, bossMenu, hangar, wheel, boxPanel, coinShop, questPanel, leaderboard, pack30 })
 		{

@@ -337,8 +337,14 @@ public class RunTests
 		GC.mang = 1000;
 		for (int i = 0; i < skip; i++)
 			Play.Do("wait 3", "press Done_GameController.HackDestroy", "press Done_GameController.HackDestroy");
+		return FirstLive<T>(600);
+	}
+
+	// Steps frame by frame, up to the bound, until a T is live, and returns it.
+	static T FirstLive<T>(int frames) where T : Component
+	{
 		T f = null;
-		for (int i = 0; i < 600 && f == null; i++)
+		for (int i = 0; i < frames && f == null; i++)
 		{
 			Commands.Wait(EngineHost.FrameTime);
 			f = Live<T>().FirstOrDefault();
@@ -421,13 +427,7 @@ public class RunTests
 		// Level 3's third wave is Type9: the bomb clears the first, then the meteors pass.
 		Start(3);
 		Play.Do("wait 12", "press Done_GameController.DestroyByNewAtomBoom");
-		Type9 wave = null;
-		for (int i = 0; i < 3600 && wave == null; i++)
-		{
-			Play.Do("wait 0.0167");
-			wave = Live<Type9>().FirstOrDefault();
-		}
-		Assert.NotNull(wave);
+		FirstLive<Type9>(3600);
 		// As it turns on: three chickens at x -4.5..-3.5, three at -2.6..2.6 above the screen, the rest at 4.5..6.5, times tile.
 		Transform[] e = GC.groupenemy[0].transform.Cast<Transform>().ToArray();
 		Assert.Equal(9, e.Length);
