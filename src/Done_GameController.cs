@@ -1249,12 +1249,12 @@ public class Done_GameController : MonoBehaviour {
 	/// </summary>
 	public void SinhWaveEndLess(ImportXMLParent thongtinwave)
 	{
-		Lv = (GameObject)Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
+		Lv = Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
 		// All wave parents must exist before any content is placed, because an entry with ID i is
 		// parented under ParentWave[i].
 		for (int i = 0; i < 50; i++)
 		{
-			ParentWave[i] = (GameObject)Instantiate(thongtinwave.parentWave, Lv.transform);
+			ParentWave[i] = Instantiate(thongtinwave.parentWave, Lv.transform);
 			ParentWave[i].GetComponent<EnemyLevel2>().khoangtrong = 1f;
 		}
 		for (int i = 0; i < 50; i++)
@@ -1264,13 +1264,13 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.ENDLESSGHEP.basic[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					textid.text = "WAVE " + (thongtinwave.ENDLESSGHEP.basic[j].ID + 1) + ": " + thongtinwave.ENDLESSGHEP.basic[j].Name;
 					#region Lõi Wv 1
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Script Wv1
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					SinhGa.enemy = thongtinwave.chicken[0];
 					//choice 1 tren 2 (nhng kh cng duoc)
 					SinhGa.isfindPlayer = thongtinwave.ENDLESSGHEP.basic[j].findAndKill.isfindPlayer;
@@ -1291,7 +1291,7 @@ public class Done_GameController : MonoBehaviour {
 						SinhGa.SoLuongType30 = thongtinwave.ENDLESSGHEP.basic[j].soluongType30;
 					}
 					SinhGa.typeOfFindPlayer = thongtinwave.ENDLESSGHEP.basic[j].findAndKill.typeOfFindPlayer;
-					title.gameObject.GetComponent<Canhbao>().sohieu = thongtinwave.ENDLESSGHEP.basic[j].TypeOfWave;
+					title.GetComponent<Canhbao>().sohieu = thongtinwave.ENDLESSGHEP.basic[j].TypeOfWave;
 					SinhGa.timespace = thongtinwave.ENDLESSGHEP.basic[j].findAndKill.timespace;
 					SinhGa.waitForFly = thongtinwave.ENDLESSGHEP.basic[j].findAndKill.waitForFly;
 					SinhGa.timeBegin = thongtinwave.ENDLESSGHEP.basic[j].findAndKill.timeBegin;
@@ -1335,7 +1335,7 @@ public class Done_GameController : MonoBehaviour {
 					SetSkinToEnemy(SinhGa, thongtinwave.ENDLESSGHEP.basic[j].TypeOfWave);
 					#endregion
 					#region Khung Bay Sinh Wave_endless wv 1
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.ENDLESSGHEP.basic[j].TypeOfWave], ParentWave[i].transform);
+					Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.ENDLESSGHEP.basic[j].TypeOfWave], ParentWave[i].transform);
 					#endregion
 				}
 			}
@@ -1344,13 +1344,13 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.ENDLESSGHEP.meteorite[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					textid.text = "WAVE " + (thongtinwave.ENDLESSGHEP.meteorite[j].ID + 1) + ": " + thongtinwave.ENDLESSGHEP.meteorite[j].Name;
 					#region wav 2 core
-					GameObject meteo = (GameObject)Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
+					GameObject meteo = Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
 					//script
-					taothienthach Direct = meteo.gameObject.GetComponent<taothienthach>();
+					taothienthach Direct = meteo.GetComponent<taothienthach>();
 					for (int n = 0; n < 4; n++)
 					{
 						Direct.enemyxxx[n] = thongtinwave.meteorites[n];
@@ -1388,21 +1388,21 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.ENDLESSGHEP.Boss[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					textid.text = "WAVE " + (thongtinwave.ENDLESSGHEP.Boss[j].ID + 1) + ": " + thongtinwave.ENDLESSGHEP.Boss[j].Name;
 					//wave boss
 					#region Wv 3 core boss wv3
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Sinh ga boss script
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					SinhGa.health = thongtinwave.ENDLESSGHEP.Boss[j].health;
 					SinhGa.dokhoBoss = thongtinwave.ENDLESSGHEP.Boss[j].capdo;
 					SinhGa.scale = heSoTiLeManHinh;
 					SinhGa.score = thongtinwave.ENDLESSGHEP.Boss[j].score;
 					SinhGa.enemy = thongtinwave.Bosss[thongtinwave.ENDLESSGHEP.Boss[j].ID_BOSS];
 					//Sinh ga
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.ENDLESSGHEP.Boss[j].TypeOfWave], ParentWave[i].transform);
+					GameObject EnemyModelMOVE1 = Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.ENDLESSGHEP.Boss[j].TypeOfWave], ParentWave[i].transform);
 					BOSS boss = EnemyModelMOVE1.GetComponent<BOSS>();
 					// Slot 39 of countenemy holds the group layout used by every boss wave.
 					SinhGa.k = thongtinwave.countenemy[39].moinhom;
@@ -1422,10 +1422,10 @@ public class Done_GameController : MonoBehaviour {
 	}
 	void SinhWaveTest(ImportXMLParent thongtinwave)
 	{
-		Lv = (GameObject)Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
+		Lv = Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
 		for (int i = 0; i < thongtinwave.countWaveEachLV[mandangchon]; i++)
 		{
-			ParentWave[i] = (GameObject)Instantiate(thongtinwave.parentWave, Lv.transform);
+			ParentWave[i] = Instantiate(thongtinwave.parentWave, Lv.transform);
 			ParentWave[i].GetComponent<EnemyLevel2>().khoangtrong = 1f;
 		}
 		for (int i = 0; i < thongtinwave.countWaveEachLV[mandangchon]; i++)
@@ -1436,15 +1436,15 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].basic[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
-					title.gameObject.GetComponent<Canhbao>().sohieu = mandangchon + 1;
+					title.GetComponent<Canhbao>().sohieu = mandangchon + 1;
 					#region Lõi Wv 1
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Script Wv1
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					SinhGa.enemy = thongtinwave.chicken[0];
 					//choice 1 tren 2 (nhng kh cng duoc)
 					SinhGa.isfindPlayer = thongtinwave.infomationlevel[mandangchon].basic[j].findAndKill.isfindPlayer;
@@ -1504,7 +1504,7 @@ public class Done_GameController : MonoBehaviour {
 					SetSkinToEnemy(SinhGa, thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave);
 					#endregion
 					#region Khung Bay Sinh Wave_endless wv 1
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave], ParentWave[i].transform);
+					Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave], ParentWave[i].transform);
 					#endregion
 				}
 			}
@@ -1514,14 +1514,14 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].meteorite[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					#region wav 2 core
-					GameObject meteo = (GameObject)Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
+					GameObject meteo = Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
 					//script
-					taothienthach Direct = meteo.gameObject.GetComponent<taothienthach>();
+					taothienthach Direct = meteo.GetComponent<taothienthach>();
 					for (int n = 0; n < 4; n++)
 					{
 						Direct.enemyxxx[n] = thongtinwave.meteorites[n];
@@ -1564,16 +1564,16 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].Boss[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					//wave 3
 					//wave boss
 					#region Wv 3 core boss wv3
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Sinh ga boss script
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					// The boss on wave index 9 gets (level + 1) × 1000 health, for example 3000 at
 					// level index 2. A boss on any other wave index i gets (i + 1) × 5000.
 					if (i == 9)
@@ -1594,7 +1594,7 @@ public class Done_GameController : MonoBehaviour {
 					SinhGa.score = thongtinwave.infomationlevel[mandangchon].Boss[j].score = 100 + 10 * mandangchon;
 					SinhGa.enemy = thongtinwave.Bosss[thongtinwave.infomationlevel[mandangchon].Boss[j].ID_BOSS];
 					//Sinh ga
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].Boss[j].TypeOfWave], ParentWave[i].transform);
+					GameObject EnemyModelMOVE1 = Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].Boss[j].TypeOfWave], ParentWave[i].transform);
 					BOSS boss = EnemyModelMOVE1.GetComponent<BOSS>();
 					// Level index 31 keeps the prefab boss settings instead of the waveBoss table
 					// values.
@@ -1622,10 +1622,10 @@ public class Done_GameController : MonoBehaviour {
 	/// </summary>
 	void SinhWave(ImportXML thongtinwave)
 	{
-		Lv = (GameObject)Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
+		Lv = Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
 		for (int i = 0; i < thongtinwave.countWaveEachLV[mandangchon]; i++)
 		{
-			ParentWave[i] = (GameObject)Instantiate(thongtinwave.parentWave, Lv.transform);
+			ParentWave[i] = Instantiate(thongtinwave.parentWave, Lv.transform);
 			ParentWave[i].GetComponent<EnemyLevel2>().khoangtrong = 1f;
 		}
 		#region OldSpawnWave
@@ -1636,14 +1636,14 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].basic[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					#region Lõi Wv 1
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Script Wv1
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					SinhGa.enemy = thongtinwave.chicken[0];
 					//choice 1 tren 2 (nhng kh cng duoc)
 					SinhGa.isfindPlayer = thongtinwave.infomationlevel[mandangchon].basic[j].findAndKill.isfindPlayer;
@@ -1852,7 +1852,7 @@ public class Done_GameController : MonoBehaviour {
 					SetSkinToEnemy(SinhGa, thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave);
 					#endregion
 					#region Khung Bay Sinh Wave_endless wv 1
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave], ParentWave[i].transform);
+					Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave], ParentWave[i].transform);
 					#endregion
 				}
 			}
@@ -1861,14 +1861,14 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].meteorite[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					#region wav 2 core
-					GameObject meteo = (GameObject)Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
+					GameObject meteo = Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
 					//script
-					taothienthach Direct = meteo.gameObject.GetComponent<taothienthach>();
+					taothienthach Direct = meteo.GetComponent<taothienthach>();
 					for (int n = 0; n < 4; n++)
 					{
 						// Note that this reads the meteorite array, while the other builders read
@@ -1991,15 +1991,15 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].Boss[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					//wave boss
 					#region Wv 3 core boss wv3
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Sinh ga boss script
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					if (i == 9)
 					{
 						SinhGa.health = thongtinwave.infomationlevel[mandangchon].Boss[j].health = (mandangchon + 1) * 1000;
@@ -2016,7 +2016,7 @@ public class Done_GameController : MonoBehaviour {
 					SinhGa.score = thongtinwave.infomationlevel[mandangchon].Boss[j].score = 100 + 10 * mandangchon;
 					SinhGa.enemy = thongtinwave.Boss[thongtinwave.infomationlevel[mandangchon].Boss[j].ID_BOSS];
 					//Sinh ga
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].Boss[j].TypeOfWave], ParentWave[i].transform);
+					GameObject EnemyModelMOVE1 = Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].Boss[j].TypeOfWave], ParentWave[i].transform);
 					BOSS boss = EnemyModelMOVE1.GetComponent<BOSS>();
 					if (mandangchon != 31)
 					{
@@ -2038,10 +2038,10 @@ public class Done_GameController : MonoBehaviour {
 	}
 	public void SinhWaveTestFighter(ImportXMLTest thongtinwave)
 	{
-		Lv = (GameObject)Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
+		Lv = Instantiate(thongtinwave.parentLV, parent_of_level_map.transform);
 		for (int i = 0; i < thongtinwave.countWaveEachLV[mandangchon]; i++)
 		{
-			ParentWave[i] = (GameObject)Instantiate(thongtinwave.parentWave, Lv.transform);
+			ParentWave[i] = Instantiate(thongtinwave.parentWave, Lv.transform);
 			ParentWave[i].GetComponent<EnemyLevel2>().khoangtrong = 1f;
 		}
 		#region OldSpawnWave
@@ -2053,15 +2053,15 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].basic[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
-					title.gameObject.GetComponent<Canhbao>().sohieu = mandangchon + 1;
+					title.GetComponent<Canhbao>().sohieu = mandangchon + 1;
 					#region Lõi Wv 1
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i].transform);
 					//Script Wv1
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					SinhGa.enemy = thongtinwave.chicken[0];
 					//choice 1 tren 2 (nhng kh cng duoc)
 					SinhGa.isfindPlayer = thongtinwave.infomationlevel[mandangchon].basic[j].findAndKill.isfindPlayer;
@@ -2121,7 +2121,7 @@ public class Done_GameController : MonoBehaviour {
 					SetSkinToEnemy(SinhGa, thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave);
 					#endregion
 					#region Khung Bay Sinh Wave_endless wv 1
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave], ParentWave[i].transform);
+					Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].basic[j].TypeOfWave], ParentWave[i].transform);
 					#endregion
 				}
 			}
@@ -2131,14 +2131,14 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].meteorite[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i].transform);
+					Text textid = title.GetComponent<Text>();
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					SetName(textid, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					#region wav 2 core
-					GameObject meteo = (GameObject)Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
+					GameObject meteo = Instantiate(thongtinwave.TaoThienthach, ParentWave[i].transform);
 					//script
-					taothienthach Direct = meteo.gameObject.GetComponent<taothienthach>();
+					taothienthach Direct = meteo.GetComponent<taothienthach>();
 					for (int n = 0; n < 4; n++)
 					{
 						Direct.enemyxxx[n] = thongtinwave.meteorites[n];
@@ -2183,16 +2183,16 @@ public class Done_GameController : MonoBehaviour {
 				if (i == thongtinwave.infomationlevel[mandangchon].Boss[j].ID)
 				{
 					//Title
-					GameObject title = (GameObject)Instantiate(thongtinwave.Title, ParentWave[i+KhoangCach].transform);
-					Text textid = title.gameObject.GetComponent<Text>();
+					GameObject title = Instantiate(thongtinwave.Title, ParentWave[i+KhoangCach].transform);
+					Text textid = title.GetComponent<Text>();
 					SetName(textid, mandangchon, i+KhoangCach, thongtinwave.countWaveEachLV[mandangchon]);
 					SetSound(title, mandangchon, i, thongtinwave.countWaveEachLV[mandangchon]);
 					//wave 3
 					//wave boss
 					#region Wv 3 core boss wv3
-					GameObject Lv1 = (GameObject)Instantiate(thongtinwave.Taoga, ParentWave[i+KhoangCach].transform);
+					GameObject taoga = Instantiate(thongtinwave.Taoga, ParentWave[i+KhoangCach].transform);
 					//Sinh ga boss script
-					EnemyLevel1_2 SinhGa = Lv1.gameObject.GetComponent<EnemyLevel1_2>();
+					EnemyLevel1_2 SinhGa = taoga.GetComponent<EnemyLevel1_2>();
 					if (i == 9)
 					{
 						SinhGa.health = thongtinwave.infomationlevel[mandangchon].Boss[j].health = (mandangchon + 1) * 1000;
@@ -2209,7 +2209,7 @@ public class Done_GameController : MonoBehaviour {
 					SinhGa.score = thongtinwave.infomationlevel[mandangchon].Boss[j].score = 100 + 10 * mandangchon;
 					SinhGa.enemy = thongtinwave.Bosss[thongtinwave.infomationlevel[mandangchon].Boss[j].ID_BOSS];
 					//Sinh ga
-					GameObject EnemyModelMOVE1 = (GameObject)Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].Boss[j].TypeOfWave], ParentWave[i+KhoangCach].transform);
+					GameObject EnemyModelMOVE1 = Instantiate(thongtinwave.typeMoveEnemy[thongtinwave.infomationlevel[mandangchon].Boss[j].TypeOfWave], ParentWave[i+KhoangCach].transform);
 					BOSS boss = EnemyModelMOVE1.GetComponent<BOSS>();
 					if (mandangchon != 31)
 					{
@@ -2308,7 +2308,7 @@ public class Done_GameController : MonoBehaviour {
 	/// </summary>
 	public void DestroyByNewAtomBoom()
 	{
-		GameObject newAtomboom = (GameObject)Instantiate(atomBoom, new Vector3(-0.5f, -7, 0), Quaternion.identity);
+		GameObject newAtomboom = Instantiate(atomBoom, new Vector3(-0.5f, -7, 0), Quaternion.identity);
 		fly.Play();
 		newAtomboom.transform.SetParent(luutru1.transform);
 		newAtomboom.transform.localScale = Vector3.one;
@@ -2600,12 +2600,12 @@ public class Done_GameController : MonoBehaviour {
 					}
 					PlayerPrefs.SetInt("gold_daily_quest2", PlayerPrefs.GetInt("gold_daily_quest2") + tiencong);
 					UIcontrol.SetQuest();
-					int c = 0;
+					int totalstar = 0;
 					// totalstar is the sum of the best difficulty reached on every open boss.
 					for (int i = 0; i < UIcontrol.level_boss_open; i++)
 					{
-						c = c + PlayerPrefs.GetInt("Start_Boss" + i);
-						PlayerPrefs.SetInt("totalstar", c);
+						totalstar = totalstar + PlayerPrefs.GetInt("Start_Boss" + i);
+						PlayerPrefs.SetInt("totalstar", totalstar);
 					}
 					GoldVictoryBoss.text = tiencong.ToString("#,##0");
 					PlayerPrefs.SetInt("Q"+4,PlayerPrefs.GetInt("Q"+4)+1);
@@ -2784,9 +2784,9 @@ public class Done_GameController : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		// The time bonus is 1000 / seconds, in integer steps of 100. Example: 40 s gives 25, so
 		// the bonus is 2500 and is added to the score for the total.
-		int bn = 1000 / (time_level);
-		Add(0, bn * 100, bonus_victory, 100);
-		int total = score + bn * 100;
+		int bonus = 1000 / (time_level);
+		Add(0, bonus * 100, bonus_victory, 100);
+		int total = score + bonus * 100;
 		total_victory.text = total.ToString("#,##0");
 		yield return new WaitForSeconds(0.3f);
 
