@@ -223,38 +223,38 @@ public class Done_GameController : MonoBehaviour {
 		{
 			case 1:
 				{
-					CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(true);
-					CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(false);
+					CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(false);
 				}
 				break;
 			case 2:
 				{
-					CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(true);
-					CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(false);
+					CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(false);
 				}
 				break;
 			case 3:
 				{
-					CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(true);
-					CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(true);
 				}
 				break;
 			case 4:
 				{
-					CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(true);
-					CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(true);
 				}
 				break;
 			case 5:
 				{
-					CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(true);
-					CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(true);
 				}
 				break;
 			case 6:
 				{
-					CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(true);
-					CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(true);
+					CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(true);
 				}
 				break;
 			default:
@@ -271,7 +271,7 @@ public class Done_GameController : MonoBehaviour {
 		}
 		hieuung.Set(quaNhan);
 		HieuungTien.SetActive(true);
-		HieuungTien.transform.GetChild(2).transform.gameObject.SetActive(true);
+		HieuungTien.transform.GetChild(2).gameObject.SetActive(true);
 		ButTonOk.SetActive(true);
 	}
 	public void ChayJalnolioUngTuDong()
@@ -293,16 +293,16 @@ public class Done_GameController : MonoBehaviour {
 	public GameObject[] anhTrucJalnolioUng= new GameObject[6];
 	void SetAnhTruocJalnolioUng(GameObject anh, Sprite loai, int soluong)
     {
-        anh.transform.GetChild(1).transform.gameObject.GetComponent<Image>().sprite = loai;
+        anh.transform.GetChild(1).GetComponent<Image>().sprite = loai;
         // A quantity of 0 marks an unlock reward, such as a skin. It shows the word "Unlock"
         // instead of a count.
         if (soluong != 0)
         {
-            anh.transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<Text>().text = soluong.ToString();
+            anh.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = soluong.ToString();
         }
         else
         {
-            anh.transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<Text>().text = "Unlock";
+            anh.transform.GetChild(2).GetChild(0).GetComponent<Text>().text = "Unlock";
         }
         anh.SetActive(true);
     }
@@ -321,8 +321,8 @@ public class Done_GameController : MonoBehaviour {
         {
             anhTrucJalnolioUng[t].SetActive(false);
         }
-        CumAnhJalnolioUng2.transform.GetChild(0).transform.gameObject.SetActive(false);
-        CumAnhJalnolioUng2.transform.GetChild(1).transform.gameObject.SetActive(false);
+        CumAnhJalnolioUng2.transform.GetChild(0).gameObject.SetActive(false);
+        CumAnhJalnolioUng2.transform.GetChild(1).gameObject.SetActive(false);
         CumAnhJalnolioUng.SetActive(false);
     }
 	void MoveAnh()
@@ -333,7 +333,7 @@ public class Done_GameController : MonoBehaviour {
 			{
 				// SetUpdate(true) lets the tween run while Time.timeScale is 0, for example when a
 				// reward appears on a paused screen.
-				anhTrucJalnolioUng[t].transform.GetChild(1).transform.gameObject.transform.DOMove(hieuung.diemdau.transform.position, 0.2f).OnComplete(SetAnh).SetUpdate(true);
+				anhTrucJalnolioUng[t].transform.GetChild(1).DOMove(hieuung.diemdau.transform.position, 0.2f).OnComplete(SetAnh).SetUpdate(true);
 			}
 		}
 	}
@@ -345,7 +345,7 @@ public class Done_GameController : MonoBehaviour {
 	{
 		for(int t=0;t<6;t++)
 		{
-			anhTrucJalnolioUng[t].transform.GetChild(1).transform.gameObject.transform.localPosition = new Vector3(0,18,0);
+			anhTrucJalnolioUng[t].transform.GetChild(1).localPosition = new Vector3(0,18,0);
 		}
 	}
 	/// <summary>
@@ -2260,9 +2260,9 @@ public class Done_GameController : MonoBehaviour {
 		{
 			if (Lv != null)
 			{
-				if (Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>() != null)
+				if (Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).GetComponent<EnemyLevel1_2>() != null)
 				{
-					Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().ChangedParent();
+					Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).GetComponent<EnemyLevel1_2>().ChangedParent();
 				}
 			}
 		}
@@ -2282,9 +2282,9 @@ public class Done_GameController : MonoBehaviour {
 				{
 					if (Lv != null)
 					{
-						if (Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>() != null)
+						if (Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).GetComponent<EnemyLevel1_2>() != null)
 						{
-							Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().ChangedParent();
+							Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).GetComponent<EnemyLevel1_2>().ChangedParent();
 						}
 					}
 				}
@@ -2339,7 +2339,7 @@ public class Done_GameController : MonoBehaviour {
 			else
 			{
 				ObjectPool.RecycleAll();
-				Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().ChangedParent();
+				Lv.transform.GetChild(soJalnolioWave - 1).GetChild(1).GetComponent<EnemyLevel1_2>().ChangedParent();
 			}
 			Game_state=true;
 			cheat = 0;
@@ -2532,7 +2532,7 @@ public class Done_GameController : MonoBehaviour {
 						killBOSS.Play();
 						UIcontrol.bossInCampaign[mandangchon / 4].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<Spine.Unity.SkeletonGraphic>().startingAnimation = "idle_2";
 						UIcontrol.bossInCampaign[mandangchon / 4].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<Spine.Unity.SkeletonGraphic>().Initialize(true);
-						UIcontrol.bossInCampaign[mandangchon / 4].transform.GetChild(0).GetChild(1).GetChild(5).transform.gameObject.SetActive(true);
+						UIcontrol.bossInCampaign[mandangchon / 4].transform.GetChild(0).GetChild(1).GetChild(5).gameObject.SetActive(true);
 						PlayerPrefs.SetInt("Q" + 5, PlayerPrefs.GetInt("Q" + 5) + 1);
 					}
 					UpdateGold();
@@ -3189,9 +3189,9 @@ public class Done_GameController : MonoBehaviour {
 		ObjectPool.RecycleAll();
 		Destroy_item_bullet();
 		Thoat.gameObject.SetActive(false);
-		listboss[UIcontrol.showing_boss].transform.GetChild(0).transform.gameObject.SetActive(false);
-		listboss[UIcontrol.showing_boss].transform.GetChild(1).transform.gameObject.SetActive(false);
-		listboss[UIcontrol.showing_boss].transform.GetChild(2).transform.gameObject.SetActive(false);
+		listboss[UIcontrol.showing_boss].transform.GetChild(0).gameObject.SetActive(false);
+		listboss[UIcontrol.showing_boss].transform.GetChild(1).gameObject.SetActive(false);
+		listboss[UIcontrol.showing_boss].transform.GetChild(2).gameObject.SetActive(false);
 		listboss[UIcontrol.showing_boss].gameObject.SetActive(false);
 		score = 0;
 		BonusCoin = 0;
@@ -3328,14 +3328,14 @@ public class Done_GameController : MonoBehaviour {
 		DOTween.RewindAll(true);
 		#endregion
 		coin_total.gameObject.SetActive(false);
-		listboss[UIcontrol.showing_boss].transform.GetChild(0).transform.gameObject.SetActive(false);
-		listboss[UIcontrol.showing_boss].transform.GetChild(1).transform.gameObject.SetActive(false);
-		listboss[UIcontrol.showing_boss].transform.GetChild(2).transform.gameObject.SetActive(false);
+		listboss[UIcontrol.showing_boss].transform.GetChild(0).gameObject.SetActive(false);
+		listboss[UIcontrol.showing_boss].transform.GetChild(1).gameObject.SetActive(false);
+		listboss[UIcontrol.showing_boss].transform.GetChild(2).gameObject.SetActive(false);
 		listboss[UIcontrol.showing_boss].gameObject.SetActive(false);
 		StopAllCoroutines();
 		for (int i = 0; i < groupenemy[0].transform.childCount; i++)
 		{
-			ObjectPool.Recycle(groupenemy[0].transform.GetChild(i).transform.gameObject);
+			ObjectPool.Recycle(groupenemy[0].transform.GetChild(i).gameObject);
 		}
 		Default_State();
 		GamOverPanel_Boss.SetActive(false);
@@ -3420,7 +3420,7 @@ public class Done_GameController : MonoBehaviour {
 	private void SetParentOfBoss(int capdo)
 	{
 
-		GameObject BossChinh = listboss[UIcontrol.showing_boss].gameObject.transform.GetChild(1).transform.gameObject;
+		GameObject BossChinh = listboss[UIcontrol.showing_boss].transform.GetChild(1).gameObject;
 		switch (capdo)
 		{
 			case 0:BossChinh.gameObject.GetComponent<EnemyLevel1_2>().health = 4000 + UIcontrol.showing_boss * 4000;BossChinh.gameObject.GetComponent<EnemyLevel1_2>().dokhoBoss = 0;break;
@@ -3436,7 +3436,7 @@ public class Done_GameController : MonoBehaviour {
 	{
 		if (parent_of_level_map.transform.childCount != 0)
 		{
-			Destroy(parent_of_level_map.transform.GetChild(0).transform.gameObject);
+			Destroy(parent_of_level_map.transform.GetChild(0).gameObject);
 		}
 	}
 	public void Play_again()
@@ -3468,10 +3468,10 @@ public class Done_GameController : MonoBehaviour {
 		ObjectPool.RecycleAll();
 		if (luutru3.transform.childCount != 0)
 		{
-			int dem = luutru3.transform.GetChild(0).gameObject.transform.childCount;
+			int dem = luutru3.transform.GetChild(0).childCount;
 			for (int i = 0; i < dem; i++)
 			{
-				UbhSingletonMonoBehavior<UbhObjectPool>.Instance.ReleaseGameObject(luutru3.transform.GetChild(0).gameObject.transform.GetChild(i).transform.gameObject, false);
+				UbhSingletonMonoBehavior<UbhObjectPool>.Instance.ReleaseGameObject(luutru3.transform.GetChild(0).GetChild(i).gameObject, false);
 			}
 		}
 	}
@@ -4175,7 +4175,7 @@ public class Done_GameController : MonoBehaviour {
 			{
 				if (groupenemy[i].transform.childCount == 1)
 				{
-					if (groupenemy[i].transform.GetChild(0).transform.gameObject.transform.position.x > player.GetComponent<PlayerControll>().xMin && groupenemy[i].transform.GetChild(0).transform.gameObject.transform.position.x < player.GetComponent<PlayerControll>().xMax && groupenemy[i].transform.GetChild(0).transform.gameObject.transform.position.y > player.GetComponent<PlayerControll>().yMin && groupenemy[i].transform.GetChild(0).transform.gameObject.transform.position.y < player.GetComponent<PlayerControll>().yMax)
+					if (groupenemy[i].transform.GetChild(0).position.x > player.GetComponent<PlayerControll>().xMin && groupenemy[i].transform.GetChild(0).position.x < player.GetComponent<PlayerControll>().xMax && groupenemy[i].transform.GetChild(0).position.y > player.GetComponent<PlayerControll>().yMin && groupenemy[i].transform.GetChild(0).position.y < player.GetComponent<PlayerControll>().yMax)
 					{
 						time = 0;
 					}
@@ -4184,14 +4184,14 @@ public class Done_GameController : MonoBehaviour {
 						time += Time.deltaTime;
 						if (time > 10f)
 						{
-							if (!groupenemy[i].transform.GetChild(0).transform.gameObject.activeSelf)
+							if (!groupenemy[i].transform.GetChild(0).gameObject.activeSelf)
 							{
 								time = 0;
 							}
 							else
 							{
 								time = 0;
-								groupenemy[i].transform.GetChild(0).transform.gameObject.transform.DOMove(Vector3.zero, 1f);
+								groupenemy[i].transform.GetChild(0).DOMove(Vector3.zero, 1f);
 							}
 						}
 					}
