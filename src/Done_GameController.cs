@@ -2849,9 +2849,8 @@ public class Done_GameController : MonoBehaviour {
 		for (int i = 0; i < Type_off_present_inthis_version; i++)
 		{
 			Text hienThi2 = soluongqua2[i];
-			string tienTo = string.Empty;
 			int soLuong = PlayerPrefs.GetInt("Present" + i);
-			string noiDung = tienTo + soLuong.ToString("#,##0");
+			string noiDung = soLuong.ToString("#,##0");
 			soluongqua[i].text = noiDung;
 			hienThi2.text = noiDung;
 		}
@@ -3924,7 +3923,7 @@ public class Done_GameController : MonoBehaviour {
 				}
 				Dark_ground_ingame.gameObject.SetActive(false);
 				is_check_time = true;
-				PlayerPrefs.SetInt("gem", PlayerPrefs.GetInt("gem") - (int)(SetGem()));
+				PlayerPrefs.SetInt("gem", PlayerPrefs.GetInt("gem") - SetGem());
 				solandunghoisinh++;
 				UpdateGold();
 				coin_total.gameObject.SetActive(false);
