@@ -136,22 +136,22 @@ public class EnemyLevel1_2 : MonoBehaviour {
     /// </summary>
     public void ChangedParent()
     {
-        int l = base.transform.parent.parent.gameObject.transform.childCount;
+        int l = transform.parent.parent.childCount;
         for (int i = 0; i < l; i++)
         {
 
-            if (base.transform.parent.parent.gameObject.transform.GetChild(i).transform.gameObject.activeSelf)
+            if (transform.parent.parent.GetChild(i).gameObject.activeSelf)
             {
 
                 sothutu = i;
             }
         }
-        int h = base.transform.parent.parent.gameObject.transform.GetChild(sothutu).transform.gameObject.transform.childCount;
+        int h = transform.parent.parent.GetChild(sothutu).childCount;
         for (int i=0;i<h;i++)
         {
-            base.transform.parent.parent.gameObject.transform.GetChild(sothutu).transform.gameObject.transform.GetChild(i).transform.gameObject.SetActive(false);
+            transform.parent.parent.GetChild(sothutu).GetChild(i).gameObject.SetActive(false);
         }
-        base.transform.parent.parent.gameObject.transform.GetChild(sothutu).transform.gameObject.SetActive(false);
+        transform.parent.parent.GetChild(sothutu).gameObject.SetActive(false);
         if (!Done_GameController.Current.isplaywithBoss)
         {
             if (sothutu < l - 1)
@@ -162,7 +162,7 @@ public class EnemyLevel1_2 : MonoBehaviour {
                 {
                     PlayerPrefs.SetInt("Q" + 3, PlayerPrefs.GetInt("Q" + 3) + 1);
                 }
-                base.transform.parent.parent.gameObject.transform.GetChild(sothutu + 1).transform.gameObject.SetActive(true);
+                transform.parent.parent.GetChild(sothutu + 1).gameObject.SetActive(true);
             }
             else
             {
@@ -248,8 +248,8 @@ public class EnemyLevel1_2 : MonoBehaviour {
             enemy1 = new GameObject[k[b], listgroup1.Length];
             for (int i = 0; i < k[b]; i++)
             {
-                enemy1[i, b] = ObjectPool.Spawn(this.enemy, listgroup1[b].gameObject.transform.position, Quaternion.identity);
-                enemy1[i, b].transform.SetParent(listgroup1[b].gameObject.transform);
+                enemy1[i, b] = ObjectPool.Spawn(this.enemy, listgroup1[b].transform.position, Quaternion.identity);
+                enemy1[i, b].transform.SetParent(listgroup1[b].transform);
                 enemy1[i, b].transform.localScale = scale * Vector3.one* Done_GameController.Current.ScaleAllEnemy;
                 
                 // dokhoBoss picks the boss fire delay: 0 gives 2.5 s, 1 gives 1.8 s, 2 and 4 give
@@ -400,7 +400,7 @@ public class EnemyLevel1_2 : MonoBehaviour {
             {
                 xx = instan[i].x[j];
                 yy = instan[i].y[j];
-                var MySkeleton = listgroup1[yy].transform.GetChild(xx).transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>();
+                var MySkeleton = listgroup1[yy].transform.GetChild(xx).GetChild(0).GetComponent<SkeletonAnimation>();
                 MySkeleton.Initialize(false);
                 MySkeleton.skeletonDataAsset = instan[i].type_enemy;
                 MySkeleton.AnimationName = instan[i].animationName;

@@ -30,7 +30,7 @@ public class EnemyLevel2 : MonoBehaviour {
             {
 
                
-                 turn[i].gameObject.SetActive(true);
+                 turn[i].SetActive(true);
 
                 if(i==0)
                 {
@@ -50,7 +50,7 @@ public class EnemyLevel2 : MonoBehaviour {
             {
 
 
-                turn[i].gameObject.SetActive(true);
+                turn[i].SetActive(true);
                 if (i<1)
                 {
                     yield return new WaitForSeconds(10);
@@ -66,10 +66,10 @@ public class EnemyLevel2 : MonoBehaviour {
 
     }
     private void thuchien() {
-        k = base.gameObject.transform.childCount;
+        k = transform.childCount;
         for (int i=0;i<k;i++)
         {
-            turn[i] = base.gameObject.transform.GetChild(i).transform.gameObject;
+            turn[i] = transform.GetChild(i).gameObject;
             
         }
         StartCoroutine(waitspaw());

@@ -169,8 +169,7 @@ public class taothienthach : MonoBehaviour {
 		}
 		else 
 		{
-			GameObject shite = enemyxxx [3];
-			dandich = ObjectPool.Spawn (shite, vitritaothienthach, Quaternion.identity);
+			dandich = ObjectPool.Spawn (enemyxxx [3], vitritaothienthach, Quaternion.identity);
 		}
 			
 		dandich.transform.SetParent (chuadich.transform);
@@ -189,7 +188,7 @@ public class taothienthach : MonoBehaviour {
 			// health.
 			dandich.GetComponent<MoveInLine> ().ControlSpeed (speedx / k1, speedy / k1);
 			dandich.transform.localScale = new Vector3 (k1, k1, 1.0f)*Done_GameController.Current.ScaleAllEnemy;
-			dandich.transform.GetChild (0).transform.gameObject.transform.localScale = new Vector3 (k1, k1, k1)*1.5f*Done_GameController.Current.ScaleAllEnemy;
+			dandich.transform.GetChild (0).localScale = new Vector3 (k1, k1, k1)*1.5f*Done_GameController.Current.ScaleAllEnemy;
 		}
 		//enemy 
 		else {
@@ -242,7 +241,7 @@ public class taothienthach : MonoBehaviour {
 	void Awake()
 	{
 		GameObject group = GameObject.FindGameObjectWithTag ("group1");
-		chuadich = group.transform.GetChild (0).transform.gameObject;
+		chuadich = group.transform.GetChild (0).gameObject;
 	}
 	/// <summary>
 	/// Finds the last active wave under the grandparent, turns it and its children off, then
@@ -252,22 +251,22 @@ public class taothienthach : MonoBehaviour {
 	{
 		// The grandparent's children are the waves in play order; the last one active is taken as
 		// the current wave.
-		int k = this.transform.parent.parent.gameObject.transform.childCount;
+		int k = transform.parent.parent.childCount;
 		for (int i = 0; i < k; i++) {
-			if (this.transform.parent.parent.gameObject.transform.GetChild (i).transform.gameObject.activeSelf) {
+			if (transform.parent.parent.GetChild (i).gameObject.activeSelf) {
 				sothutu = i;
 			}
 		}
-		int m = this.transform.parent.parent.gameObject.transform.GetChild (sothutu).transform.gameObject.transform.childCount;
+		int m = transform.parent.parent.GetChild (sothutu).childCount;
 		for (int i = 0; i < m; i++) {
-			this.transform.parent.parent.gameObject.transform.GetChild (sothutu).transform.gameObject.transform.GetChild (i).transform.gameObject.SetActive (false);
+			transform.parent.parent.GetChild (sothutu).GetChild (i).gameObject.SetActive (false);
 
 		}
-		this.transform.parent.parent.gameObject.transform.GetChild (sothutu).transform.gameObject.SetActive (false);
+		transform.parent.parent.GetChild (sothutu).gameObject.SetActive (false);
 		// Rewinds every DOTween tween so paths from the finished wave do not carry over.
 		DOTween.RewindAll ();
 		if (!isEndLevel) {
-			this.transform.parent.parent.gameObject.transform.GetChild (sothutu+1).transform.gameObject.SetActive (true);
+			transform.parent.parent.GetChild (sothutu+1).gameObject.SetActive (true);
 		} else if(Done_GameController.Current.mandangchon<100) {
 			Done_GameController.Current.hienthiVictory ();
 		}
