@@ -143,8 +143,8 @@ public class ImportXMLParent : MonoBehaviour {
 				infomationlevel[IDMap].basic[k].TypeOfWave = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["TypeOfWave"].Value);
 				infomationlevel[IDMap].basic[k].TIME = float.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["TIME"].Value);
 				infomationlevel[IDMap].basic[k].findAndKill.isdanduoi = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["TypeDanduoi"].Value);
-				int check25112021 = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["IsTrung"].Value);
-				if (check25112021 == 0)
+				int trung = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["IsTrung"].Value);
+				if (trung == 0)
 				{
 					infomationlevel[IDMap].basic[k].istrung = false;
 				}
@@ -154,8 +154,8 @@ public class ImportXMLParent : MonoBehaviour {
 				}
 
 				infomationlevel[IDMap].basic[k].healthOfEgg = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["HealthOfEgg"].Value);
-				int check07122021 = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["Isnhim"].Value);
-				if (check07122021 == 0)
+				int nhim = int.Parse(listInfo[IDMap].SelectSingleNode("Basics").ChildNodes[k].SelectSingleNode("Thongsocoban").Attributes["Isnhim"].Value);
+				if (nhim == 0)
 				{
 					infomationlevel[IDMap].basic[k].isnhim = false;
 				}
@@ -512,8 +512,7 @@ public class ImportXMLParent : MonoBehaviour {
 	}
     private void RandomDS(int diembatdau, int soluong)
     {
-        string n = string.Empty;
-        int temp = 0;
+        int index = 0;
         #region Shuffle
         int[] mangXuat;
         int soPhanTu = soluong;
@@ -528,10 +527,9 @@ public class ImportXMLParent : MonoBehaviour {
 
             for (int i = 0; i < soPhanTu; i++)
             {
-                temp = rd.Next(dsLuu.Count);
-                n += dsLuu[temp];
-                mangXuat[i] = dsLuu[temp];
-                dsLuu.RemoveAt(temp);
+                index = rd.Next(dsLuu.Count);
+                mangXuat[i] = dsLuu[index];
+                dsLuu.RemoveAt(index);
             }
         #endregion
         sau = new int[soPhanTu];

@@ -109,43 +109,43 @@ public class ImportXMLTest : MonoBehaviour
         {
             // A level without a Basics element keeps basic unset here, which makes the count pass
             // below fail unless InfoLevel gives the list a default.
-            XmlNode times = listInfo[i].SelectSingleNode("Basics");
-            if (times != null)
+            XmlNode thuoctinhbasics = listInfo[i].SelectSingleNode("Basics");
+            if (thuoctinhbasics != null)
             {
                 infomationlevel[i].basic = new List<Basic>();
                 // Placeholders are added in document order, so basic[j] matches
                 // Basics.ChildNodes[j] in the fill pass.
-                for (int j = 0; j < times.ChildNodes.Count; j++)
+                for (int j = 0; j < thuoctinhbasics.ChildNodes.Count; j++)
                 {
 
-                    Basic hehe = new Basic();
+                    Basic addbasic = new Basic();
 
-                    infomationlevel[i].basic.Add(hehe);
+                    infomationlevel[i].basic.Add(addbasic);
                 }
             }
 
-            XmlNode times2 = listInfo[i].SelectSingleNode("Meteorites");
-            if (times2 != null)
+            XmlNode thuoctinhMeterites = listInfo[i].SelectSingleNode("Meteorites");
+            if (thuoctinhMeterites != null)
             {
                 infomationlevel[i].meteorite = new List<Meteorite>();
-                for (int j = 0; j < times2.ChildNodes.Count; j++)
+                for (int j = 0; j < thuoctinhMeterites.ChildNodes.Count; j++)
                 {
 
-                    Meteorite hehe = new Meteorite();
+                    Meteorite newMeteorite = new Meteorite();
 
-                    infomationlevel[i].meteorite.Add(hehe);
+                    infomationlevel[i].meteorite.Add(newMeteorite);
                 }
             }
-            XmlNode times3 = listInfo[i].SelectSingleNode("Bosses");
-            if (times3 != null)
+            XmlNode thuoctinhbosss = listInfo[i].SelectSingleNode("Bosses");
+            if (thuoctinhbosss != null)
             {
                 infomationlevel[i].Boss = new List<BOSSEX>();
-                for (int j = 0; j < times3.ChildNodes.Count; j++)
+                for (int j = 0; j < thuoctinhbosss.ChildNodes.Count; j++)
                 {
 
-                    BOSSEX hehe = new BOSSEX();
+                    BOSSEX newBoss = new BOSSEX();
 
-                    infomationlevel[i].Boss.Add(hehe);
+                    infomationlevel[i].Boss.Add(newBoss);
                 }
             }
            
@@ -275,12 +275,12 @@ public class ImportXMLTest : MonoBehaviour
                          .Attributes["SoluongType30"].Value);
                 // FindAndKill attributes come from a separate child element, which must exist on
                 // every basic entry.
-                int ham = int.Parse(listInfo[i]
+                int check = int.Parse(listInfo[i]
                  .SelectSingleNode("Basics")
                  .ChildNodes[j]
                  .SelectSingleNode("FindAndKill")
                  .Attributes["isFindPlayer"].Value);
-                if (ham == 0)
+                if (check == 0)
                 {
                     infomationlevel[i].basic[j].findAndKill.isfindPlayer = false;
                 }
@@ -310,22 +310,22 @@ public class ImportXMLTest : MonoBehaviour
                               .ChildNodes[j]
                               .SelectSingleNode("Veloboom")
                               .Attributes["Speed"].Value);
-                int dong2 = int.Parse(listInfo[i]
+                int velocheck = int.Parse(listInfo[i]
                                 .SelectSingleNode("Basics")
                                 .ChildNodes[j]
                                 .SelectSingleNode("Veloboom")
                                 .Attributes["Israndom"].Value);
-                if (dong2 == 0)
+                if (velocheck == 0)
                 {
                     infomationlevel[i].basic[j].veloboom.israndom = false;
                 }
                 else { infomationlevel[i].basic[j].veloboom.israndom = true; }
-                int dong = int.Parse(listInfo[i]
+                int velocheck1 = int.Parse(listInfo[i]
                                 .SelectSingleNode("Basics")
                                 .ChildNodes[j]
                                 .SelectSingleNode("Veloboom")
                                 .Attributes["Isall"].Value);
-                if (dong == 0)
+                if (velocheck1 == 0)
                 {
                     infomationlevel[i].basic[j].veloboom.isall = false;
                 }
@@ -496,13 +496,13 @@ public class ImportXMLTest : MonoBehaviour
                              .Attributes["Scale"].Value);
 
                 // Same rule as the other flags: 0 is false and every other integer is true.
-                int kkk = int.Parse(listInfo[i]
+                int check = int.Parse(listInfo[i]
                             .SelectSingleNode("Meteorites")
                              .ChildNodes[j]
                              .SelectSingleNode("Thongsocoban")
                              .Attributes["IsRock"].Value);
 
-                if (kkk == 0)
+                if (check == 0)
                 {
                     infomationlevel[i].meteorite[j].isRock = false;
                 }
@@ -542,22 +542,22 @@ public class ImportXMLTest : MonoBehaviour
                         .ChildNodes[j]
                         .SelectSingleNode("Veloboom")
                         .Attributes["Speed"].Value);
-                int dong2 = int.Parse(listInfo[i]
+                int velocheck = int.Parse(listInfo[i]
                                 .SelectSingleNode("Meteorites")
                                 .ChildNodes[j]
                                 .SelectSingleNode("Veloboom")
                                 .Attributes["Israndom"].Value);
-                if (dong2 == 0)
+                if (velocheck == 0)
                 {
                     infomationlevel[i].meteorite[j].veloboom.israndom = false;
                 }
                 else { infomationlevel[i].meteorite[j].veloboom.israndom = true; }
-                int dong = int.Parse(listInfo[i]
+                int velocheck1 = int.Parse(listInfo[i]
                                 .SelectSingleNode("Meteorites")
                                 .ChildNodes[j]
                                 .SelectSingleNode("Veloboom")
                                 .Attributes["Isall"].Value);
-                if (dong == 0)
+                if (velocheck1 == 0)
                 {
                     infomationlevel[i].meteorite[j].veloboom.isall = false;
                 }
