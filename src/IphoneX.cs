@@ -8,10 +8,10 @@ public class IphoneX : MonoBehaviour
     {
         // For example, 2436/1125 ≈ 2.17 moves this object to its parent's origin, while 1920/1080
         // ≈ 1.78 leaves it in place. Checked once, at Start.
-        float a = (float)Screen.height / (float)Screen.width;
-        if (a >= 2)
+        float tyso = (float)Screen.height / (float)Screen.width;
+        if (tyso >= 2)
         {
-            gameObject.transform.localPosition = Vector3.zero;
+            transform.localPosition = Vector3.zero;
         }
     }
 }

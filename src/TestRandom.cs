@@ -13,8 +13,7 @@ public class TestRandom : MonoBehaviour
     public void RandomDS()
     {
         System.Random rd = new System.Random();
-        string a = string.Empty;
-        int b;
+        int index;
         int n = 10;
 
         List<int> numbers = new List<int>();
@@ -27,10 +26,9 @@ public class TestRandom : MonoBehaviour
         // exactly once.
         for (int i = 0; i < n; ++i)
         {
-            b = rd.Next(numbers.Count);
-            a = a + numbers[b];
-            dsdsd[i] = numbers[b];
-            numbers.RemoveAt(b);
+            index = rd.Next(numbers.Count);
+            dsdsd[i] = numbers[index];
+            numbers.RemoveAt(index);
         }
         
     }
