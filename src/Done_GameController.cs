@@ -178,17 +178,11 @@ public class Done_GameController : MonoBehaviour {
 	#endregion
 	public GameObject[] play = new GameObject[7];
 	int[] soluongmoigroup = new int[5];
-	string[] kk = new string[1];
-	int[] ss = new int[1];
 	Vector3 botpanel = new Vector3(0f, -12f, 0f);
 	Vector3 midpanel = Vector3.zero;
 	public GameObject cumAnh;
 	public GameObject[] four_btn_on_Defeat = new GameObject[4];
 	public GameObject[] four_btn_on_Defeat_Boss = new GameObject[4];
-	static Dictionary<string, int> agk;
-	public Done_GameController()
-	{
-	}
 	#region Thiệu Ứng Nhận Quà
 	/// <summary>
 	/// Restarts the countdown that holds isDangRaQua true. A second call cancels the running
