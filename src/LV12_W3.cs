@@ -57,7 +57,7 @@ public class LV12_W3 : MonoBehaviour {
         k = group1.transform.childCount;
         for (int i = 0; i < k; i++)
         {
-            hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group1.transform.GetChild(i).gameObject;
             hazards[i].transform.position = waypoints_total[0];
        
 

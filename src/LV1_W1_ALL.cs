@@ -37,7 +37,7 @@ public abstract class LV1_W1_ALL : MonoBehaviour
         {
             for (int j = 0; j < k[i]; j++)
             {
-                hazards[j, i] = group[i].transform.GetChild(j).transform.gameObject;
+                hazards[j, i] = group[i].transform.GetChild(j).gameObject;
             }
         }
         for (int i = 0; i < group.Length; i++)
@@ -56,7 +56,7 @@ public abstract class LV1_W1_ALL : MonoBehaviour
         {
             for (int j = 0; j < k[i]; j++)
             {
-                hazards[j, i] = group[i].transform.GetChild(j).transform.gameObject;
+                hazards[j, i] = group[i].transform.GetChild(j).gameObject;
             }
         }
         for (int i = 0; i < group.Length; i++)

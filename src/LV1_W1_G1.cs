@@ -20,7 +20,7 @@ public class LV1_W1_G1 : MonoBehaviour {
         k = group1.transform.childCount;
         for (int i = 0; i < k; i++)
         {
-            hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group1.transform.GetChild(i).gameObject;
          }
 
         bayluon();

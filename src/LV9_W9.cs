@@ -25,15 +25,15 @@ public class LV9_W9 : MonoBehaviour {
 		// group2 is read with group1's count, so both need the same number of children, at most
 		// 20.
 		for (int i = 0; i < k; i++) {
-			hazards1[i]=group1.transform.GetChild (i).transform.gameObject;
+			hazards1[i]=group1.transform.GetChild (i).gameObject;
 		}
 		for (int i = 0; i < k; i++) {
-			hazards2[i]=group2.transform.GetChild (i).transform.gameObject;
+			hazards2[i]=group2.transform.GetChild (i).gameObject;
 		}
 		for (int i = 0; i < 2; i++) {
 			for (int j = 0; j < 5; j++) {
 				for (int n = 0; n < k; n++) {
-					hazards1[n]=group1.transform.GetChild (n).transform.gameObject;
+					hazards1[n]=group1.transform.GetChild (n).gameObject;
 					// Child n goes to row n/5, column n%5; for example child 7 goes to [1, 2].
 					// Children from 10 onward are never used.
 					if (n / 5==i && n%5==j) {
@@ -41,7 +41,7 @@ public class LV9_W9 : MonoBehaviour {
 					}
 					if (hazards1 [n] == null)
 						Debug.Log ("  biloi");
-					hazards2[n]=group2.transform.GetChild (n).transform.gameObject;
+					hazards2[n]=group2.transform.GetChild (n).gameObject;
 					if (n / 5==i && n%5==j) {
 						hazards4 [i, j] = hazards2 [n];
 					}
@@ -101,8 +101,8 @@ public class LV9_W9 : MonoBehaviour {
 		GameObject[] enemy1 = new GameObject[5];
 		GameObject[] enemy2 = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
-			 enemy1 [i] = group3.transform.GetChild (i).transform.gameObject;
-			 enemy2 [i] = group4.transform.GetChild (i).transform.gameObject;
+			 enemy1 [i] = group3.transform.GetChild (i).gameObject;
+			 enemy2 [i] = group4.transform.GetChild (i).gameObject;
 				enemy1 [i].transform.position = new Vector3 (3.5f, 0.0f, 0.0f);
 			enemy2 [i].transform.position = new Vector3 (3.5f, 0.0f, 0.0f);
 				enemy1 [i].SetActive(false);

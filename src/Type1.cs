@@ -18,7 +18,7 @@ public class Type1 : LV1_W1_ALL
         tile = Done_GameController.Current.heSoTiLeManHinh;
         for (int i = 0; i < 5; i++)
         {
-            group_enemy[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).transform.gameObject;
+            group_enemy[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).gameObject;
         }
     }
     private void OnEnable()
@@ -35,7 +35,7 @@ public class Type1 : LV1_W1_ALL
             delay1 = 15;
         // Run is called only when the sibling at index 1 has not found the player and isdanduoi is
         // 0.
-        if (!this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && this.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0) {
+        if (!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0) {
             Run(group_enemy);
         }
 
@@ -48,7 +48,7 @@ public class Type1 : LV1_W1_ALL
         GameObject[] hazards = new GameObject[k];
         for (int i = 0; i < k; i++)
         {
-            hazards[i] = group.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group.transform.GetChild(i).gameObject;
             // Every enemy is parked off screen at x ±6.5 before its delay so it is not seen early.
             hazards[i].transform.position = new Vector3(6.5f * traiphai * tile, -1.2f*tile, 0);
         }

@@ -22,7 +22,7 @@ public class Type17 : MonoBehaviour {
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		for(int i=0;i<3;i++)
-		listgroup1[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).transform.gameObject; 
+		listgroup1[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).gameObject; 
 		for (int i = 0; i < 12; i++) {
 			// Scaled once in Awake, so later enables reuse the scaled grid without scaling it
 			// again.
@@ -30,7 +30,7 @@ public class Type17 : MonoBehaviour {
 		}
 	}
 	void OnEnable(){
-		TIME =this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME =transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// The base 2 s plus this wave's TIME, the same on every enable.
 		timeRun1 = 2f + TIME;
 		for (int i = 0; i < 12; i++) {

@@ -24,12 +24,12 @@ public class Type18 : MonoBehaviour {
 	Vector3[] waypoints_total = new Vector3[20];
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 		for(int i=0;i<6;i++)
 			waypoints[i] *= tile;
 	}
 	void OnEnable(){
-		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// The base 8 s plus this wave's TIME, the same on every enable.
 		timeRun = 8f + TIME;
 		for(int i=0;i<6;i++){
@@ -48,7 +48,7 @@ public class Type18 : MonoBehaviour {
 		}
 		waypoints_total [19] = new Vector3 (0, 0, 0);
 		for(int i=0;i<group[0].transform.childCount;i++){
-			hazards [i] = group[0].transform.GetChild(i).transform.gameObject;
+			hazards [i] = group[0].transform.GetChild(i).gameObject;
 			hazards [i].transform.position = waypoints_total[0];
 		}
 		for(int i=0;i<group[0].transform.childCount;i++){

@@ -30,7 +30,7 @@ public class Type19 : MonoBehaviour {
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		for(int i=0;i<5;i++)
-		group[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).transform.gameObject;
+		group[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).gameObject;
 		// Both left paths have eight points, so waypoint1_left.Length bounds both arrays.
 		for(int i=0;i<waypoint1_left.Length;i++){
 			waypoint1_left[i]*=tile;
@@ -38,7 +38,7 @@ public class Type19 : MonoBehaviour {
 		}
 	}
 	void OnEnable(){
-		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// The base 3 s plus this wave's TIME on every enable; it also sets the Turn2 and Turn3 start times.
 		time_turn1 = 3f + TIME;
 		for (int i = 0; i < waypoint1_left.Length; i++) {
@@ -73,7 +73,7 @@ public class Type19 : MonoBehaviour {
 		GameObject[] hazard = new GameObject[groupChildCount];
 		Tween[] tw = new Tween[groupChildCount];
 		for (int i = 0; i < groupChildCount; i++)  {
-			hazard[i] = group.transform.GetChild(i).transform.gameObject;
+			hazard[i] = group.transform.GetChild(i).gameObject;
 			hazard[i].transform.position = b[0];
 			tw[i]=hazard[i].transform.DOPath (b, time_turn1, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear).SetDelay(i*0.15f);
 			hazard[i].transform.DOMove(a[i],1f,false).SetDelay(time_turn1+i*0.15f);
@@ -96,7 +96,7 @@ public class Type19 : MonoBehaviour {
 		// paths.
 		yield return new WaitForSeconds(time_turn1);
 		for(int i=0;i<groupChildCount;i++){
-			enemy[i] = group[4].transform.GetChild(i).transform.gameObject;
+			enemy[i] = group[4].transform.GetChild(i).gameObject;
 			// Children 0-4 come down on the right and cross to the right inner column; children
 			// 5-9 mirror them. Children from 10 onward get no tween.
 			if(i/5 == 0){

@@ -16,8 +16,8 @@ public class Type2 : LV1_W1_ALL{
 	float timespace = 2f;
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(1).transform.gameObject;
-		group[1] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(1).gameObject;
+		group[1] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	
 	}
 	void OnDisable(){
@@ -25,14 +25,14 @@ public class Type2 : LV1_W1_ALL{
 		timespace = 2f;
 	}
 	void OnEnable(){
-		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		timespace += TIME;
 		StartCoroutine(Turn1(group[0]));
 		StartCoroutine(Turn2(group[1]));
 		timerun = 0.7f;
 		delay1 = 8f;
 		// Run is called only when the isfindPlayer and isdanduoi conditions hold.
-		if(!this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && this.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
+		if(!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
 			Run(group);
 	}
 	IEnumerator Turn1(GameObject group1){
@@ -40,7 +40,7 @@ public class Type2 : LV1_W1_ALL{
 		// Sized for 15 ships; a larger group overruns the array.
 		GameObject[] hazards = new GameObject[15];
 		for(int i=0;i<groupChild;i++)
-			hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+			hazards[i] = group1.transform.GetChild(i).gameObject;
 		for(int i=0;i< groupChild;i++){
 			// The start is not multiplied by tile, unlike the targets.
 			hazards[i].transform.position = (Vector3.left+Vector3.down)*5;          
@@ -63,7 +63,7 @@ public class Type2 : LV1_W1_ALL{
 		// Sized for 20; Turn2 can fill four columns of five.
 		GameObject[] hazards = new GameObject[20];
 		for(int i=0;i<groupChild;i++)
-			hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+			hazards[i] = group1.transform.GetChild(i).gameObject;
 		for(int i=0;i< groupChild;i++){
 			hazards[i].transform.position = (Vector3.right+Vector3.down)*5;          
 		}

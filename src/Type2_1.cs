@@ -15,8 +15,8 @@ public class Type2_1 : LV1_W1_ALL
 	void Awake ()
 	{
 
-		group [1] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (1).transform.gameObject;
-		group [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).transform.gameObject;
+		group [1] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (1).gameObject;
+		group [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).gameObject;
 	}
 
 	void OnEnable ()
@@ -41,7 +41,7 @@ public class Type2_1 : LV1_W1_ALL
 		GameObject[] hazards = new GameObject[20];
 		k = group1.transform.childCount;
 		for (int i = 0; i < k; i++) {
-			hazards [i] = group1.transform.GetChild (i).transform.gameObject;
+			hazards [i] = group1.transform.GetChild (i).gameObject;
 			// Every ship starts stacked at the same off-screen point to the right, times tile.
 			hazards [i].transform.position = new Vector3 (4.5f, -1.4f, 0) * tile;
 		}
@@ -84,7 +84,7 @@ public class Type2_1 : LV1_W1_ALL
 		GameObject[] hazards = new GameObject[15];
 		k = group1.transform.childCount;
 		for (int i = 0; i < k; i++) {
-			hazards [i] = group1.transform.GetChild (i).transform.gameObject;
+			hazards [i] = group1.transform.GetChild (i).gameObject;
 			hazards [i].transform.position = new Vector3 (-4.5f, -1.4f, 0) * tile;
 		}
 		yield return new WaitForSeconds (timewait);

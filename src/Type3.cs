@@ -15,8 +15,8 @@ public class Type3 : LV1_W1_ALL
 	void Awake ()
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group2 [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (1).transform.gameObject;
-		group2 [1] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).transform.gameObject;
+		group2 [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (1).gameObject;
+		group2 [1] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).gameObject;
 	}
 
 	void OnDisable ()
@@ -26,14 +26,14 @@ public class Type3 : LV1_W1_ALL
 
 	void OnEnable ()
 	{
-		TIME = gameObject.transform.parent.GetChild (1).transform.gameObject.GetComponent<EnemyLevel1_2> ().TIME;
+		TIME = transform.parent.GetChild (1).gameObject.GetComponent<EnemyLevel1_2> ().TIME;
 		timespace += TIME;
 		Turn1 (group2 [0]);
 		Turn2 (group2 [1]);
 		timerun = 0.7f;
 		delay1 = 5;
 		// Run only starts when the level component reports no player found and isdanduoi equals 0.
-		if (!gameObject.transform.parent.GetChild (1).transform.gameObject.GetComponent<EnemyLevel1_2> ().isfindPlayer && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2> ().isdanduoi==0)
+		if (!transform.parent.GetChild (1).gameObject.GetComponent<EnemyLevel1_2> ().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2> ().isdanduoi==0)
         {
             Run(group2);
 
@@ -47,7 +47,7 @@ public class Type3 : LV1_W1_ALL
 		// ships.
 		GameObject[] hazards = new GameObject[40];
 		for (int i = 0; i < k; i++) {
-			hazards [i] = group1.transform.GetChild (i).transform.gameObject;
+			hazards [i] = group1.transform.GetChild (i).gameObject;
 			hazards [i].transform.position = new Vector3 (-3.5f, -3, 0) * tile;
 		}
 		for (int i = 0; i < 5; i++) {
@@ -76,7 +76,7 @@ public class Type3 : LV1_W1_ALL
 		int k = group1.transform.childCount;
 		GameObject[] hazards = new GameObject[40];
 		for (int i = 0; i < k; i++) {
-			hazards [i] = group1.transform.GetChild (i).transform.gameObject;
+			hazards [i] = group1.transform.GetChild (i).gameObject;
 			hazards [i].transform.position = new Vector3 (3.5f, -3, 0) * tile;
 		}
 		// First column here takes six ships, so ship 5 gets y -0.7, one step below the others.

@@ -50,13 +50,13 @@ public class Type4 : MonoBehaviour {
 
 	void OnEnable()
 	{
-        TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         // The level delay lengthens each lap, so a delay of 2 gives a 12 second loop.
         timerun += TIME;
 		k = group1.transform.childCount;
 		for (int j = 0; j < k; j++) 
 		{
-			hazards [j] = group1.transform.GetChild(j).transform.gameObject;
+			hazards [j] = group1.transform.GetChild(j).gameObject;
 		}
 		for (int a = 0; a < 8; a++) 
 		{

@@ -17,19 +17,19 @@ public class Type5 : MonoBehaviour {
     }
     void Awake()
     {
-        group1 = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+        group1 = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 		tile = Done_GameController.Current.heSoTiLeManHinh;
     }
     void OnEnable()
     {
-        TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         timerun += TIME;
         // Holds up to 20 enemies; the group must have no more children than that.
         GameObject[] hazards = new GameObject[20];
         k = group1.transform.childCount;
         for(int i = 0; i < k; i++)
         {
-            hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group1.transform.GetChild(i).gameObject;
         }
 
         for (int i = 0; i < k; i++)

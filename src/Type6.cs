@@ -41,8 +41,8 @@ public class Type6 : MonoBehaviour {
 	{
 		// The tagged object must have at least two children, one for each half of the mirrored
 		// formation.
-		group [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
-		group [1] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(1).transform.gameObject;
+		group [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
+		group [1] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(1).gameObject;
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 	}
 
@@ -54,7 +54,7 @@ public class Type6 : MonoBehaviour {
 
 	void OnEnable ()
 	{
-        TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         timerun += TIME;
 		for (int i = 0;i < 12 && !daNhanTile;i++ ) 
 		{
@@ -68,13 +68,13 @@ public class Type6 : MonoBehaviour {
 		k1 = group [0].transform.childCount;
 		for (int i = 0; i < k1; i++) 
 		{
-			hazards [i] = group [0].transform.GetChild(i).transform.gameObject;
+			hazards [i] = group [0].transform.GetChild(i).gameObject;
 		}
 
 		k2 = group [1].transform.childCount;
 		for (int i = 0; i < k2; i++) 
 		{
-			hazards2 [i] = group [1].transform.GetChild(i).transform.gameObject;
+			hazards2 [i] = group [1].transform.GetChild(i).gameObject;
 		}
 
 		// The second route mirrors the first across the vertical axis, so a point at (4, 4)

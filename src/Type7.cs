@@ -43,7 +43,7 @@ public class Type7 : MonoBehaviour {
     }
     void OnEnable()
     {
-        TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         timerun += TIME;
         for (int j = 0; j < 15 && !daNhanTile; j++)
         {
@@ -55,7 +55,7 @@ public class Type7 : MonoBehaviour {
         int k = group1.transform.childCount;
         for (int i = 0; i < k; i++)
         {
-            hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group1.transform.GetChild(i).gameObject;
         }
         for (int i = 0; i < k; i++)
         {

@@ -17,7 +17,7 @@ public class Type8 : LV1_W1_ALL {
 
     void OnEnable()
     {
-        TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         // With a level delay of 1, the enemies take 3 s to form up.
         timespace = 2f + TIME;
         Turn1(group[0]);
@@ -26,8 +26,8 @@ public class Type8 : LV1_W1_ALL {
         timerun = 0.8f;
         delay1 = 4f;
         // Run only starts when the level has not found the player and isdanduoi is 0.
-        if (!transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer
-            && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
+        if (!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer
+            && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
         {
             Run(group);
         }
@@ -37,7 +37,7 @@ public class Type8 : LV1_W1_ALL {
         tile = Done_GameController.Current.heSoTiLeManHinh;
         for (int i = 0; i < 2; i++)
         {
-            group[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).transform.gameObject;
+            group[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).gameObject;
         }
     }
 
@@ -49,7 +49,7 @@ public class Type8 : LV1_W1_ALL {
         GameObject[] hazards = new GameObject[10];
         for (int i = 0; i < k; i++)
         {
-            hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group1.transform.GetChild(i).gameObject;
         }
         for (int i = 0; i < k; i++)
         {
@@ -85,7 +85,7 @@ public class Type8 : LV1_W1_ALL {
         GameObject[] hazards = new GameObject[21];
         for (int i = 0; i < k; i++)
         {
-            hazards[i] = group1.transform.GetChild(i).transform.gameObject;
+            hazards[i] = group1.transform.GetChild(i).gameObject;
         }
         for (int i = 0; i < k; i++)
         {

@@ -15,17 +15,17 @@ public class Type9 : MonoBehaviour {
 	void Awake () 
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group1 = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
+		group1 = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
 	}
 
 	void OnEnable ()
 	{
-        TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         timesstart = 2f + TIME;
         k = group1.transform.childCount;
 		for (int i = 0; i < k; i++) 
 		{
-			hazards [i] =group1.transform.GetChild (i).transform.gameObject;
+			hazards [i] =group1.transform.GetChild (i).gameObject;
 		}
 
 		for (int i = 0; i < 3; i++) 
