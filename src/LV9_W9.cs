@@ -51,8 +51,8 @@ public class LV9_W9 : MonoBehaviour {
 		idle_right[0] = new Vector3 (2.5f,3f,0);
 		idle_left[0] = new Vector3 (-2.5f,3f,0);
 		for (int i = 0; i < 5; i++) {
-			idle_right [i] = idle_right [0] - (float)i*axis_unit_y;
-			idle_left [i] = idle_left [0] - (float)i*axis_unit_y;
+			idle_right [i] = idle_right [0] - i*axis_unit_y;
+			idle_left [i] = idle_left [0] - i*axis_unit_y;
 		}
 		for (int j = 0; j < 5; j++) {
 			for (int m = 0; m < 2; m++) {

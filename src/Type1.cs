@@ -63,7 +63,7 @@ public class Type1 : LV1_W1_ALL
                 )};
             // SetDelay adds delay again on top of the coroutine wait, so each enemy starts at
             // about 2*delay plus 0.15 s per index.
-            hazards[i].transform.DOPath(path, timerun, PathType.Linear, PathMode.Ignore, 1, Color.blue).SetDelay(delay + i * 0.15f); ;
+            hazards[i].transform.DOPath(path, timerun, PathType.Linear, PathMode.Ignore, 1, Color.blue).SetDelay(delay + i * 0.15f);
 
         }
        

@@ -39,7 +39,6 @@ public class Type2_1 : LV1_W1_ALL
 	{
 		int k = group1.transform.childCount;
 		GameObject[] hazards = new GameObject[20];
-		k = group1.transform.childCount;
 		for (int i = 0; i < k; i++) {
 			hazards [i] = group1.transform.GetChild (i).gameObject;
 			// Every ship starts stacked at the same off-screen point to the right, times tile.
@@ -82,7 +81,6 @@ public class Type2_1 : LV1_W1_ALL
 	{
 		int k = group1.transform.childCount;
 		GameObject[] hazards = new GameObject[15];
-		k = group1.transform.childCount;
 		for (int i = 0; i < k; i++) {
 			hazards [i] = group1.transform.GetChild (i).gameObject;
 			hazards [i].transform.position = new Vector3 (-4.5f, -1.4f, 0) * tile;
