@@ -10,7 +10,7 @@ using DG.Tweening;
 public abstract class LV1_W1_ALL : MonoBehaviour
 {
     private GameObject[,] hazards = new GameObject[100, 20];
-    int[] k = new int[20];
+    int[] soluong = new int[20];
     [SerializeField]
     protected float timerun=0;
     [SerializeField]
@@ -31,18 +31,18 @@ public abstract class LV1_W1_ALL : MonoBehaviour
         yield return new WaitForSeconds(delay1);
         for (int i = 0; i < group.Length; i++)
         {
-            k[i] = group[i].transform.childCount;
+            soluong[i] = group[i].transform.childCount;
         }
         for (int i = 0; i < group.Length; i++)
         {
-            for (int j = 0; j < k[i]; j++)
+            for (int j = 0; j < soluong[i]; j++)
             {
                 hazards[j, i] = group[i].transform.GetChild(j).gameObject;
             }
         }
         for (int i = 0; i < group.Length; i++)
         {
-            for (int j = 0; j < k[i]; j++)
+            for (int j = 0; j < soluong[i]; j++)
             {
                 hazards[j, i].transform.DOMoveX(hazards[j, i].transform.position.x - 0.35f*tyle, timerun, false).SetEase(Ease.Linear);
             }
@@ -50,18 +50,18 @@ public abstract class LV1_W1_ALL : MonoBehaviour
         yield return new WaitForSeconds(timerun);
         for (int i = 0; i < group.Length; i++)
         {
-            k[i] = group[i].transform.childCount;
+            soluong[i] = group[i].transform.childCount;
         }
         for (int i = 0; i < group.Length; i++)
         {
-            for (int j = 0; j < k[i]; j++)
+            for (int j = 0; j < soluong[i]; j++)
             {
                 hazards[j, i] = group[i].transform.GetChild(j).gameObject;
             }
         }
         for (int i = 0; i < group.Length; i++)
         {
-            for (int j = 0; j < k[i]; j++)
+            for (int j = 0; j < soluong[i]; j++)
             {
                 // The yoyo starts from the left-shifted position, so the swing is centred on the
                 // original x.

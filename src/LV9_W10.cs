@@ -46,12 +46,12 @@ public class LV9_W10 : MonoBehaviour {
 		for (int i = 0; i < listgroup1.Length; i++) 
 		{
 			for (int j = 0; j < 12; j++) {
-				GameObject[,] gleNemy = new GameObject[12, listgroup1.Length];
-				gleNemy [j, i] =listgroup1[i].transform.GetChild (j).gameObject;
-				gleNemy [j, i].transform.position = new Vector3 (0.0f, 1.2f, 0.0f);
+				GameObject[,] hazard = new GameObject[12, listgroup1.Length];
+				hazard [j, i] =listgroup1[i].transform.GetChild (j).gameObject;
+				hazard [j, i].transform.position = new Vector3 (0.0f, 1.2f, 0.0f);
 				// Group i takes spread 2 - i, so this needs no more than 3 groups, each with at
 				// least 12 children.
-				gleNemy [j, i].transform.DOMove (toado [j, 2 - i], 2f);
+				hazard [j, i].transform.DOMove (toado [j, 2 - i], 2f);
 
 			}
 			// Each later group starts half a second after the one before it.

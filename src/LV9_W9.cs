@@ -68,7 +68,7 @@ public class LV9_W9 : MonoBehaviour {
 	{
 		for (int m = 0; m < 2; m++) {
 			for (int i = 0; i < 5; i++) {
-				Vector3[] k2=new Vector3[11]{
+				Vector3[] path=new Vector3[11]{
 					new Vector3 (-2.5f, 7, 0.0f),
 					new Vector3 (-2.5f, 3, 0.0f), 
 					new Vector3 (2.5f, 3, 0.0f),
@@ -80,16 +80,16 @@ public class LV9_W9 : MonoBehaviour {
 					new Vector3 (-2.5f, -1, 0.0f),
 					new Vector3 (2.5f, 4, 0.0f),
 					new Vector3 (-2.5f + m,3-i, 0.0f)};
-				Vector3[] k3=new Vector3[11];
+				Vector3[] pathDS=new Vector3[11];
 					for (int j = 0; j < 11; j++) {
 						// The mirrored path flips x only; z stays 0.
-						k3[j].x=-k2[j].x;
-						k3[j].y=k2[j].y;
+						pathDS[j].x=-path[j].x;
+						pathDS[j].y=path[j].y;
 					}
 				// Starts are staggered by 0.15 s per ship, so the 10th starts 1.35 s after the
 				// first.
-				hazards3[m,i].transform.DOPath ( k2, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
-				hazards4[m,i].transform.DOPath ( k3, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
+				hazards3[m,i].transform.DOPath ( path, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
+				hazards4[m,i].transform.DOPath ( pathDS, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
 
 			}
 		}
