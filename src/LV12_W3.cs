@@ -68,11 +68,11 @@ public class LV12_W3 : MonoBehaviour {
         {
             // Grid slot: column i/6 and row i%6 with 0.8 spacing. Example: i = 7 gives (-1.2,
             // -0.4).
-            Vector3 p4 = new Vector3((i /6 - 3) * 0.8f + 0.4f, (i %6 - 3) * 0.8f + 1.2f, 0);
+            Vector3 vitri = new Vector3((i /6 - 3) * 0.8f + 0.4f, (i %6 - 3) * 0.8f + 1.2f, 0);
             hazards[i].transform.DOPath(waypoints_total, timeRun, PathType.Linear, PathMode.Ignore, 10, Color.blue).SetDelay(i*0.15f).SetEase(Ease.Linear);
             // Starts after the path ends: timeRun plus 0.75*(i/6 + 2) seconds. Example: i = 7
             // gives timeRun + 2.25, and the path itself ends at timeRun + 1.05.
-            hazards[i].transform.DOMove(p4, 0.5f).SetDelay(5 *((i/6)+2f) * 0.15f + timeRun);
+            hazards[i].transform.DOMove(vitri, 0.5f).SetDelay(5 *((i/6)+2f) * 0.15f + timeRun);
         }
     }
 

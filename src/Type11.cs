@@ -47,9 +47,9 @@ public class Type11 : LV1_W1_ALL {
         {
             // Column x runs from 2.4 down to -2.4 (step 0.8); row 0 is at y 2.4 and each further
             // row is 0.8 lower. For i = 9: x = -(2-3)*0.8 = 0.8, y = -0.8 + 2.4 = 1.6.
-            Vector3 nhom3 = new Vector3(-(i % 7 - 3) * 0.8f, -(i / 7) * 0.8f + 2.4f, 0) * tile;
+            Vector3 vitri = new Vector3(-(i % 7 - 3) * 0.8f, -(i / 7) * 0.8f + 2.4f, 0) * tile;
             // Each column waits 0.1 s longer, so the rows fill in sweeping across.
-            hazards[i].transform.DOMove(nhom3, timespace).SetDelay((i % 7) * 0.1f).SetEase(Ease.InOutCubic);
+            hazards[i].transform.DOMove(vitri, timespace).SetDelay((i % 7) * 0.1f).SetEase(Ease.InOutCubic);
 
         }
     }

@@ -57,7 +57,7 @@ public class Type13 : MonoBehaviour {
     /// <summary>
     /// Horizontal spacing between the three lanes; it is also scaled by tile in place, once.
     /// </summary>
-    Vector3 number = new Vector3(2.0f, 0, 0);
+    Vector3 tinhtien = new Vector3(2.0f, 0, 0);
     float heso = 0.15f;
     float timespace = 5;
     bool daNhanTile;
@@ -76,7 +76,7 @@ public class Type13 : MonoBehaviour {
         timespace = 5 + TIME;
         tile = Done_GameController.Current.heSoTiLeManHinh;
 
-        // Scaling mutates the fields, so waypoints1, waypoints2 and number are scaled on the
+        // Scaling mutates the fields, so waypoints1, waypoints2 and tinhtien are scaled on the
         // first enable only.
         for (int i = 0; i < 13 && !daNhanTile; i++)
         {
@@ -84,16 +84,16 @@ public class Type13 : MonoBehaviour {
             waypoints2[i] *= tile;
         }
         if (!daNhanTile)
-            number = number * tile;
+            tinhtien = tinhtien * tile;
         daNhanTile = true;
 
         for (int i = 0; i < 13; i++)
         {
             // Lanes 2 and 3 are the base lanes shifted right by 2 and 4 units (times tile).
-            waypoints3[i] = waypoints1[i] + number;
-            waypoints4[i] = waypoints2[i] + number;
-            waypoints5[i] = waypoints1[i] + number + number;
-            waypoints6[i] = waypoints2[i] + number + number;
+            waypoints3[i] = waypoints1[i] + tinhtien;
+            waypoints4[i] = waypoints2[i] + tinhtien;
+            waypoints5[i] = waypoints1[i] + tinhtien + tinhtien;
+            waypoints6[i] = waypoints2[i] + tinhtien + tinhtien;
         }
         // All three lists use group 0's child count, so groups 1 and 2 must have at least that
         // many children.

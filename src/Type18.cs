@@ -55,10 +55,10 @@ public class Type18 : MonoBehaviour {
 			hazards [i].transform.DOPath (waypoints_total, timeRun, PathType.Linear, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear).SetDelay(i*0.15f);
 			// Grid slot: column i/6, row i%6. For i=7 that is x=(1-3)*0.8+0.4=-1.2 and
 			// y=(1-3)*0.8+1.2=-0.4, before scaling.
-			Vector3 a = new Vector3 ((i / 6 - 3) * 0.8f + 0.4f, (i % 6 - 3) * 0.8f + 1.2f, 0)*tile;
+			Vector3 vitri = new Vector3 ((i / 6 - 3) * 0.8f + 0.4f, (i % 6 - 3) * 0.8f + 1.2f, 0)*tile;
 			// The delay reduces to timeRun+i*0.3-(i%6)*0.15+0.15*(i/6)+0.3, so each snap follows
 			// that ship's own path end.
-			hazards [i].transform.DOMove (a,0.5f,false).SetDelay(i/6*0.15f+timeRun-i%6*0.15f+i*0.15f+0.3f);
+			hazards [i].transform.DOMove (vitri,0.5f,false).SetDelay(i/6*0.15f+timeRun-i%6*0.15f+i*0.15f+0.3f);
 		}
 	}
 }

@@ -65,18 +65,18 @@ public class Type19 : MonoBehaviour {
 		StartCoroutine (Turn2 ());
 	}
 	/// <summary>
-	/// Ship i follows path b with a stagger of i*0.15 s and then takes slot a[i]. It reads a[i] for
+	/// Ship i follows path with a stagger of i*0.15 s and then takes slot vitri[i]. It reads vitri[i] for
 	/// every child, so a group with more than five children overruns the array.
 	/// </summary>
-	void Turn1 (GameObject group, Vector3[] a, Vector3[] b){
+	void Turn1 (GameObject group, Vector3[] vitri, Vector3[] path){
 		int groupChildCount = group.transform.childCount;
 		GameObject[] hazard = new GameObject[groupChildCount];
 		Tween[] tw = new Tween[groupChildCount];
 		for (int i = 0; i < groupChildCount; i++)  {
 			hazard[i] = group.transform.GetChild(i).gameObject;
-			hazard[i].transform.position = b[0];
-			tw[i]=hazard[i].transform.DOPath (b, time_turn1, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear).SetDelay(i*0.15f);
-			hazard[i].transform.DOMove(a[i],1f,false).SetDelay(time_turn1+i*0.15f);
+			hazard[i].transform.position = path[0];
+			tw[i]=hazard[i].transform.DOPath (path, time_turn1, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear).SetDelay(i*0.15f);
+			hazard[i].transform.DOMove(vitri[i],1f,false).SetDelay(time_turn1+i*0.15f);
 		}
 	}
 	IEnumerator Turn2(){
@@ -90,8 +90,8 @@ public class Type19 : MonoBehaviour {
 	IEnumerator Turn3(){
 		int groupChildCount = group[4].transform.childCount;
 		GameObject[] enemy = new GameObject[groupChildCount];
-		Vector3 left1 = new Vector3(-0.8f,4,0)*tile;
-		Vector3 right1 = new Vector3(0.8f,4,0)*tile;
+		Vector3 cross_left = new Vector3(-0.8f,4,0)*tile;
+		Vector3 cross_right = new Vector3(0.8f,4,0)*tile;
 		// Turn3 begins time_turn1 after Turn2, which puts it just as groups 2/3 finish their
 		// paths.
 		yield return new WaitForSeconds(time_turn1);
@@ -101,14 +101,14 @@ public class Type19 : MonoBehaviour {
 			// 5-9 mirror them. Children from 10 onward get no tween.
 			if(i/5 == 0){
 				enemy [i].transform.position = new Vector3 (0.8f, 7, 0)*tile;
-				enemy [i].transform.DOMove (left1, 1f, false).SetDelay (i%5 * 0.15f);
-				// this.right1 is the field column. The local right1 is only the crossing point.
-				enemy [i].transform.DOMove (this.right1[i%5], 1f, false).SetDelay (i%5 * 0.15f+1f);
+				enemy [i].transform.DOMove (cross_left, 1f, false).SetDelay (i%5 * 0.15f);
+				// right1 is the field column; cross_left is only the crossing point.
+				enemy [i].transform.DOMove (right1[i%5], 1f, false).SetDelay (i%5 * 0.15f+1f);
 			}
 			if (i/5 == 1) {
 				enemy [i].transform.position = new Vector3 (-0.8f, 7, 0)*tile;
-				enemy [i].transform.DOMove (right1, 1f, false).SetDelay (i%5 * 0.15f);
-				enemy [i].transform.DOMove (this.left1[i%5], 1f, false).SetDelay (i%5 * 0.15f+1f);
+				enemy [i].transform.DOMove (cross_right, 1f, false).SetDelay (i%5 * 0.15f);
+				enemy [i].transform.DOMove (left1[i%5], 1f, false).SetDelay (i%5 * 0.15f+1f);
 			}
 		}	
 	}
