@@ -25,15 +25,15 @@ public class LV9_W9 : MonoBehaviour {
 		// group2 is read with group1's count, so both need the same number of children, at most
 		// 20.
 		for (int i = 0; i < k; i++) {
-			hazards1[i]=group1.transform.GetChild (i).transform.gameObject;
+			hazards1[i]=group1.transform.GetChild (i).gameObject;
 		}
 		for (int i = 0; i < k; i++) {
-			hazards2[i]=group2.transform.GetChild (i).transform.gameObject;
+			hazards2[i]=group2.transform.GetChild (i).gameObject;
 		}
 		for (int i = 0; i < 2; i++) {
 			for (int j = 0; j < 5; j++) {
 				for (int n = 0; n < k; n++) {
-					hazards1[n]=group1.transform.GetChild (n).transform.gameObject;
+					hazards1[n]=group1.transform.GetChild (n).gameObject;
 					// Child n goes to row n/5, column n%5; for example child 7 goes to [1, 2].
 					// Children from 10 onward are never used.
 					if (n / 5==i && n%5==j) {
@@ -41,7 +41,7 @@ public class LV9_W9 : MonoBehaviour {
 					}
 					if (hazards1 [n] == null)
 						Debug.Log ("  biloi");
-					hazards2[n]=group2.transform.GetChild (n).transform.gameObject;
+					hazards2[n]=group2.transform.GetChild (n).gameObject;
 					if (n / 5==i && n%5==j) {
 						hazards4 [i, j] = hazards2 [n];
 					}
@@ -51,8 +51,8 @@ public class LV9_W9 : MonoBehaviour {
 		idle_right[0] = new Vector3 (2.5f,3f,0);
 		idle_left[0] = new Vector3 (-2.5f,3f,0);
 		for (int i = 0; i < 5; i++) {
-			idle_right [i] = idle_right [0] - (float)i*axis_unit_y;
-			idle_left [i] = idle_left [0] - (float)i*axis_unit_y;
+			idle_right [i] = idle_right [0] - i*axis_unit_y;
+			idle_left [i] = idle_left [0] - i*axis_unit_y;
 		}
 		for (int j = 0; j < 5; j++) {
 			for (int m = 0; m < 2; m++) {
@@ -68,7 +68,7 @@ public class LV9_W9 : MonoBehaviour {
 	{
 		for (int m = 0; m < 2; m++) {
 			for (int i = 0; i < 5; i++) {
-				Vector3[] k2=new Vector3[11]{
+				Vector3[] path=new Vector3[11]{
 					new Vector3 (-2.5f, 7, 0.0f),
 					new Vector3 (-2.5f, 3, 0.0f), 
 					new Vector3 (2.5f, 3, 0.0f),
@@ -80,16 +80,16 @@ public class LV9_W9 : MonoBehaviour {
 					new Vector3 (-2.5f, -1, 0.0f),
 					new Vector3 (2.5f, 4, 0.0f),
 					new Vector3 (-2.5f + m,3-i, 0.0f)};
-				Vector3[] k3=new Vector3[11];
+				Vector3[] pathDS=new Vector3[11];
 					for (int j = 0; j < 11; j++) {
 						// The mirrored path flips x only; z stays 0.
-						k3[j].x=-k2[j].x;
-						k3[j].y=k2[j].y;
+						pathDS[j].x=-path[j].x;
+						pathDS[j].y=path[j].y;
 					}
 				// Starts are staggered by 0.15 s per ship, so the 10th starts 1.35 s after the
 				// first.
-				hazards3[m,i].transform.DOPath ( k2, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
-				hazards4[m,i].transform.DOPath ( k3, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
+				hazards3[m,i].transform.DOPath ( path, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
+				hazards4[m,i].transform.DOPath ( pathDS, timeRun1, PathType.Linear,PathMode.Ignore,10, Color.blue).SetDelay((i+m*5)*0.15f).SetEase(Ease.Linear);
 
 			}
 		}
@@ -101,8 +101,8 @@ public class LV9_W9 : MonoBehaviour {
 		GameObject[] enemy1 = new GameObject[5];
 		GameObject[] enemy2 = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
-			 enemy1 [i] = group3.transform.GetChild (i).transform.gameObject;
-			 enemy2 [i] = group4.transform.GetChild (i).transform.gameObject;
+			 enemy1 [i] = group3.transform.GetChild (i).gameObject;
+			 enemy2 [i] = group4.transform.GetChild (i).gameObject;
 				enemy1 [i].transform.position = new Vector3 (3.5f, 0.0f, 0.0f);
 			enemy2 [i].transform.position = new Vector3 (3.5f, 0.0f, 0.0f);
 				enemy1 [i].SetActive(false);

@@ -24,12 +24,12 @@ public class Type18 : MonoBehaviour {
 	Vector3[] waypoints_total = new Vector3[20];
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 		for(int i=0;i<6;i++)
 			waypoints[i] *= tile;
 	}
 	void OnEnable(){
-		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// The base 8 s plus this wave's TIME, the same on every enable.
 		timeRun = 8f + TIME;
 		for(int i=0;i<6;i++){
@@ -48,17 +48,17 @@ public class Type18 : MonoBehaviour {
 		}
 		waypoints_total [19] = new Vector3 (0, 0, 0);
 		for(int i=0;i<group[0].transform.childCount;i++){
-			hazards [i] = group[0].transform.GetChild(i).transform.gameObject;
+			hazards [i] = group[0].transform.GetChild(i).gameObject;
 			hazards [i].transform.position = waypoints_total[0];
 		}
 		for(int i=0;i<group[0].transform.childCount;i++){
 			hazards [i].transform.DOPath (waypoints_total, timeRun, PathType.Linear, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear).SetDelay(i*0.15f);
 			// Grid slot: column i/6, row i%6. For i=7 that is x=(1-3)*0.8+0.4=-1.2 and
 			// y=(1-3)*0.8+1.2=-0.4, before scaling.
-			Vector3 a = new Vector3 ((i / 6 - 3) * 0.8f + 0.4f, (i % 6 - 3) * 0.8f + 1.2f, 0)*tile;
+			Vector3 vitri = new Vector3 ((i / 6 - 3) * 0.8f + 0.4f, (i % 6 - 3) * 0.8f + 1.2f, 0)*tile;
 			// The delay reduces to timeRun+i*0.3-(i%6)*0.15+0.15*(i/6)+0.3, so each snap follows
 			// that ship's own path end.
-			hazards [i].transform.DOMove (a,0.5f,false).SetDelay(i/6*0.15f+timeRun-i%6*0.15f+i*0.15f+0.3f);
+			hazards [i].transform.DOMove (vitri,0.5f,false).SetDelay(i/6*0.15f+timeRun-i%6*0.15f+i*0.15f+0.3f);
 		}
 	}
 }
