@@ -39,7 +39,7 @@ public class MovePaticalOnPath : MonoBehaviour
     public void Hienthi()
     {
         for (int i = 0; i < 6; i++)
-            SixPartical[i] = parent.transform.GetChild(i).transform.gameObject;
+            SixPartical[i] = parent.transform.GetChild(i).gameObject;
         for (int i = 0; i < 6; i++)
             SixPartical[i].GetComponent<TrailRenderer>().sortingOrder = 11;
         for (int i = 0; i < 6; i++)

@@ -17,7 +17,7 @@ public class Setposition : MonoBehaviour {
 		float goc1 = 360f / Soluong * Mathf.Deg2Rad;
 		for (int i = 0; i < Soluong; i++) {
 			goc[i] = goc1 * i;
-			transform.GetChild (i).transform.gameObject.transform.localPosition = new Vector3 (R * Mathf.Cos(goc[i]), R * Mathf.Sin(goc[i]), transform.localPosition.z); 
+			transform.GetChild (i).localPosition = new Vector3 (R * Mathf.Cos(goc[i]), R * Mathf.Sin(goc[i]), transform.localPosition.z); 
 		}
 	}
 }

@@ -20,11 +20,11 @@ public class Type20 : MonoBehaviour {
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		for(int i=0;i<4;i++)
-		group[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).transform.gameObject;
+		group[i] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(i).gameObject;
 		mid *= tile;
 	}
 	void OnEnable(){
-		TIME = this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		time_move = 2f + TIME;
 		SetVector ();
 		StartCoroutine (run (time_wait));
@@ -65,20 +65,20 @@ public class Type20 : MonoBehaviour {
 		int childCount = group.transform.childCount;
 		GameObject[] enemy = new GameObject[childCount];
 		for(int i=0;i<childCount;i++){
-			enemy[i] = group.transform.GetChild(i).transform.gameObject;
+			enemy[i] = group.transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < 5; i++) {
 			// Each left ship ends in the mirrored right column. The right ships in the next loop
 			// end on the left, so the two streams cross.
 			Vector3[] movepos = new Vector3[3] { idle_left[i % 5], mid, idle_right1 [i % 5] };
-			enemy[i % 5].transform.gameObject.transform.position = idle_left[i % 5];          
-			enemy[i % 5].transform.gameObject.transform.DOPath (movepos, time_move, PathType.CatmullRom, PathMode.Ignore, 10, Color.green).SetDelay(0f).SetEase(Ease.Linear);
+			enemy[i % 5].transform.position = idle_left[i % 5];          
+			enemy[i % 5].transform.DOPath (movepos, time_move, PathType.CatmullRom, PathMode.Ignore, 10, Color.green).SetDelay(0f).SetEase(Ease.Linear);
 		}
 		// Uses children 5-9 unchecked, so every group needs at least ten children.
 		for (int i = 5; i < 10; i++) {
 			Vector3[] movepos = new Vector3[3] { idle_right[i - 5], mid, idle_left1 [i - 5] };
-			enemy[i].transform.gameObject.transform.position = idle_right[i - 5];          
-			enemy[i].transform.gameObject.transform.DOPath (movepos, time_move, PathType.CatmullRom, PathMode.Ignore, 10, Color.green).SetDelay(0f).SetEase(Ease.Linear);
+			enemy[i].transform.position = idle_right[i - 5];          
+			enemy[i].transform.DOPath (movepos, time_move, PathType.CatmullRom, PathMode.Ignore, 10, Color.green).SetDelay(0f).SetEase(Ease.Linear);
 		}
 	}
 }

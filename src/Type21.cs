@@ -55,7 +55,7 @@ public class Type21 : MonoBehaviour {
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		for (int i = 0; i < 5; i++) {
-				group[i] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(i).transform.gameObject;
+				group[i] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(i).gameObject;
 			}
 
 		// Scaling happens in Awake, not OnEnable, so the paths are scaled only once however often
@@ -70,7 +70,7 @@ public class Type21 : MonoBehaviour {
 
 	void OnEnable()
 	{
-		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// The base 3 s plus this wave's TIME on every enable: TIME 0.5 gives 3.5 s each time.
 		time_move = 3f + TIME;
 		Setline();
@@ -111,7 +111,7 @@ public class Type21 : MonoBehaviour {
 		Vector3[] idle=new Vector3[5];
 		for (int i = 0; i < so; i++) {
 			idle[i]=new Vector3(hoanhdo,4f-i*0.8f,0);
-			enemy [i] = group.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group.transform.GetChild(i).gameObject;
 			enemy[i].transform.position=way[0];
 			enemy[i].transform.DOPath(way, time_move,PathType.CatmullRom,PathMode.Ignore,10,Color.blue)
 				.SetDelay(i*0.15f)
@@ -131,7 +131,7 @@ public class Type21 : MonoBehaviour {
 		Vector3[] idle=new Vector3[5];
 		Vector3[] idle2=new Vector3[5];
 		for (int i = 0; i < so; i++) {
-			enemy [i] = group.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group.transform.GetChild(i).gameObject;
 			if (i / 5 == 0) {
 				idle [i] = new Vector3 (hoanhdo1, 4f - i * 0.8f, 0);
 				enemy [i].transform.position=way1[0];

@@ -82,7 +82,7 @@ public class Type22 : LV1_W1_ALL {
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		for (int i = 0; i < 5; i++) {
-			group[i] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(i).transform.gameObject;
+			group[i] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(i).gameObject;
 		}
 		// The loop bounds must match each array's length: way1 has 11 points, way2 to way4 have 8,
 		// and way5 has 7.
@@ -103,14 +103,14 @@ public class Type22 : LV1_W1_ALL {
 
 	void OnEnable()
 	{
-		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		time_move = 2.5f + TIME;
 		StartCoroutine(Total());
 		// delay1 and timerun are set after the coroutine starts but in the same frame, before Run.
 		// Run is called only when the controller reports isfindPlayer false and isdanduoi 0.
 		delay1=15f;
 		timerun=0.7f;
-		if(transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer==false && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
+		if(transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer==false && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
 		{
 			Run(group);
 		}
@@ -124,7 +124,7 @@ public class Type22 : LV1_W1_ALL {
 		Vector3[] idle=new Vector3[5];
 		for (int i = 0; i < so; i++) {
 			idle[i]=new Vector3(hoanhdo,4f-i*0.8f,0);
-			enemy [i] = group.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group.transform.GetChild(i).gameObject;
 			enemy[i].transform.position=way[0];
 			enemy[i].transform.DOPath(way, time_move,PathType.CatmullRom,PathMode.Ignore,10,Color.blue)
 				.SetDelay(i*0.15f)

@@ -24,14 +24,14 @@ public class Type23 : MonoBehaviour {
 	
 	
 	void Awake () {
-		group[0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
 
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 	}
 	
 	void OnEnable()
 	{
-		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		time_move = 2f + TIME;
 		StartCoroutine(Tachnhom());
 	}
@@ -84,34 +84,34 @@ public class Type23 : MonoBehaviour {
 		GameObject[] enemy6=new GameObject[5];
 		// The group must have at least 35 children, or GetChild throws.
 		for (int i = 0; i < 35; i++) {
-			enemy [i] = group[0].gameObject.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group[0].transform.GetChild(i).gameObject;
 			if(i/5==0)
 			{
-				enemy0[i]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy0[i]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==1)
 			{
-				enemy1[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy1[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==2)
 			{
-				enemy2[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy2[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==3)
 			{
-				enemy3[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy3[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==4)
 			{
-				enemy4[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy4[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==5)
 			{
-				enemy5[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy5[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==6)
 			{
-				enemy6[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy6[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 		}
 		

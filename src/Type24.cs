@@ -24,18 +24,18 @@ public class Type24 : LV1_W1_ALL {
 	
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
 	}
 	
 	void OnEnable()
 	{
-		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		time_move = 2f + TIME;
 		StartCoroutine(Tachnhom());
 		
 		timerun=0.7f;
 		delay1=3f;
-		if(transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer==false && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
+		if(transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer==false && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
 		{
 			Run(group);
 		}
@@ -79,7 +79,7 @@ public class Type24 : LV1_W1_ALL {
 		GameObject[] enemy5=new GameObject[5];
 		// Only 30 of the 35 slots are filled, so the group needs at least 30 children.
 		for (int i = 0; i < 30; i++) {
-			enemy [i] = group[0].gameObject.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group[0].transform.GetChild(i).gameObject;
 
 			if(i/5==0)
 			{
@@ -87,7 +87,7 @@ public class Type24 : LV1_W1_ALL {
 			}
 			else if(i/5==1)
 			{
-				enemy1[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy1[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==2)
 			{

@@ -26,12 +26,12 @@ public class Type25 : MonoBehaviour {
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		
-		group = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
+		group = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
 	}
 	
 	void OnEnable()
 	{
-		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 
 		Tachnhom();
 		StartCoroutine(tong());
@@ -102,14 +102,14 @@ public class Type25 : MonoBehaviour {
 		// The group must have at least 25 children. Each run of five consecutive children forms
 		// one row.
 		for (int i = 0; i < 25; i++) {
-			enemy [i] = group.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group.transform.GetChild(i).gameObject;
 			if(i/5==0)
 			{
 				enemy0[i]=enemy[i];
 			}
 			else if(i/5==1)
 			{
-				enemy1[i%5]=group.transform.GetChild(i).transform.gameObject;
+				enemy1[i%5]=group.transform.GetChild(i).gameObject;
 			}
 			else if(i/5==2)
 			{

@@ -33,13 +33,13 @@ public class Type26 : MonoBehaviour
 		tile = Done_GameController.Current.heSoTiLeManHinh;
 		// Takes the first child of the object tagged group1; its children are the enemies, ordered
 		// so that each run of five forms one group.
-		group = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
 
 	private void OnEnable()
 	{
 		// Path durations add to this TIME, read from the second child of this object's parent.
-		TIME = base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Tachnhom();
 		StartCoroutine(thuchien());
 	}
@@ -51,7 +51,7 @@ public class Type26 : MonoBehaviour
 		tong = group.transform.childCount;
 		for (int i = 0; i < tong; i++)
 		{
-			enemy[i] = group.transform.GetChild(i).transform.gameObject;
+			enemy[i] = group.transform.GetChild(i).gameObject;
 			// Integer division picks the group: children 0-4 go to enemy0, 5-9 to enemy1, and so
 			// on; i % 5 is the slot in the group.
 			if (i / 5 == 0)
@@ -60,7 +60,7 @@ public class Type26 : MonoBehaviour
 			}
 			else if (i / 5 == 1)
 			{
-				enemy1[i % 5] = group.transform.GetChild(i).transform.gameObject;
+				enemy1[i % 5] = group.transform.GetChild(i).gameObject;
 			}
 			else if (i / 5 == 2)
 			{

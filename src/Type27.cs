@@ -28,12 +28,12 @@ public class Type27 : LV1_W1_ALL
 	private void Awake()
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
 
 	private void OnEnable()
 	{
-		TIME = base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Tachnhom();
 		StartCoroutine(thuchien());
 		// Set before Run so the base behaviour uses a 24 s delay and 0.7 timing.
@@ -41,7 +41,7 @@ public class Type27 : LV1_W1_ALL
 		timerun = 0.7f;
 		// Run is only started when the controller on the parent's second child is not seeking the
 		// player and isdanduoi is zero.
-		if (!base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
+		if (!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
 		{
 			Run(group);
 		}
@@ -53,14 +53,14 @@ public class Type27 : LV1_W1_ALL
 		// that many.
 		for (int i = 0; i < 25; i++)
 		{
-			enemy[i] = group[0].transform.GetChild(i).transform.gameObject;
+			enemy[i] = group[0].transform.GetChild(i).gameObject;
 			if (i / 5 == 0)
 			{
 				enemy0[i] = enemy[i];
 			}
 			else if (i / 5 == 1)
 			{
-				enemy1[i % 5] = group[0].transform.GetChild(i).transform.gameObject;
+				enemy1[i % 5] = group[0].transform.GetChild(i).gameObject;
 			}
 			else if (i / 5 == 2)
 			{

@@ -16,12 +16,12 @@ public class Type28 : MonoBehaviour
 	private void Awake()
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
 
 	private void OnEnable()
 	{
-		TIME = base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Thuchien();
 	}
 
@@ -31,7 +31,7 @@ public class Type28 : MonoBehaviour
 		GameObject[] array = new GameObject[group[0].transform.childCount];
 		for (int i = 0; i < group[0].transform.childCount; i++)
 		{
-			array[i] = group[0].transform.GetChild(i).transform.gameObject;
+			array[i] = group[0].transform.GetChild(i).gameObject;
 		}
 		// z = -10 is part of each point and is multiplied by tile too, like x and y.
 		Vector3[] array2 = new Vector3[26]

@@ -28,7 +28,7 @@ public class Type29 : MonoBehaviour
 	void Awake ()
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).transform.gameObject;
+		group [0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).gameObject;
 	}
 
 	/// <summary>
@@ -50,7 +50,7 @@ public class Type29 : MonoBehaviour
 	{
 		// Reads TIME from the second sibling, which must carry an EnemyLevel1_2 component, before
 		// any tween is built; reading it later would leave the first wave with a stale value.
-		TIME = gameObject.transform.parent.GetChild (1).transform.gameObject.GetComponent<EnemyLevel1_2> ().TIME;
+		TIME = transform.parent.GetChild (1).gameObject.GetComponent<EnemyLevel1_2> ().TIME;
 		// Must run before the coroutine starts, because the Nhom methods index the eight five-ship
 		// arrays this fills.
 		Tachnhom ();
@@ -209,7 +209,7 @@ public class Type29 : MonoBehaviour
 	void Tachnhom ()
 	{
 		for (int i = 0; i < 40; i++) {
-			enemy [i] = group [0].transform.GetChild (i).transform.gameObject;
+			enemy [i] = group [0].transform.GetChild (i).gameObject;
 			if (i / 5 == 0)
 				enemy0 [i] = enemy [i];
 			else if (i / 5 == 1)

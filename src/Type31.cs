@@ -21,18 +21,18 @@ public class Type31 : MonoBehaviour
 		{
 			waypoints[i]*=Done_GameController.Current.heSoTiLeManHinh;
 		}
-		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
 	void OnEnable()
 	{
 		// Reads TIME from the parent's second child on every enable. Every move then takes 2 s
 		// plus that value.
-		TIME=this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME=transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		for(int i=0;i<group[0].transform.childCount;i++)
 		{
 			// Each child is matched to the waypoint at its own index, so the group must have no
 			// more children than the 43 points, or the lookup runs past the array.
-			group[0].transform.GetChild(i).transform.gameObject.transform.DOMove(waypoints[i],2f+TIME);
+			group[0].transform.GetChild(i).DOMove(waypoints[i],2f+TIME);
 		}
 	}
 }

@@ -23,19 +23,19 @@ public class Type32 : MonoBehaviour
 		{
 			waypoints[i]*=Done_GameController.Current.heSoTiLeManHinh;
 		}
-		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 
 	}
 	void OnEnable()
 	{
 		// TIME is taken from the parent's child at index 1 and lengthens every move by that many
 		// seconds.
-		TIME=this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME=transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// There is one move per child, indexed into the 43-entry table. More than 43 children
 		// would run past the array.
 		for(int i=0;i<group[0].transform.childCount;i++)
 		{
-			group[0].transform.GetChild(i).transform.gameObject.transform.DOMove(waypoints[i],2f+TIME);
+			group[0].transform.GetChild(i).DOMove(waypoints[i],2f+TIME);
 		}	
 	}
 }

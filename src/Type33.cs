@@ -21,11 +21,11 @@ public class Type33 : MonoBehaviour
 	{
 		// The screen factor is cached here and applied to the final slot positions below.
 		tile=Done_GameController.Current.heSoTiLeManHinh;
-		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
 	void OnEnable()
 	{
-		TIME=this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME=transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		// The groups are rebuilt on every enable, before the coroutine uses them.
 		Tachnhom();
 		StartCoroutine(thuchien());
@@ -38,7 +38,7 @@ public class Type33 : MonoBehaviour
 	{
 		for(int i=0;i<40;i++)
 		{
-			enemy[i]=group[0].transform.GetChild(i).transform.gameObject;
+			enemy[i]=group[0].transform.GetChild(i).gameObject;
 			if(i/5==0)
 			{
 				// Here i is below 5, so i equals i%5.

@@ -28,7 +28,7 @@ public class Type34 : MonoBehaviour
 	void Awake()
 	{
 		tile=Done_GameController.Current.heSoTiLeManHinh;
-		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0]=GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 		// Scaling runs once in Awake. The column x values passed to Nhom1 and Nhom2 are already
 		// scaled by their callers.
 		for(int j=0;j<waypoints.Length;j++)
@@ -40,7 +40,7 @@ public class Type34 : MonoBehaviour
 	{
 		for(int i=0;i<30;i++)
 		{
-			enemy[i]=group[0].transform.GetChild(i).transform.gameObject;
+			enemy[i]=group[0].transform.GetChild(i).gameObject;
 			if(i/5==0)
 			{
 				enemy0[i]=enemy[i];
@@ -70,7 +70,7 @@ public class Type34 : MonoBehaviour
 
 	void OnEnable()
 	{
-		TIME=this.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME=transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Tachnhom();
 		StartCoroutine(thuchien());
 	}

@@ -28,7 +28,7 @@ public class Type35 : MonoBehaviour {
 			// group[0] is the first child of the object tagged group1 and group[1] the second.
 			// Child indexes pick waypoints, so group[0] may hold at most 15 children and group[1]
 			// at most 18.
-			group[i]=GameObject.FindGameObjectWithTag ("group1").transform.GetChild(i).transform.gameObject;
+			group[i]=GameObject.FindGameObjectWithTag ("group1").transform.GetChild(i).gameObject;
 		}
 		for(int i=0;i<18;i++)
 		{
@@ -41,7 +41,7 @@ public class Type35 : MonoBehaviour {
 		
 		// TIME comes from the second sibling and is added to every tween duration, so the level's
 		// pace lengthens the fly-in.
-		TIME=transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME=transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Move ();
 		// Orbiting starts 3 s after enable. The fly-in lasts 2+TIME, so it ends first only while
 		// TIME stays under 1.
@@ -58,13 +58,13 @@ public class Type35 : MonoBehaviour {
 		
 		for(int i=0;i<group[0].transform.childCount;i++)
 		{
-			group[0].transform.GetChild(i).transform.gameObject.transform.position=Vector3.left*10*Done_GameController.Current.heSoTiLeManHinh;
-			group[0].transform.GetChild(i).transform.gameObject.transform.DOMove (waypoints[i], 2+TIME, false);
+			group[0].transform.GetChild(i).position=Vector3.left*10*Done_GameController.Current.heSoTiLeManHinh;
+			group[0].transform.GetChild(i).DOMove (waypoints[i], 2+TIME, false);
 		}
 		for(int i=0;i<group[1].transform.childCount;i++)
 		{
-			group[1].transform.GetChild(i).transform.gameObject.transform.position=Vector3.right*10*Done_GameController.Current.heSoTiLeManHinh;
-			group[1].transform.GetChild(i).transform.gameObject.transform.DOMove (waypoints2[i], 2+TIME, false);
+			group[1].transform.GetChild(i).position=Vector3.right*10*Done_GameController.Current.heSoTiLeManHinh;
+			group[1].transform.GetChild(i).DOMove (waypoints2[i], 2+TIME, false);
 		}
 	}
 	IEnumerator wait()
@@ -84,10 +84,10 @@ public class Type35 : MonoBehaviour {
 		{
 			
 			// Turns 0.5 degrees per frame around tam, so the orbit speed follows the frame rate.
-			group[1].transform.GetChild (i).transform.gameObject.transform.RotateAround (tam, Vector3.back, 0.5f);
+			group[1].transform.GetChild (i).RotateAround (tam, Vector3.back, 0.5f);
 			// RotateAround also spins the object itself; resetting the local rotation keeps each
 			// enemy upright while it circles.
-			group[1].transform.GetChild (i).transform.gameObject.transform.localRotation = Quaternion.identity;
+			group[1].transform.GetChild (i).localRotation = Quaternion.identity;
 		}
 	}
 

@@ -20,7 +20,7 @@ public class Type36 : MonoBehaviour {
 	private GameObject[] enemy7=new GameObject[5];
 	void Awake()
 	{
-		group[0]=GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
+		group[0]=GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
 
 
 
@@ -28,7 +28,7 @@ public class Type36 : MonoBehaviour {
 
 	void OnEnable()
 	{
-		TIME=transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME=transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Tachnhom ();
 		StartCoroutine (thuchien ());
 
@@ -51,7 +51,7 @@ public class Type36 : MonoBehaviour {
 
 		// group[0] needs at least 40 children.
 		for (int i = 0; i < 40; i++) {
-			enemy [i] = group [0].transform.GetChild (i).transform.gameObject;
+			enemy [i] = group [0].transform.GetChild (i).gameObject;
 			// i/5 picks the group and i%5 the slot. While i<5 the two are equal, so indexing with
 			// i gives the same slot.
 			if (i / 5 == 0) {

@@ -23,13 +23,13 @@ public class Type37 : LV1_W1_ALL
     {
         // Awake runs only once, so the group is looked up once and reused each time the object is
         // enabled again.
-        group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+        group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
     void OnEnable()
     {
         // The TIME bonus is read from the second child of the parent, so that sibling must carry
         // EnemyLevel1_2. It stretches every entry path by the same amount.
-        TIME = transform.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         // The groups are split before the coroutine starts, because Nhom1 and Nhom2 run at once,
         // before the first yield.
         Tachnhom();
@@ -38,7 +38,7 @@ public class Type37 : LV1_W1_ALL
         timerun = 0.7f;
         // The group attack runs only when the player has not been found and isdanduoi is 0.
         // Otherwise the enemies only fly in and settle.
-        if (!transform.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
+        if (!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
         {
             Run(group);
         }
@@ -61,7 +61,7 @@ public class Type37 : LV1_W1_ALL
         // group needs at least 30 children, or GetChild throws.
         for (int i = 0; i < 30; ++i)
         {
-            enemy[i] = group[0].transform.GetChild(i).transform.gameObject;
+            enemy[i] = group[0].transform.GetChild(i).gameObject;
             if (i / 5 == 0)
             {
                 // Here i is 0 to 4, so i equals i % 5.

@@ -24,20 +24,20 @@ public class Type38 : LV1_W1_ALL
     {
         // The first child of the object tagged "group1" holds the enemies. It is cached once,
         // because Awake does not run again when the object is re-enabled.
-        group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+        group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
     void OnEnable()
     {
         // TIME comes from the EnemyLevel1_2 on the second child of the parent and lengthens every
         // path duration.
-        TIME = transform.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+        TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
         Tachnhom();
         StartCoroutine(thuchien());
         // These values are set after the coroutine has started but before Run, so Run sees them
         // when the attack begins.
         timerun = 0.6f;
         delay1 = 9;
-        if (!transform.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
+        if (!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
         {
             Run(group);
         }
@@ -61,7 +61,7 @@ public class Type38 : LV1_W1_ALL
         // throws.
         for (int i = 0; i < 40; ++i)
         {
-            enemy[i] = group[0].transform.GetChild(i).transform.gameObject;
+            enemy[i] = group[0].transform.GetChild(i).gameObject;
             if (i / 5 == 0)
             {
                 enemy0[i] = enemy[i];

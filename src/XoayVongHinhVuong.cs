@@ -31,7 +31,7 @@ public class XoayVongHinhVuong : MonoBehaviour
         {
             for (int j = 0; j < k[i]; j++)
             {
-                hazards[j, i] = group[i].transform.GetChild(j).transform.gameObject;
+                hazards[j, i] = group[i].transform.GetChild(j).gameObject;
             }
         }
         for (int i = 0; i < group.Length; i++)
