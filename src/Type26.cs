@@ -94,12 +94,12 @@ public class Type26 : MonoBehaviour
 				new Vector3(-1.8f, 2.4f, 0f) * tile,
 				new Vector3(0f, 0f, 0f) * tile,
 				new Vector3(1.8f, 0.8f, 0f) * tile,
-				new Vector3(1.8f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(1.8f, 4f - 0.8f * j, 0f) * tile
 			};
 			// Placing the enemy on the first waypoint first avoids a jump from wherever it was
 			// left.
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.InOutQuad);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.InOutQuad);
 		}
 	}
 
@@ -117,10 +117,10 @@ public class Type26 : MonoBehaviour
 				new Vector3(1.8f, 3.2f, 0f) * tile,
 				new Vector3(1.8f, 1.6f, 0f) * tile,
 				new Vector3(-0.9f, 0f, 0f) * tile,
-				new Vector3(-1.8f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(-1.8f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.InOutQuad);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.InOutQuad);
 		}
 	}
 
@@ -131,7 +131,7 @@ public class Type26 : MonoBehaviour
 			enemy[j].transform.position = new Vector3(-6.3f, 0f, 0f) * tile;
 			// Two hops of height 3, unscaled by tile, ending in a column at x = 0; enemies leave
 			// 0.2 s apart.
-			enemy[j].transform.DOJump(new Vector3(0f, 4f - 0.8f * (float)j, 0f) * tile, 3f, 2, TIME + 2f).SetDelay((float)j * 0.2f);
+			enemy[j].transform.DOJump(new Vector3(0f, 4f - 0.8f * j, 0f) * tile, 3f, 2, TIME + 2f).SetDelay(j * 0.2f);
 		}
 	}
 
@@ -145,17 +145,17 @@ public class Type26 : MonoBehaviour
 		{
 			Vector3[] path = new Vector3[8]
 			{
-				new Vector3((0f - (float)c) * 0.9f, 6.4f, 0f) * tile,
+				new Vector3(-c * 0.9f, 6.4f, 0f) * tile,
 				new Vector3(0f, 4.8f, 0f) * tile,
-				new Vector3((float)c * 0.9f, 3.2f, 0f) * tile,
-				new Vector3((float)c * 2.7f, -0.8f, 0f) * tile,
-				new Vector3((float)c * 0.9f, -4f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, -3.2f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, 0f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(c * 0.9f, 3.2f, 0f) * tile,
+				new Vector3(c * 2.7f, -0.8f, 0f) * tile,
+				new Vector3(c * 0.9f, -4f, 0f) * tile,
+				new Vector3(-c * 0.9f, -3.2f, 0f) * tile,
+				new Vector3(-c * 0.9f, 0f, 0f) * tile,
+				new Vector3(-c * 0.9f, 4f - 0.8f * j, 0f) * tile
 			};
-			enemy[j].transform.position = new Vector3((0f - (float)c) * 0.9f, 6.4f, 0f) * tile;
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.InOutQuad);
+			enemy[j].transform.position = new Vector3(-c * 0.9f, 6.4f, 0f) * tile;
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.InOutQuad);
 		}
 	}
 

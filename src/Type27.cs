@@ -100,17 +100,17 @@ public class Type27 : LV1_W1_ALL
 			// gives y = 0.8.
 			Vector3[] path = new Vector3[8]
 			{
-				new Vector3((0f - (float)c) * 0.9f, 6.4f, 0f) * tile,
+				new Vector3(-c * 0.9f, 6.4f, 0f) * tile,
 				new Vector3(0f, 4.8f, 0f) * tile,
-				new Vector3((float)c * 0.9f, 3.2f, 0f) * tile,
-				new Vector3((float)c * 2.7f, -0.8f, 0f) * tile,
-				new Vector3((float)c * 0.9f, -4f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, -3.2f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, 0f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(c * 0.9f, 3.2f, 0f) * tile,
+				new Vector3(c * 2.7f, -0.8f, 0f) * tile,
+				new Vector3(c * 0.9f, -4f, 0f) * tile,
+				new Vector3(-c * 0.9f, -3.2f, 0f) * tile,
+				new Vector3(-c * 0.9f, 0f, 0f) * tile,
+				new Vector3(-c * 0.9f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.InOutQuad);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.InOutQuad);
 		}
 	}
 
@@ -131,11 +131,11 @@ public class Type27 : LV1_W1_ALL
 				new Vector3(-1.8f, 0f, 0f) * tile,
 				new Vector3(0f, -0.8f, 0f) * tile,
 				new Vector3(1.8f, 0f, 0f) * tile,
-				new Vector3(1.8f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(1.8f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
 			// Linear ease keeps a steady speed round the loop, while Nhom1 uses InOutQuad.
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.Linear);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.Linear);
 		}
 	}
 
@@ -158,10 +158,10 @@ public class Type27 : LV1_W1_ALL
 				new Vector3(-1.8f, 0.8f, 0f) * tile,
 				new Vector3(-0.9f, 0f, 0f) * tile,
 				new Vector3(0f, 0.8f, 0f) * tile,
-				new Vector3(0f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(0f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.Linear);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.Linear);
 		}
 	}
 
@@ -183,10 +183,10 @@ public class Type27 : LV1_W1_ALL
 				new Vector3(1.8f, 0f, 0f) * tile,
 				new Vector3(-0.9f, 0f, 0f) * tile,
 				new Vector3(-1.8f, 0.8f, 0f) * tile,
-				new Vector3(-1.8f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(-1.8f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.Linear);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.Linear);
 		}
 	}
 }
