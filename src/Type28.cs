@@ -28,13 +28,13 @@ public class Type28 : MonoBehaviour
 	private void Thuchien()
 	{
 		// Sized from the actual child count, which Xep walks.
-		GameObject[] array = new GameObject[group[0].transform.childCount];
+		GameObject[] enemy = new GameObject[group[0].transform.childCount];
 		for (int i = 0; i < group[0].transform.childCount; i++)
 		{
-			array[i] = group[0].transform.GetChild(i).gameObject;
+			enemy[i] = group[0].transform.GetChild(i).gameObject;
 		}
 		// z = -10 is part of each point and is multiplied by tile too, like x and y.
-		Vector3[] array2 = new Vector3[26]
+		Vector3[] path = new Vector3[26]
 		{
 			new Vector3(0.3737297f, 0.6926939f, -10f),
 			new Vector3(1.35629f, 0.6620795f, -10f),
@@ -63,23 +63,23 @@ public class Type28 : MonoBehaviour
 			new Vector3(0.6844866f, -0.2830861f, -10f),
 			new Vector3(-0.08888602f, 0.2946105f, -10f)
 		};
-		for (int j = 0; j < array2.Length; j++)
+		for (int j = 0; j < path.Length; j++)
 		{
 			// Scales the whole loop to the screen ratio, so with tile 2 the point (1.35629,
 			// 0.6620795) becomes (2.71258, 1.324159).
-			array2[j] *= tile;
+			path[j] *= tile;
 		}
-		StartCoroutine(Xep(array, array2));
+		StartCoroutine(Xep(enemy, path));
 	}
 
-	private IEnumerator Xep(GameObject[] enemy, Vector3[] mid)
+	private IEnumerator Xep(GameObject[] enemy, Vector3[] path)
 	{
 		for (int i = 0; i < enemy.Length; i++)
 		{
-			enemy[i].transform.position = mid[0];
+			enemy[i].transform.position = path[0];
 			// closePath joins the last point back to the first, so with SetLoops(-1) the loop
 			// never ends and never completes.
-			enemy[i].transform.DOPath(mid, TIME + 8f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear)
+			enemy[i].transform.DOPath(path, TIME + 8f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetEase(Ease.Linear)
 				.SetLoops(-1)
 				.SetOptions(closePath: true);
 			// The 0.2 s gap between starts sets the spacing of enemies along the loop.
