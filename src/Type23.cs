@@ -41,19 +41,19 @@ public class Type23 : MonoBehaviour {
 	/// runs from bottom to top, with the arc bowing up (ss=1). When false, both are reversed and
 	/// the arc bows down.
 	/// </summary>
-	void Turn1(GameObject[] enemy,float j,bool a)
+	void Turn1(GameObject[] enemy,float hoanhdo,bool a)
 	{
 		Vector3[] begin=new Vector3[5];
 		for (int i = 0; i < 5; i++) {
 			if(a)
 			{
-				begin[i] =new Vector3 (j, 0.8f+i*0.8f, 0)*tile;
+				begin[i] =new Vector3 (hoanhdo, 0.8f+i*0.8f, 0)*tile;
 				idle[i]=new Vector3(-3.2f,4f-0.8f*i,0)*tile;
 				ss=1;
 			}
 			else
 			{
-				begin[i] =new Vector3 (j, 4f-i*0.8f, 0)*tile;
+				begin[i] =new Vector3 (hoanhdo, 4f-i*0.8f, 0)*tile;
 				idle[i]=new Vector3(-3.2f,0.8f+0.8f*i,0)*tile;
 				ss=-1;
 			}

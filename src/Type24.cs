@@ -41,10 +41,10 @@ public class Type24 : LV1_W1_ALL {
 		}
 	}
 	
-	void Turn1(GameObject[] enemyx,float hoanhdo, bool a)
+	void Turn1(GameObject[] enemy,float hoanhdo, bool a)
 	{
 
-		Vector3[] enemy = new Vector3[5];
+		Vector3[] vitri = new Vector3[5];
 		if(a)
 		{
 			begin = new Vector3(-3.25f,2.7f,0)*tile;
@@ -56,12 +56,12 @@ public class Type24 : LV1_W1_ALL {
 		for (int i = 0; i < 5; i++) {
 			// The column rises from y=0 in steps of 0.9. Example: child 4 sits at (hoanhdo,
 			// 3.6)*tile.
-			enemy [i] = new Vector3 (hoanhdo, i * 0.9f, 0)*tile;
+			vitri [i] = new Vector3 (hoanhdo, i * 0.9f, 0)*tile;
 		}
 		
 		for (int i = 0; i < 5; i++) {
-			enemyx[i].transform.position = begin;
-			enemyx [i].transform.DOMove (enemy[i], time_move,false);
+			enemy[i].transform.position = begin;
+			enemy [i].transform.DOMove (vitri[i], time_move,false);
 		}
 		
 	}
