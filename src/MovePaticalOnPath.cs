@@ -70,10 +70,10 @@ public class MovePaticalOnPath : MonoBehaviour
             dich[i] = nguon[i+1];
         dich[6] = dich[0];
     } 
-    private void RUN(GameObject a, Vector3[] path, ref Tween k )
+    private void RUN(GameObject partical, Vector3[] path, ref Tween tween )
     {
         // The path loops forever.
-        k= a.transform.DOPath(path, time, PathType.Linear, PathMode.TopDown2D, 10).SetEase(Ease.Linear).SetLoops(-1);
+        tween= partical.transform.DOPath(path, time, PathType.Linear, PathMode.TopDown2D, 10).SetEase(Ease.Linear).SetLoops(-1);
     }    
     private void OnDisable()
     {
