@@ -32,23 +32,23 @@ public class SetPositon : MonoBehaviour
     }
     public void ResetVitri()
     {      
-        count = this.transform.childCount;
+        count = transform.childCount;
         // Each child is goc degrees apart, e.g. 6 ships gives 60.
         goc = 360f / count;
         for (int i = 0; i < count; i++)
         {
-            this.transform.GetChild(i).transform.localScale = Vector3.one * 0.3f;
-            this.transform.GetChild(i).transform.localRotation = Quaternion.Euler(0, 0, 360f / count * i);
-            this.transform.GetChild(i).transform.localPosition = Quaternion.Euler(0, 0, 360f / count * i) * Vector3.left * this.transform.GetChild(i).transform.localPosition.magnitude;
+            transform.GetChild(i).localScale = Vector3.one * 0.3f;
+            transform.GetChild(i).localRotation = Quaternion.Euler(0, 0, 360f / count * i);
+            transform.GetChild(i).localPosition = Quaternion.Euler(0, 0, 360f / count * i) * Vector3.left * transform.GetChild(i).localPosition.magnitude;
             // The inner child is counter-rotated so the ship stays upright while its holder sits
             // at an angle.
-            this.transform.GetChild(i).transform.GetChild(0).transform.localRotation = Quaternion.Euler(0, 0, -(360f / count * i));
+            transform.GetChild(i).GetChild(0).localRotation = Quaternion.Euler(0, 0, -(360f / count * i));
         }
              mid = 0;  
         SetNum();
-        this.transform.GetChild(mid).transform.localScale = Vector3.one * scale1;
-        this.transform.GetChild(up).transform.localScale = Vector3.one * scale2;
-        this.transform.GetChild(down).transform.localScale = Vector3.one * scale2;
+        transform.GetChild(mid).localScale = Vector3.one * scale1;
+        transform.GetChild(up).localScale = Vector3.one * scale2;
+        transform.GetChild(down).localScale = Vector3.one * scale2;
 
     }
     /// <summary>
@@ -114,21 +114,21 @@ public class SetPositon : MonoBehaviour
         if (xoay.z < -360)
             xoay.z = xoay.z + 360;
 
-        this.transform.DORotate(xoay, time);
+        transform.DORotate(xoay, time);
         for (int i = 0; i < count; i++)
-            this.transform.GetChild(i).GetChild(0).transform.DORotate(Vector3.zero, time);
+            transform.GetChild(i).GetChild(0).DORotate(Vector3.zero, time);
        
         SetNum();
 
-        this.transform.GetChild(mid).transform.DOScale(scale1, time);
-        this.transform.GetChild(up).transform.DOScale(scale2, time);
-        this.transform.GetChild(down).transform.DOScale(scale2, time);
+        transform.GetChild(mid).DOScale(scale1, time);
+        transform.GetChild(up).DOScale(scale2, time);
+        transform.GetChild(down).DOScale(scale2, time);
 
         for (int i = 0; i < count; i++)
         {
             // Every ship that is not centre or a neighbour shrinks to scale3.
             if (i != mid && i != up && i != down)
-                this.transform.GetChild(i).transform.DOScale(scale3, time);
+                transform.GetChild(i).DOScale(scale3, time);
         }
     }
     public void CungChieu()
@@ -141,19 +141,19 @@ public class SetPositon : MonoBehaviour
             xoay.z = xoay.z + 360;
 
         mid = mid + 1;
-        this.transform.DORotate(xoay, time);
+        transform.DORotate(xoay, time);
         for (int i = 0; i < count; i++)
-            this.transform.GetChild(i).GetChild(0).transform.DORotate(Vector3.zero, time);
+            transform.GetChild(i).GetChild(0).DORotate(Vector3.zero, time);
 
         SetNum();
 
-        this.transform.GetChild(mid).transform.DOScale(scale1, time);
-        this.transform.GetChild(up).transform.DOScale(scale2, time);
-        this.transform.GetChild(down).transform.DOScale(scale2, time);
+        transform.GetChild(mid).DOScale(scale1, time);
+        transform.GetChild(up).DOScale(scale2, time);
+        transform.GetChild(down).DOScale(scale2, time);
         for (int i = 0; i < count; i++)
         {
             if (i != mid && i != up && i != down)
-                this.transform.GetChild(i).transform.DOScale(scale3, time);
+                transform.GetChild(i).DOScale(scale3, time);
         }
     }
     void Update()

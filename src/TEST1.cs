@@ -17,7 +17,7 @@ public class TEST1 : MonoBehaviour {
     public float speed;
 	// Use this for initialization
 	void Start () {
-        mytran = this.gameObject.transform.position;
+        mytran = transform.position;
         // doixung is cuoicung mirrored through the start point; the radius is the same length
         // either way.
         doixung = 2 * mytran - cuoicung.transform.position;
@@ -32,7 +32,7 @@ public class TEST1 : MonoBehaviour {
     void Update () {
         timer += Time.deltaTime;
         // The negative distance moves away from duongtron, past the start, by the radius bankinh.
-        this.gameObject.transform.position = Vector2.MoveTowards(mytran, duongtron,- bankinh);
+        transform.position = Vector2.MoveTowards(mytran, duongtron,- bankinh);
         duongtron = new Vector3(mytran.x-bankinh*Mathf.Sin((timer*gocquay)/(58* bankinh) * speed), mytran.y+bankinh * Mathf.Cos((timer * gocquay) / (58 * bankinh) * speed),0);
     }
 }
