@@ -24,27 +24,27 @@ public class Type24 : LV1_W1_ALL {
 	
 	void Awake () {
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag ("group1").transform.GetChild(0).gameObject;
 	}
 	
 	void OnEnable()
 	{
-		TIME = transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		time_move = 2f + TIME;
 		StartCoroutine(Tachnhom());
 		
 		timerun=0.7f;
 		delay1=3f;
-		if(transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer==false && transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
+		if(transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer==false && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi==0)
 		{
 			Run(group);
 		}
 	}
 	
-	void Turn1(GameObject[] enemyx,float hoanhdo, bool a)
+	void Turn1(GameObject[] enemy,float hoanhdo, bool a)
 	{
 
-		Vector3[] enemy = new Vector3[5];
+		Vector3[] vitri = new Vector3[5];
 		if(a)
 		{
 			begin = new Vector3(-3.25f,2.7f,0)*tile;
@@ -56,12 +56,12 @@ public class Type24 : LV1_W1_ALL {
 		for (int i = 0; i < 5; i++) {
 			// The column rises from y=0 in steps of 0.9. Example: child 4 sits at (hoanhdo,
 			// 3.6)*tile.
-			enemy [i] = new Vector3 (hoanhdo, i * 0.9f, 0)*tile;
+			vitri [i] = new Vector3 (hoanhdo, i * 0.9f, 0)*tile;
 		}
 		
 		for (int i = 0; i < 5; i++) {
-			enemyx[i].transform.position = begin;
-			enemyx [i].transform.DOMove (enemy[i], time_move,false);
+			enemy[i].transform.position = begin;
+			enemy [i].transform.DOMove (vitri[i], time_move,false);
 		}
 		
 	}
@@ -79,7 +79,7 @@ public class Type24 : LV1_W1_ALL {
 		GameObject[] enemy5=new GameObject[5];
 		// Only 30 of the 35 slots are filled, so the group needs at least 30 children.
 		for (int i = 0; i < 30; i++) {
-			enemy [i] = group[0].gameObject.transform.GetChild(i).transform.gameObject;
+			enemy [i] = group[0].transform.GetChild(i).gameObject;
 
 			if(i/5==0)
 			{
@@ -87,7 +87,7 @@ public class Type24 : LV1_W1_ALL {
 			}
 			else if(i/5==1)
 			{
-				enemy1[i%5]=group[0].gameObject.transform.GetChild(i).transform.gameObject;
+				enemy1[i%5]=group[0].transform.GetChild(i).gameObject;
 			}
 			else if(i/5==2)
 			{

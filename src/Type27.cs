@@ -28,12 +28,12 @@ public class Type27 : LV1_W1_ALL
 	private void Awake()
 	{
 		tile = Done_GameController.Current.heSoTiLeManHinh;
-		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).transform.gameObject;
+		group[0] = GameObject.FindGameObjectWithTag("group1").transform.GetChild(0).gameObject;
 	}
 
 	private void OnEnable()
 	{
-		TIME = base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().TIME;
+		TIME = transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().TIME;
 		Tachnhom();
 		StartCoroutine(thuchien());
 		// Set before Run so the base behaviour uses a 24 s delay and 0.7 timing.
@@ -41,7 +41,7 @@ public class Type27 : LV1_W1_ALL
 		timerun = 0.7f;
 		// Run is only started when the controller on the parent's second child is not seeking the
 		// player and isdanduoi is zero.
-		if (!base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && base.gameObject.transform.parent.GetChild(1).transform.gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
+		if (!transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isfindPlayer && transform.parent.GetChild(1).gameObject.GetComponent<EnemyLevel1_2>().isdanduoi == 0)
 		{
 			Run(group);
 		}
@@ -53,14 +53,14 @@ public class Type27 : LV1_W1_ALL
 		// that many.
 		for (int i = 0; i < 25; i++)
 		{
-			enemy[i] = group[0].transform.GetChild(i).transform.gameObject;
+			enemy[i] = group[0].transform.GetChild(i).gameObject;
 			if (i / 5 == 0)
 			{
 				enemy0[i] = enemy[i];
 			}
 			else if (i / 5 == 1)
 			{
-				enemy1[i % 5] = group[0].transform.GetChild(i).transform.gameObject;
+				enemy1[i % 5] = group[0].transform.GetChild(i).gameObject;
 			}
 			else if (i / 5 == 2)
 			{
@@ -100,17 +100,17 @@ public class Type27 : LV1_W1_ALL
 			// gives y = 0.8.
 			Vector3[] path = new Vector3[8]
 			{
-				new Vector3((0f - (float)c) * 0.9f, 6.4f, 0f) * tile,
+				new Vector3(-c * 0.9f, 6.4f, 0f) * tile,
 				new Vector3(0f, 4.8f, 0f) * tile,
-				new Vector3((float)c * 0.9f, 3.2f, 0f) * tile,
-				new Vector3((float)c * 2.7f, -0.8f, 0f) * tile,
-				new Vector3((float)c * 0.9f, -4f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, -3.2f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, 0f, 0f) * tile,
-				new Vector3((0f - (float)c) * 0.9f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(c * 0.9f, 3.2f, 0f) * tile,
+				new Vector3(c * 2.7f, -0.8f, 0f) * tile,
+				new Vector3(c * 0.9f, -4f, 0f) * tile,
+				new Vector3(-c * 0.9f, -3.2f, 0f) * tile,
+				new Vector3(-c * 0.9f, 0f, 0f) * tile,
+				new Vector3(-c * 0.9f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.InOutQuad);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.InOutQuad);
 		}
 	}
 
@@ -131,11 +131,11 @@ public class Type27 : LV1_W1_ALL
 				new Vector3(-1.8f, 0f, 0f) * tile,
 				new Vector3(0f, -0.8f, 0f) * tile,
 				new Vector3(1.8f, 0f, 0f) * tile,
-				new Vector3(1.8f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(1.8f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
 			// Linear ease keeps a steady speed round the loop, while Nhom1 uses InOutQuad.
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.Linear);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.Linear);
 		}
 	}
 
@@ -158,10 +158,10 @@ public class Type27 : LV1_W1_ALL
 				new Vector3(-1.8f, 0.8f, 0f) * tile,
 				new Vector3(-0.9f, 0f, 0f) * tile,
 				new Vector3(0f, 0.8f, 0f) * tile,
-				new Vector3(0f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(0f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.Linear);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.Linear);
 		}
 	}
 
@@ -183,10 +183,10 @@ public class Type27 : LV1_W1_ALL
 				new Vector3(1.8f, 0f, 0f) * tile,
 				new Vector3(-0.9f, 0f, 0f) * tile,
 				new Vector3(-1.8f, 0.8f, 0f) * tile,
-				new Vector3(-1.8f, 4f - 0.8f * (float)j, 0f) * tile
+				new Vector3(-1.8f, 4f - 0.8f * j, 0f) * tile
 			};
 			enemy[j].transform.position = path[0];
-			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay((float)j * 0.1f).SetEase(Ease.Linear);
+			enemy[j].transform.DOPath(path, TIME + 5f, PathType.CatmullRom, PathMode.Ignore, 10, Color.blue).SetDelay(j * 0.1f).SetEase(Ease.Linear);
 		}
 	}
 }
