@@ -22,17 +22,17 @@ public class BOSSSHOT : MonoBehaviour {
 
 	void Fire() {
 
-		GameObject listgroup = GameObject.FindGameObjectWithTag ("chuadandich");
-		GameObject[] boss = new GameObject[30];
+		GameObject chuadan = GameObject.FindGameObjectWithTag ("chuadandich");
+		GameObject[] dandich = new GameObject[30];
 		// k must not exceed the shot array length or 30, and a "chuadandich" tagged object must
 		// exist.
 		for (int p = 0; p < k; p++) {
 
-			boss[p] = (GameObject)Instantiate (shot[p], trungtam.position, trungtam.rotation);
-			boss[p].transform.SetParent (listgroup.transform);
+			dandich[p] = Instantiate (shot[p], trungtam.position, trungtam.rotation);
+			dandich[p].transform.SetParent (chuadan.transform);
 			// Scale is reset after parenting so the parent's scale does not shrink or enlarge the
 			// bullet.
-			boss[p].GetComponent<Transform>().localScale = new Vector3 (1, 1, 1);
+			dandich[p].GetComponent<Transform>().localScale = new Vector3 (1, 1, 1);
 
 		}
 
