@@ -15,11 +15,11 @@ public class BOSS : MonoBehaviour
 
 	void Awake()
 	{
-		listgroup1 = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).transform.gameObject;
+		listgroup1 = GameObject.FindGameObjectWithTag ("group1").transform.GetChild (0).gameObject;
 	}
 	void OnEnable () {
 	
-		boss = listgroup1.transform.GetChild (0).transform.gameObject;
+		boss = listgroup1.transform.GetChild (0).gameObject;
 
 		// Restarts from the entry point each enable; the first path point matches it.
 		boss.transform.position = new Vector3 (0, 7, 0);

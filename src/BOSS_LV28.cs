@@ -21,28 +21,28 @@ public class BOSS_LV28 : MonoBehaviour {
 			// Exact float matches: a delay other than 2.5, 1.8 or 1 starts no controller.
 			if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 2.5f)
 			{
-				transform.GetChild(2).GetChild(0).transform.gameObject.SetActive(true);
-				transform.GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhShotCtrl>().StartShotRoutine();
+				transform.GetChild(2).GetChild(0).gameObject.SetActive(true);
+				transform.GetChild(2).GetChild(0).GetComponent<UbhShotCtrl>().StartShotRoutine();
 			}
 			else 
 			if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 1.8f)
 			{
-				transform.GetChild(2).GetChild(1).transform.gameObject.SetActive(true);
-				transform.GetChild(2).GetChild(1).transform.gameObject.GetComponent<UbhShotCtrl>().StartShotRoutine();
+				transform.GetChild(2).GetChild(1).gameObject.SetActive(true);
+				transform.GetChild(2).GetChild(1).GetComponent<UbhShotCtrl>().StartShotRoutine();
 			}
 			else
 			if(GetComponent<Infomation_of_boss>().delay_each_turn_fire == 1f)
 			{
-				transform.GetChild(2).GetChild(2).transform.gameObject.SetActive(true);
-				transform.GetChild(2).GetChild(2).transform.gameObject.GetComponent<UbhShotCtrl>().StartShotRoutine();
+				transform.GetChild(2).GetChild(2).gameObject.SetActive(true);
+				transform.GetChild(2).GetChild(2).GetComponent<UbhShotCtrl>().StartShotRoutine();
 			}
 		}
 	}
 	private void OnDisable()
 	{
 		// All three controllers are switched off so the next enable starts from a clean state.
-		transform.GetChild(2).GetChild(0).transform.gameObject.SetActive(false);
-		transform.GetChild(2).GetChild(1).transform.gameObject.SetActive(false);
-		transform.GetChild(2).GetChild(2).transform.gameObject.SetActive(false);
+		transform.GetChild(2).GetChild(0).gameObject.SetActive(false);
+		transform.GetChild(2).GetChild(1).gameObject.SetActive(false);
+		transform.GetChild(2).GetChild(2).gameObject.SetActive(false);
 	}
 }

@@ -8,7 +8,7 @@ public class TutorialBoss : MonoBehaviour
         // The hint shows only on level 4 until the TutorialBossLv4 key exists.
         if (PlayerPrefs.GetInt("level_name")==4 && !PlayerPrefs.HasKey("TutorialBossLv4"))
         {
-            Hand.gameObject.SetActive(true);
+            Hand.SetActive(true);
         }
         else Hand.SetActive(false);
     }
