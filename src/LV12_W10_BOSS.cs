@@ -39,7 +39,7 @@ public class LV12_W10_BOSS : MonoBehaviour {
 
 	void OnDisable(){
 		CancelInvoke ();
-		is1=false;
+		canFire=false;
 		dokho=0;
 	}
 
@@ -72,14 +72,14 @@ public class LV12_W10_BOSS : MonoBehaviour {
 		// starting value.
 		k.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds(2);
-		is1=true;
+		canFire=true;
 	}
-	private bool is1 = false;
+	private bool canFire = false;
 	/// <summary>
-	/// is1 is cleared inside the firing routine, so only one cycle runs at a time.
+	/// canFire is cleared inside the firing routine, so only one cycle runs at a time.
 	/// </summary>
 	void Update(){
-		if (is1==true) {
+		if (canFire==true) {
 			StartCoroutine (Fire1 ());
 		
 
@@ -87,7 +87,7 @@ public class LV12_W10_BOSS : MonoBehaviour {
 	
 	}
 	IEnumerator Fire1(){
-		is1 = false;
+		canFire = false;
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin1,thongtin[dokho].delaymax1));
 		Turn1 (mid);
 		Turn1 (left);
@@ -98,7 +98,7 @@ public class LV12_W10_BOSS : MonoBehaviour {
 
 		yield return new WaitForSeconds  (Random.Range(thongtin[dokho].delaymin2,thongtin[dokho].delaymax3));
 		turn3();
-		is1 = true;
+		canFire = true;
 	}
 		void Turn1(Vector3 k){
 

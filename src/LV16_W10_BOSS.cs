@@ -29,7 +29,7 @@ public class LV16_W10_BOSS : MonoBehaviour {
 
 	void OnDisable(){
 		CancelInvoke ();
-		is1=false;
+		canFire=false;
 		dokho=0;
 	}
 
@@ -61,17 +61,17 @@ public class LV16_W10_BOSS : MonoBehaviour {
 		// starting value.
 		k.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds(2);
-		is1=true;
+		canFire=true;
 	}
-	private bool is1 = false;
+	private bool canFire = false;
 	void Update(){
-		if (is1 == true) {
+		if (canFire == true) {
 			StartCoroutine(TrungGian());
 			
 		}
 	}
 	IEnumerator TrungGian(){
-		is1 = false;
+		canFire = false;
 		// Each step waits a random delay from its own group before firing.
 		yield return new WaitForSeconds(Random.Range(thongtin[dokho].cum[0].delaymin,thongtin[dokho].cum[0].delaymax));
 		Fire1 ();	
@@ -83,7 +83,7 @@ public class LV16_W10_BOSS : MonoBehaviour {
 		Fire4_2 ();
 		yield return new WaitForSeconds(Random.Range(thongtin[dokho].cum[4].delaymin,thongtin[dokho].cum[4].delaymax));
 		Fire5_2 ();
-		is1 = true;
+		canFire = true;
 	}
 	void Fire1(){
 		Turn1 (mid);

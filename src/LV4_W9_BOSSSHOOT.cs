@@ -15,14 +15,14 @@ public class LV4_W9_BOSSSHOOT : MonoBehaviour {
 	private Quaternion c;
 	private Vector3 vectochiphuong;
 	public int dokho;
-	private bool is1 = false;
+	private bool canFire = false;
 	private GameObject[] dandich=new GameObject[36];
 	public float speed1=3f;
 	public float speed2=4f;
 	public ThongtinBoss[] thongtin = new ThongtinBoss[3];
 	void OnDisable(){
 		CancelInvoke();
-		is1 = false;
+		canFire = false;
 		dokho = 0;
 	}
 	void OnEnable(){
@@ -49,14 +49,14 @@ public class LV4_W9_BOSSSHOOT : MonoBehaviour {
 		done.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds (2f);
 		// The boss waits 2 seconds after being enabled before it starts attacking.
-		is1 = true;
+		canFire = true;
 	}
 
 	// Update is called once per frame
 	void Update () {
 		
-		if (is1) {
-			// F1 clears is1 before its first wait, so only one attack cycle runs at a time.
+		if (canFire) {
+			// F1 clears canFire before its first wait, so only one attack cycle runs at a time.
 			StartCoroutine (F1());
 		}
 	}
@@ -75,16 +75,16 @@ public class LV4_W9_BOSSSHOOT : MonoBehaviour {
 		}
 	}
 	IEnumerator F1(){
-		// The three attacks are started, not awaited. is1 turns true again after the last delay
+		// The three attacks are started, not awaited. canFire turns true again after the last delay
 		// while Group_Fire2 and Fire3 may still be shooting, so they can overlap the next cycle.
-		is1=false;
+		canFire=false;
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin1,thongtin[dokho].delaymax1));
 		StartCoroutine (Group_Fire1());
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin2,thongtin[dokho].delaymax2));
 		StartCoroutine (Group_Fire2());
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin3,thongtin[dokho].delaymax3));
 		StartCoroutine (Fire3());
-		is1=true;
+		canFire=true;
 	}
 	IEnumerator Group_Fire1(){
 		Fire1 ();

@@ -9,7 +9,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 	private Quaternion c;
 	private Vector3 vectochiphuong;
 	public Vector3 vitriban;
-	private bool is1 = false;
+	private bool canFire = false;
 	public int dokho;
 	private GameObject[] dandich=new GameObject[36];
 	public float speed1 = 3f;
@@ -18,7 +18,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 
 	void OnDisable(){
 		CancelInvoke();
-		is1 = false;
+		canFire = false;
 		dokho = 0;
 	}
 	void OnEnable(){
@@ -38,12 +38,12 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		Done_DestroyByContact done = gameObject.GetComponent<Done_DestroyByContact> ();
 		done.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds (2f);
-		is1 = true;
+		canFire = true;
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if (is1) {
+		if (canFire) {
 			StartCoroutine (F1());
 		}
 	}
@@ -60,7 +60,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		}
 	}
 	IEnumerator F1(){
-		is1=false;
+		canFire=false;
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin1,thongtin[dokho].delaymax1));
 		StartCoroutine (Group_Fire1());
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin2,thongtin[dokho].delaymax2));
@@ -69,7 +69,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		StartCoroutine (Fire3());
 		// The attacks are not awaited here, so the turn2 and Fire3 bursts may still be running
 		// when the next cycle begins.
-		is1=true;
+		canFire=true;
 	}
 	IEnumerator Group_Fire1(){
 		Fire1 ();
