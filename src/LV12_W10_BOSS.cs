@@ -67,10 +67,10 @@ public class LV12_W10_BOSS : MonoBehaviour {
 				dokho= 2;
 			}
 		}
-		Done_DestroyByContact k = this.gameObject.GetComponent<Done_DestroyByContact>();
+		Done_DestroyByContact done = gameObject.GetComponent<Done_DestroyByContact> ();
 		// Health is set here, one frame after enable, which is when the heart display reads its
 		// starting value.
-		k.m = thongtin[dokho].mau;
+		done.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds(2);
 		canFire=true;
 	}
@@ -100,7 +100,7 @@ public class LV12_W10_BOSS : MonoBehaviour {
 		turn3();
 		canFire = true;
 	}
-		void Turn1(Vector3 k){
+		void Turn1(Vector3 vt){
 
 
 			GameObject chuadan = GameObject.FindGameObjectWithTag ("chuadandich");
@@ -108,7 +108,7 @@ public class LV12_W10_BOSS : MonoBehaviour {
 			for (int j = 0; j < 8; j++) {
 				a[j].eulerAngles = new Vector3 (0f, 0f, (j-4) * 45);
 		
-				dandich [j] = ObjectPool.Spawn (shot1, transform.position+k, a [j]);
+				dandich [j] = ObjectPool.Spawn (shot1, transform.position+vt, a [j]);
 				dandich [j].transform.SetParent (chuadan.transform);
 				// 270 degrees plus the offset points the shot down along -transform.up, turned by
 				// the same angle as the sprite.
@@ -126,14 +126,14 @@ public class LV12_W10_BOSS : MonoBehaviour {
 			StartCoroutine (Turn2 (left, 0));
 			StartCoroutine (Turn2 (right, 0));
 		}
-		IEnumerator Turn2(Vector3 k,float g){
+		IEnumerator Turn2(Vector3 vt,float goc){
 			GameObject chuadan = GameObject.FindGameObjectWithTag ("chuadandich");
 			for (int j = 0; j < 10;j += 1) {
-				a1[j].eulerAngles = new Vector3 (0f, 0f, g);
-				dandich [j] = ObjectPool.Spawn (shot1, transform.position+k, a1[j]);
+				a1[j].eulerAngles = new Vector3 (0f, 0f, goc);
+				dandich [j] = ObjectPool.Spawn (shot1, transform.position+vt, a1[j]);
 				dandich [j].transform.SetParent (chuadan.transform);
 				dandich [j].GetComponent<Transform> ().localScale = Vector3.one;
-				dandich [j].GetComponent<Rigidbody2D> ().velocity = (transform.up * Mathf.Sin (Mathf.Deg2Rad * (270f + g)) + transform.right * Mathf.Cos (Mathf.Deg2Rad * (270 + g))) * thongtin[dokho].speed2 
+				dandich [j].GetComponent<Rigidbody2D> ().velocity = (transform.up * Mathf.Sin (Mathf.Deg2Rad * (270f + goc)) + transform.right * Mathf.Cos (Mathf.Deg2Rad * (270 + goc))) * thongtin[dokho].speed2 
 				;
 				yield return new WaitForSeconds (thongtin[dokho].FireRate2);
 			}

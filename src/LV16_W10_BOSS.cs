@@ -56,10 +56,10 @@ public class LV16_W10_BOSS : MonoBehaviour {
 				dokho= 2;
 			}
 		}
-		Done_DestroyByContact k = this.gameObject.GetComponent<Done_DestroyByContact>();
+		Done_DestroyByContact done = gameObject.GetComponent<Done_DestroyByContact> ();
 		// Health is set here, one frame after enable, which is when the heart display reads its
 		// starting value.
-		k.m = thongtin[dokho].mau;
+		done.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds(2);
 		canFire=true;
 	}
@@ -90,14 +90,14 @@ public class LV16_W10_BOSS : MonoBehaviour {
 		Turn1 (left);
 		Turn1 (right);
 	}
-	void Turn1(Vector3 k){
+	void Turn1(Vector3 vt){
 		
 		
 		GameObject chuadan = GameObject.FindGameObjectWithTag ("chuadandich");
 		// 24 bullets 15 degrees apart, an even ring round the full circle.
 		for (int j = 0; j < 24; j++) {
 			a [j].eulerAngles = new Vector3 (0f, 0f, (j) * 15);
-			dandich [j] = ObjectPool.Spawn (shot1, transform.position + k, a [j]);
+			dandich [j] = ObjectPool.Spawn (shot1, transform.position + vt, a [j]);
 			dandich [j].transform.SetParent (chuadan.transform);
 
 			dandich [j].GetComponent<Rigidbody2D> ().velocity = (transform.up * Mathf.Sin (Mathf.Deg2Rad * (270f + ((j ) * 15f))) + transform.right * 

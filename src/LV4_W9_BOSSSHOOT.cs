@@ -111,9 +111,9 @@ public class LV4_W9_BOSSSHOOT : MonoBehaviour {
 		}
 	}
 	IEnumerator Fire3(){
-		GameObject game = GameObject.FindGameObjectWithTag("Player");
-		if (gameObject != null && game != null) {
-			vectochiphuong = game.transform.position - transform.position;
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (gameObject != null && player != null) {
+			vectochiphuong = player.transform.position - transform.position;
 			// Atan only returns -90..90, so 270+z3 always points into the lower half. For example,
 			// an offset of (1,-1) gives 45, so the heading is 315, down and to the right. When dy
 			// is 0 the ratio is infinite and the shot goes sideways.

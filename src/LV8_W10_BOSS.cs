@@ -79,9 +79,9 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		Fire1 ();
 	}
 	IEnumerator Fire3(){
-		GameObject game = GameObject.FindGameObjectWithTag("Player");
-		if (gameObject != null && game != null) {
-			vectochiphuong = game.transform.position - transform.position;
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (gameObject != null && player != null) {
+			vectochiphuong = player.transform.position - transform.position;
 			// This aims like the LV4 boss. The result stays within -90..90, so headings always
 			// fall in the lower half.
 			float z3 = (Mathf.Atan (-vectochiphuong.x / vectochiphuong.y)*180)/Mathf.PI;
@@ -113,9 +113,9 @@ public class LV8_W10_BOSS : MonoBehaviour {
 	void Fire2(){
 		// Unlike Fire3, each of the 8 turn2 shots looks up the player again, so the burst follows
 		// the player.
-		GameObject game = GameObject.FindGameObjectWithTag("Player");
-		if (gameObject != null && game != null) {
-			vectochiphuong = game.transform.position - transform.position;
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (gameObject != null && player != null) {
+			vectochiphuong = player.transform.position - transform.position;
 			// For example, an offset of (-2,-2) gives z3 = -45, so the heading is 225, down and to
 			// the left.
 			float z3 = (Mathf.Atan (-vectochiphuong.x / vectochiphuong.y)*180)/Mathf.PI;
