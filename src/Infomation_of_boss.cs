@@ -97,10 +97,10 @@ public class Infomation_of_boss : MonoBehaviour {
 		// needs more entries than the largest product.
 		int count= randompresent* PlayerPrefs.GetInt ("damua" + randompresent);
 			if (count != 0) {
-			GameObject dandich = ObjectPool.Spawn (type [count], transform.position);
-			dandich.transform.SetParent (chuadan.transform);
-			dandich.GetComponent<MoveInLine> ().ControlSpeed (0, -1);
-			dandich.transform.localScale = Vector3.one * 0.15f;
+			GameObject qua = ObjectPool.Spawn (type [count], transform.position);
+			qua.transform.SetParent (chuadan.transform);
+			qua.GetComponent<MoveInLine> ().ControlSpeed (0, -1);
+			qua.transform.localScale = Vector3.one * 0.15f;
 		}
 
 	}
