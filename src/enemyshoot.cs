@@ -37,9 +37,9 @@ public class enemyshoot : MonoBehaviour {
         // The random delay and interval are each drawn once from [min, max). The interval stays
         // fixed after that.
         if (israndom == true) {
-            float a = UnityEngine.Random.Range(min,max);
-            float b = UnityEngine.Random.Range(min,max);
-            InvokeRepeating("Fire",a,b);
+            float randomDelay = UnityEngine.Random.Range(min,max);
+            float randomFirerate = UnityEngine.Random.Range(min,max);
+            InvokeRepeating("Fire",randomDelay,randomFirerate);
 
         }
         // If israndom and isall are both set, Fire is scheduled twice and both rates run together.
@@ -97,16 +97,16 @@ public class enemyshoot : MonoBehaviour {
     void Fire() {
         // The bullet spawns at the enemy, then is reparented to the shared container so it no
         // longer moves with the enemy.
-        GameObject b = ObjectPool.Spawn(shot1,gameObject.transform);
-        b.transform.SetParent(chuadan.transform);
-        if (b.GetComponent<MoveInLine>() != null) {
+        GameObject dan = ObjectPool.Spawn(shot1,transform);
+        dan.transform.SetParent(chuadan.transform);
+        if (dan.GetComponent<MoveInLine>() != null) {
             // Fires straight along y at speed_of_boom, -7 (downward) by default.
-            b.GetComponent<MoveInLine>().ControlSpeed(0,speed_of_boom);
+            dan.GetComponent<MoveInLine>().ControlSpeed(0,speed_of_boom);
         }
 
         // Scale is set after reparenting, so it matches the screen factor whatever the enemy's
         // scale.
-        b.transform.localScale = Vector3.one * Done_GameController.Current.heSoTiLeManHinh;
+        dan.transform.localScale = Vector3.one * Done_GameController.Current.heSoTiLeManHinh;
 
     }
     /// <summary>
