@@ -88,10 +88,10 @@ public class Done_DestroyByContact1 : MonoBehaviour
             // component and its value in place.
             ObjectPool.Recycle(target.gameObject);
 
-            int a = target.gameObject.GetComponent<AddForce>().sotien;
-            gameController.AddCoinBonus(a);
+            int sotien = target.gameObject.GetComponent<AddForce>().sotien;
+            gameController.AddCoinBonus(sotien);
             // A value of 2 marks a gem, which plays a different sound.
-            if (a != 2)
+            if (sotien != 2)
             {
                 eat.Play();
             }

@@ -37,9 +37,9 @@ public class battu : MonoBehaviour {
         // sound; any other value plays the eat sound.
         if (target.tag == "DuiGa") {
             ObjectPool.Recycle(target.gameObject);
-            int a = target.gameObject.GetComponent<AddForce>().sotien;
-            gameController.AddCoinBonus(a);
-            if (a != 2) {
+            int sotien = target.gameObject.GetComponent<AddForce>().sotien;
+            gameController.AddCoinBonus(sotien);
+            if (sotien != 2) {
                 eat.Play();
             } else {
                 Gem.Play();
