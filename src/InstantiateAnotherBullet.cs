@@ -11,8 +11,8 @@ public class InstantiateAnotherBullet : MonoBehaviour {
 		for (int i = 0; i < soluong; i++) {
 			// Bullets are spread evenly round a ring. For example, 8 bullets are 45 degrees apart.
 			// soluong must be at most 30.
-			float a = (float)((float)360 / soluong) * i;
-			quater [i].eulerAngles = new Vector3 (0f, 0f, a);
+			float goc = 360f / soluong * i;
+			quater [i].eulerAngles = new Vector3 (0f, 0f, goc);
 			GameObject[] circle = new GameObject[soluong];
 			circle [i] = ObjectPool.Spawn (another, transform.position, quater[i]);
 			circle [i].transform.SetParent (chuadan.transform);

@@ -8,8 +8,8 @@ public class danduoi : MonoBehaviour {
 	public GameObject myprefab;
 	void Update () {
 		// The player is looked up every frame. Once the player is gone, the bullet stops moving.
-		GameObject a = GameObject.FindGameObjectWithTag ("Player");
-		if (a != null) {
+		GameObject player = GameObject.FindGameObjectWithTag ("Player");
+		if (player != null) {
 			transform.Translate (Vector3.down * tocdo * Time.deltaTime);
 		} else {
 			ObjectPool.Recycle (myprefab);

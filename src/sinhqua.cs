@@ -8,8 +8,8 @@ public class sinhqua : MonoBehaviour
         // Spawns one tangdan at the container's position as its child. The local scale of 1 makes
         // it take the container's scale.
         GameObject chuadan = GameObject.FindGameObjectWithTag("chuadandich");
-        GameObject a = Instantiate(tangdan,chuadan.transform.position,chuadan.transform.rotation) as GameObject;
-        a.transform.SetParent(chuadan.transform);
-        a.GetComponent<Transform>().localScale = new Vector3(1,1,1);
+        GameObject qua = Instantiate(tangdan,chuadan.transform.position,chuadan.transform.rotation);
+        qua.transform.SetParent(chuadan.transform);
+        qua.GetComponent<Transform>().localScale = new Vector3(1,1,1);
     }
 }
