@@ -53,8 +53,8 @@ public class enemyshoot : MonoBehaviour {
     /// UbhHomingShot.
     /// </summary>
     public void Duoi(int _BulletNum, float _BulletSpeed, float _AccelerationSpeed, float _AutoReleaseTime, float _BetweenDelay) {
-        if (transform.GetChild(0).GetChild(1).transform.gameObject != null) {
-            transform.GetChild(0).GetChild(1).transform.gameObject.SetActive(true);
+        if (transform.GetChild(0).GetChild(1).gameObject != null) {
+            transform.GetChild(0).GetChild(1).gameObject.SetActive(true);
             if (transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<UbhShotCtrl>() != null) {
                 transform.GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetComponent<UbhHomingShot>()._BulletNum = _BulletNum;
                 transform.GetChild(0).GetChild(1).GetChild(0).GetChild(0).GetComponent<UbhHomingShot>()._BulletSpeed = _BulletSpeed;
@@ -69,8 +69,8 @@ public class enemyshoot : MonoBehaviour {
         
     }
     public void nhieutia(int bulletnum, float bulletSpeed, int wayNum , float giancach) {
-        if (transform.GetChild(0).GetChild(2).transform.gameObject != null) {
-            transform.GetChild(0).GetChild(2).transform.gameObject.SetActive(true);
+        if (transform.GetChild(0).GetChild(2).gameObject != null) {
+            transform.GetChild(0).GetChild(2).gameObject.SetActive(true);
             if (transform.GetChild(0).GetChild(2).GetChild(0).GetComponent<UbhShotCtrl>() != null) {
                 // Sets the after-delay of the first shot in the list, which is the gap between
                 // volleys.
