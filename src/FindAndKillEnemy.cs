@@ -17,7 +17,7 @@ public class FindAndKillEnemy : MonoBehaviour {
 	private GameObject[] enemy = new GameObject[80];
 	private Vector2 point2Target;
 	private Quaternion myquater;
-	private bool a = true;
+	private bool isFinding = true;
 	public float velospeed = 600f;
 	public float velo = 15f;
 	private Vector3[] khoangcach=new Vector3[80];
@@ -35,22 +35,22 @@ public class FindAndKillEnemy : MonoBehaviour {
 		}
 		tong = soluong [0] + soluong [1] + soluong [2] + soluong [3] + soluong [4];
 		for (int i = 0; i < soluong[0]; i++) {
-			enemy[i] = Done_GameController.Current.groupenemy[0].transform.GetChild(i).transform.gameObject;
+			enemy[i] = Done_GameController.Current.groupenemy[0].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[1]; i++) {
-			enemy[i+soluong[0]] = Done_GameController.Current.groupenemy[1].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]] = Done_GameController.Current.groupenemy[1].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[2]; i++) {
-			enemy[i+soluong[0]+soluong[1]] = Done_GameController.Current.groupenemy[2].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]+soluong[1]] = Done_GameController.Current.groupenemy[2].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[3]; i++) {
-			enemy[i+soluong[0]+soluong[1]+soluong[2]] = Done_GameController.Current.groupenemy[3].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]+soluong[1]+soluong[2]] = Done_GameController.Current.groupenemy[3].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[4]; i++) {
-			enemy[i+soluong[0]+soluong[1]+soluong[2]+soluong[3]] = Done_GameController.Current.groupenemy[4].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]+soluong[1]+soluong[2]+soluong[3]] = Done_GameController.Current.groupenemy[4].transform.GetChild(i).gameObject;
 		}
 		rb= GetComponent<Rigidbody2D>();
-		a = true;
+		isFinding = true;
 		// The missile always goes back to the pool 2 seconds after spawning.
 		StartCoroutine (Recycle());
 	}
@@ -61,30 +61,30 @@ public class FindAndKillEnemy : MonoBehaviour {
 	void Update () {
 		bb.eulerAngles = new Vector3 (0f,0f,gocbay-90);
 		// Child 2 is turned to match the flight angle gocbay, offset by -90 degrees.
-		transform.GetChild (2).transform.gameObject.transform.localRotation = bb;
+		transform.GetChild (2).localRotation = bb;
 		if (tong == 0) {
 			Free_Move ();
-			// Once a is false, the targeting branch never runs again until the next OnEnable.
-			a = false;
+			// Once isFinding is false, the targeting branch never runs again until the next OnEnable.
+			isFinding = false;
 		} else {
-			if (a && tong>0) {
-				var ahihi = float.PositiveInfinity;
+			if (isFinding && tong>0) {
+				var closestDistance = float.PositiveInfinity;
 				for (int i = 0; i < tong; i++) {
 					// Destroyed enemies compare equal to null and are skipped. If every entry is
 					// null, closest keeps the previous target.
 					if (enemy [i] != null) {
 						khoangcach [i] = enemy [i].transform.position - transform.position;
 						dai [i] = khoangcach [i].magnitude;
-						if (dai[i] < ahihi) {
+						if (dai[i] < closestDistance) {
 							closest = enemy [i];
-							ahihi = dai [i];
+							closestDistance = dai [i];
 						}
 					}
 				}
 				if (closest != null) {
 					// The missile only homes when the target lies inside x in [-3,3] and y in
 					// [-6,6]. Otherwise it flies free.
-					if (closest.gameObject.transform.position == new Vector3 (Mathf.Clamp (closest.gameObject.transform.position.x, -3f, 3f), Mathf.Clamp (closest.gameObject.transform.position.y, -6f, 6f), closest.gameObject.transform.position.z)) {
+					if (closest.transform.position == new Vector3 (Mathf.Clamp (closest.transform.position.x, -3f, 3f), Mathf.Clamp (closest.transform.position.y, -6f, 6f), closest.transform.position.z)) {
 						point2Target = (Vector2)transform.position - (Vector2)closest.transform.position;
 						point2Target.Normalize ();
 

@@ -37,38 +37,38 @@ public class Find_kill_fix : MonoBehaviour {
 		}
 		tong = soluong [0] + soluong [1] + soluong [2] + soluong [3] + soluong [4];
 		for (int i = 0; i < soluong[0]; i++) {
-			enemy[i] = group[0].transform.GetChild(i).transform.gameObject;
+			enemy[i] = group[0].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[1]; i++) {
-			enemy[i+soluong[0]] = group[1].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]] = group[1].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[2]; i++) {
-			enemy[i+soluong[0]+soluong[1]] = group[2].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]+soluong[1]] = group[2].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[3]; i++) {
-			enemy[i+soluong[0]+soluong[1]+soluong[2]] = group[3].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]+soluong[1]+soluong[2]] = group[3].transform.GetChild(i).gameObject;
 		}
 		for (int i = 0; i < soluong[4]; i++) {
-			enemy[i+soluong[0]+soluong[1]+soluong[2]+soluong[3]] = group[4].transform.GetChild(i).transform.gameObject;
+			enemy[i+soluong[0]+soluong[1]+soluong[2]+soluong[3]] = group[4].transform.GetChild(i).gameObject;
 		}
 	}
 	void Update () {
 		if (tong == 0) {
 			Free_Move ();
 		} else {
-			var ahihi = float.PositiveInfinity;
+			var closestDistance = float.PositiveInfinity;
 			for (int i = 0; i < tong; i++) {
 				if (enemy [i] != null) {
 					khoangcach [i] = enemy [i].transform.position - transform.position;
 					dai [i] = khoangcach [i].magnitude;
-					if (dai [i] < ahihi) {
+					if (dai [i] < closestDistance) {
 						closest = enemy [i];
-						ahihi = dai [i];
+						closestDistance = dai [i];
 					}
 				}
 			}
-			if (closest != null && closest!=null) {
-				if (closest.gameObject.transform.position == new Vector3 (Mathf.Clamp (closest.gameObject.transform.position.x, -3f, 3f), Mathf.Clamp (closest.gameObject.transform.position.y, -6f, 6f), closest.gameObject.transform.position.z)) {
+			if (closest != null) {
+				if (closest.transform.position == new Vector3 (Mathf.Clamp (closest.transform.position.x, -3f, 3f), Mathf.Clamp (closest.transform.position.y, -6f, 6f), closest.transform.position.z)) {
 					point2Target = (Vector2)transform.position - (Vector2)closest.transform.position;
 					point2Target.Normalize ();
 
