@@ -127,9 +127,9 @@ public class Done_DestroyByContact : MonoBehaviour
         scoreValue = sco;
     }
 
-    public void Translate_Present(float[] xacxuat, float xxxxx)
+    public void Translate_Present(float[] xacxuat, float xacSuatRaQua)
     {
-        xacSuatRaQua = xxxxx;
+        this.xacSuatRaQua = xacSuatRaQua;
         // The array is shared by reference and not copied. Nogacon also hands this same array to
         // every hatched enemy.
         phantram_cong = xacxuat;
@@ -226,9 +226,9 @@ public class Done_DestroyByContact : MonoBehaviour
 
     public void setAnh()
     {
-        transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().skeletonDataAsset = type_enemy[0];
-        transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().AnimationName = idle[0];
-        transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().Initialize(true);
+        transform.GetChild(0).GetComponent<SkeletonAnimation>().skeletonDataAsset = type_enemy[0];
+        transform.GetChild(0).GetComponent<SkeletonAnimation>().AnimationName = idle[0];
+        transform.GetChild(0).GetComponent<SkeletonAnimation>().Initialize(true);
     }
 
     public void CaidatBantoa(bool isnhim1, int soluonggai)
@@ -239,16 +239,16 @@ public class Done_DestroyByContact : MonoBehaviour
             this.soluonggai = soluonggai;
             if (isnhim)
             {
-                this.transform.GetChild(0).GetChild(3).transform.gameObject.SetActive(true);
+                transform.GetChild(0).GetChild(3).gameObject.SetActive(true);
                 // The shots are spread evenly around a circle at 360 / soluonggai degrees each. With
                 // 8 spikes that gives 45 degrees, with 7 about 51.4. soluonggai must not be zero
                 // here or the spread is infinite.
-                this.transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BulletNum = this.transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BulletNum = this.transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BulletNum = soluonggai;
-                this.transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = this.transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = this.transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).transform.gameObject.GetComponent<UbhNwayShot>()._BetweenAngle = 360f / soluonggai;
+                transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).GetComponent<UbhNwayShot>()._BulletNum = transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).GetComponent<UbhNwayShot>()._BulletNum = transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).GetComponent<UbhNwayShot>()._BulletNum = soluonggai;
+                transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).GetComponent<UbhNwayShot>()._BetweenAngle = transform.GetChild(0).GetChild(3).GetChild(1).GetChild(0).GetComponent<UbhNwayShot>()._BetweenAngle = transform.GetChild(0).GetChild(3).GetChild(2).GetChild(0).GetComponent<UbhNwayShot>()._BetweenAngle = 360f / soluonggai;
             }
             else
             {
-                this.transform.GetChild(0).GetChild(3).transform.gameObject.SetActive(false);
+                transform.GetChild(0).GetChild(3).gameObject.SetActive(false);
             }
         }
 
@@ -258,10 +258,10 @@ public class Done_DestroyByContact : MonoBehaviour
     {
         if (tag != "dandich")
         {
-            if (collision.tag == "dan" && this.transform.GetChild(0).GetChild(0).transform.gameObject != null)
+            if (collision.tag == "dan" && transform.GetChild(0).GetChild(0).gameObject != null)
             {
                 // Leaving the beam hides the hit effect and stops the damage drain in Update.
-                this.transform.GetChild(0).GetChild(0).transform.gameObject.SetActive(false);
+                transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
                 isvacham = false;
             }
         }
@@ -292,10 +292,10 @@ public class Done_DestroyByContact : MonoBehaviour
                 // Every collider tagged "dan" must carry LightningDame, or this line throws.
                 dame = dame2.lightdame;
 
-                if (this.transform.GetChild(0).GetChild(0).transform.gameObject != null)
+                if (transform.GetChild(0).GetChild(0).gameObject != null)
                 {
-                    this.transform.GetChild(0).GetChild(0).transform.gameObject.SetActive(true);
-                    if (this.transform.GetChild(0).GetChild(0).transform.gameObject.activeSelf)
+                    transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
+                    if (transform.GetChild(0).GetChild(0).gameObject.activeSelf)
                     {
                         isvacham = true;
                     }
@@ -353,7 +353,7 @@ public class Done_DestroyByContact : MonoBehaviour
 
     public void Vacham(float dame)
     {
-        mySkeleton = transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>();
+        mySkeleton = transform.GetChild(0).GetComponent<SkeletonAnimation>();
         if (mySkeleton != null && !isDangVacham)
         {
             try
@@ -410,10 +410,10 @@ public class Done_DestroyByContact : MonoBehaviour
 
             if (loai_ga != 1000)
             {
-                GameObject co = ObjectPool.Spawn(VitQuay, transform.position);
-                AddForce addForce = co.GetComponent<AddForce>();
+                GameObject duiGa = ObjectPool.Spawn(VitQuay, transform.position);
+                AddForce addForce = duiGa.GetComponent<AddForce>();
                 addForce.SetAnh(loai_ga);
-                co.transform.SetParent(chuadan.transform);
+                duiGa.transform.SetParent(chuadan.transform);
             }
 
         }
@@ -423,10 +423,10 @@ public class Done_DestroyByContact : MonoBehaviour
     {
         for (int i = 0; i < 10; i++)
         {
-            GameObject co = ObjectPool.Spawn(VitQuay, transform.position);
-            AddForce addForce = co.GetComponent<AddForce>();
+            GameObject duiGa = ObjectPool.Spawn(VitQuay, transform.position);
+            AddForce addForce = duiGa.GetComponent<AddForce>();
             addForce.SetAnh(2);
-            co.transform.SetParent(chuadan.transform);
+            duiGa.transform.SetParent(chuadan.transform);
         }
     }
 
@@ -484,10 +484,10 @@ public class Done_DestroyByContact : MonoBehaviour
 
             if (!isPaticalOnEnemy)
             {
-                GameObject right_test = ObjectPool.Spawn(phatno, transform.position, Quaternion.identity);
+                GameObject hieuungNo = ObjectPool.Spawn(phatno, transform.position, Quaternion.identity);
 
-                right_test.transform.SetParent(khohieuung.transform);
-                right_test.transform.localScale = Vector3.one * 0.3f;
+                hieuungNo.transform.SetParent(khohieuung.transform);
+                hieuungNo.transform.localScale = Vector3.one * 0.3f;
                 if (isnhim)
                 {
                     int j = Random.Range(0, 3);
@@ -521,9 +521,9 @@ public class Done_DestroyByContact : MonoBehaviour
                 }
                 // The explosion for a particle-type enemy is created new and destroyed after 7
                 // seconds instead of going through the pool.
-                GameObject right_test = Instantiate(phatno, transform.position, transform.rotation) as GameObject;
-                right_test.transform.SetParent(khohieuung.transform);
-                Destroy(right_test, 7f);
+                GameObject hieuungNo = Instantiate(phatno, transform.position, transform.rotation);
+                hieuungNo.transform.SetParent(khohieuung.transform);
+                Destroy(hieuungNo, 7f);
                 StopAllCoroutines();
                 Huy();
                 if (isEnemy)
@@ -541,7 +541,7 @@ public class Done_DestroyByContact : MonoBehaviour
                 // Nogacon turns it back on.
                 GetComponent<Collider2D>().enabled = false;
                 GetComponent<enemyshoot>().Dungban();
-                mySkeleton2 = this.gameObject.transform.GetChild(0).gameObject.GetComponent<SkeletonAnimation>();
+                mySkeleton2 = transform.GetChild(0).GetComponent<SkeletonAnimation>();
                 mySkeleton2.AnimationName = "dies";
                 mySkeleton2.Initialize(true);
                 mySkeleton2.AnimationState.Event += HandleEvent2;
@@ -621,7 +621,7 @@ public class Done_DestroyByContact : MonoBehaviour
 
         }
 
-        gacon.transform.SetParent(gameObject.transform.parent.gameObject.transform);
+        gacon.transform.SetParent(transform.parent);
         gacon.transform.localScale = Vector3.one * 0.8f * gameController.heSoTiLeManHinh * gameController.ScaleAllEnemy;
         // The child comes from the same pool and may have been an egg before, so isTrung is
         // cleared. The drop roll is redone on the shared table.
@@ -638,10 +638,10 @@ public class Done_DestroyByContact : MonoBehaviour
             gacon.GetComponent<Done_DestroyByContact>().Translate_heart(HealthOfEgg, 0);
         }
 
-        gacon.transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().skeletonDataAsset = type_enemy[2];
-        gacon.transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().AnimationName = idle[2];
-        gacon.transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().Initialize(true);
-        gacon.transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().Skeleton.SetSkin(this.Skin[0]);
+        gacon.transform.GetChild(0).GetComponent<SkeletonAnimation>().skeletonDataAsset = type_enemy[2];
+        gacon.transform.GetChild(0).GetComponent<SkeletonAnimation>().AnimationName = idle[2];
+        gacon.transform.GetChild(0).GetComponent<SkeletonAnimation>().Initialize(true);
+        gacon.transform.GetChild(0).GetComponent<SkeletonAnimation>().Skeleton.SetSkin(this.Skin[0]);
         // The egg is recycled last because its fields are read above.
         Huy();
     }
@@ -651,8 +651,8 @@ public class Done_DestroyByContact : MonoBehaviour
         // A recycled egg is reset to the hatched look before it goes back to the pool.
         if (isTrung == true && type_enemy[2] != null)
         {
-            transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().skeletonDataAsset = type_enemy[2];
-            transform.GetChild(0).transform.gameObject.GetComponent<SkeletonAnimation>().AnimationName = idle[2];
+            transform.GetChild(0).GetComponent<SkeletonAnimation>().skeletonDataAsset = type_enemy[2];
+            transform.GetChild(0).GetComponent<SkeletonAnimation>().AnimationName = idle[2];
         }
         isDestroy = true;
         // These flags must be cleared on disable because pooled objects keep their field values
