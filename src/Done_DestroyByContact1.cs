@@ -15,12 +15,12 @@ public class Done_DestroyByContact1 : MonoBehaviour
     /// </summary>
     public void Settime()
     {
-        if (this.gameObject.activeSelf)
+        if (gameObject.activeSelf)
         {
             CancelInvoke("bat");
             vodich2();
-            battu.gameObject.GetComponent<Image>().enabled = false;
-            battu.transform.GetChild(0).transform.gameObject.SetActive(true);
+            battu.GetComponent<Image>().enabled = false;
+            battu.transform.GetChild(0).gameObject.SetActive(true);
             newKhien.SetActive(false);
             newKhien2.SetActive(false);
         }
@@ -44,7 +44,7 @@ public class Done_DestroyByContact1 : MonoBehaviour
     }
     void tat()
     {
-        battu.gameObject.SetActive(true);
+        battu.SetActive(true);
         // The player is invulnerable because all of its circle colliders are off. bat() turns them
         // back on when the timer runs out.
         CircleCollider2D[] circleList = GetComponents<CircleCollider2D>();
@@ -70,9 +70,9 @@ public class Done_DestroyByContact1 : MonoBehaviour
     }
     public void DefaultImmotal()
     {
-        battu.gameObject.GetComponent<Image>().enabled = true;
-        battu.transform.GetChild(0).transform.gameObject.SetActive(false);
-        battu.gameObject.SetActive(false);
+        battu.GetComponent<Image>().enabled = true;
+        battu.transform.GetChild(0).gameObject.SetActive(false);
+        battu.SetActive(false);
     }
 
     public GameObject newKhien;
