@@ -137,8 +137,8 @@ public class Done_DestroyByContact : MonoBehaviour
     }
     public void TinhXacSuat()
     {
-        float o = Random.Range(0f, 100f);
-        if (o < xacSuatRaQua) // số tương ứng với tần suất ra vật phẩm
+        float rd = Random.Range(0f, 100f);
+        if (rd < xacSuatRaQua) // số tương ứng với tần suất ra vật phẩm
         {
             // Draws a point in [0, phantram_cong[10]) and matches it against the cumulative
             // thresholds in phantram_cong[1..9], which must be ascending. For example, with
@@ -390,16 +390,16 @@ public class Done_DestroyByContact : MonoBehaviour
         {
             // Coin drop odds out of 40: type 0 has 5, type 1 has 3, type 2 has 2, and the other 30
             // give nothing (1000).
-            int ac = Random.Range(0, 40);
-            if (ac < 5)
+            int rd = Random.Range(0, 40);
+            if (rd < 5)
             {
                 loai_ga = 0;
             }
-            else if (ac >= 5 && ac < 8)
+            else if (rd >= 5 && rd < 8)
             {
                 loai_ga = 1;
             }
-            else if (ac >= 8 && ac < 10)
+            else if (rd >= 8 && rd < 10)
             {
                 loai_ga = 2;
             }
