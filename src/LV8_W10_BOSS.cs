@@ -9,7 +9,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 	private Quaternion c;
 	private Vector3 vectochiphuong;
 	public Vector3 vitriban;
-	private bool is1 = false;
+	private bool canFire = false;
 	public int dokho;
 	private GameObject[] dandich=new GameObject[36];
 	public float speed1 = 3f;
@@ -18,7 +18,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 
 	void OnDisable(){
 		CancelInvoke();
-		is1 = false;
+		canFire = false;
 		dokho = 0;
 	}
 	void OnEnable(){
@@ -38,12 +38,12 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		Done_DestroyByContact done = gameObject.GetComponent<Done_DestroyByContact> ();
 		done.m = thongtin[dokho].mau;
 		yield return new WaitForSeconds (2f);
-		is1 = true;
+		canFire = true;
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if (is1) {
+		if (canFire) {
 			StartCoroutine (F1());
 		}
 	}
@@ -60,7 +60,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		}
 	}
 	IEnumerator F1(){
-		is1=false;
+		canFire=false;
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin1,thongtin[dokho].delaymax1));
 		StartCoroutine (Group_Fire1());
 		yield return new WaitForSeconds (Random.Range(thongtin[dokho].delaymin2,thongtin[dokho].delaymax2));
@@ -69,7 +69,7 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		StartCoroutine (Fire3());
 		// The attacks are not awaited here, so the turn2 and Fire3 bursts may still be running
 		// when the next cycle begins.
-		is1=true;
+		canFire=true;
 	}
 	IEnumerator Group_Fire1(){
 		Fire1 ();
@@ -79,9 +79,9 @@ public class LV8_W10_BOSS : MonoBehaviour {
 		Fire1 ();
 	}
 	IEnumerator Fire3(){
-		GameObject game = GameObject.FindGameObjectWithTag("Player");
-		if (gameObject != null && game != null) {
-			vectochiphuong = game.transform.position - transform.position;
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (gameObject != null && player != null) {
+			vectochiphuong = player.transform.position - transform.position;
 			// This aims like the LV4 boss. The result stays within -90..90, so headings always
 			// fall in the lower half.
 			float z3 = (Mathf.Atan (-vectochiphuong.x / vectochiphuong.y)*180)/Mathf.PI;
@@ -113,9 +113,9 @@ public class LV8_W10_BOSS : MonoBehaviour {
 	void Fire2(){
 		// Unlike Fire3, each of the 8 turn2 shots looks up the player again, so the burst follows
 		// the player.
-		GameObject game = GameObject.FindGameObjectWithTag("Player");
-		if (gameObject != null && game != null) {
-			vectochiphuong = game.transform.position - transform.position;
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
+		if (gameObject != null && player != null) {
+			vectochiphuong = player.transform.position - transform.position;
 			// For example, an offset of (-2,-2) gives z3 = -45, so the heading is 225, down and to
 			// the left.
 			float z3 = (Mathf.Atan (-vectochiphuong.x / vectochiphuong.y)*180)/Mathf.PI;
