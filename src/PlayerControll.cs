@@ -12,9 +12,9 @@ public class PlayerControll : MonoBehaviour {
     Done_GameController gameController;
 
     Vector2 m1;
-    Vector2 m2;
-    Vector2 m3;
-    Vector2 m4;
+    Vector2 shipStart;
+    Vector2 touchStart;
+    Vector2 touchOffset;
 
     /// <summary>
     /// In follow mode the ship sits this far above the touch point, 0.5 world units by default.
@@ -40,11 +40,11 @@ public class PlayerControll : MonoBehaviour {
     public bool ismove;
     public Transform btnPause;
     public GameObject ShopInGame;
-    private bool a;
+    private bool reached;
     public float timedelay = 0.15f;
-    private bool b1;
-    private bool b2;
-    private Tween my;
+    private bool mouseOnButton;
+    private bool touchOnButton;
+    private Tween moveTween;
     private Coroutine dangdichuyen;
 
     void Start() {
@@ -81,27 +81,27 @@ public class PlayerControll : MonoBehaviour {
     }
 
     /// <summary>
-    /// Mouse version of dichuyen2. Setting a when the tween finishes switches later moves to
+    /// Mouse version of dichuyen2. Setting reached when the tween finishes switches later moves to
     /// snapping directly.
     /// </summary>
     IEnumerator dichuyen() {
-        my = transform.DOMove(Camera.main.ScreenToWorldPoint(Input.mousePosition) + tinhtien, timedelay, false); // Chỉ cần gọi 1 lần khi nhấn control (Không cần nhấn đến đâu thì call tại đó)
-        yield return my.WaitForCompletion();
-        a = true;
+        moveTween = transform.DOMove(Camera.main.ScreenToWorldPoint(Input.mousePosition) + tinhtien, timedelay, false); // Chỉ cần gọi 1 lần khi nhấn control (Không cần nhấn đến đâu thì call tại đó)
+        yield return moveTween.WaitForCompletion();
+        reached = true;
     }
     IEnumerator dichuyen2() {
-        my = transform.DOMove(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) + tinhtien, timedelay, false); // Chỉ cần gọi 1 lần khi nhấn control (Không cần nhấn đến đâu thì call tại đó)
-        yield return my.WaitForCompletion();
-        a = true;
+        moveTween = transform.DOMove(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) + tinhtien, timedelay, false); // Chỉ cần gọi 1 lần khi nhấn control (Không cần nhấn đến đâu thì call tại đó)
+        yield return moveTween.WaitForCompletion();
+        reached = true;
     }
 
     /// <summary>
-    /// Sets b1 when the mouse is over button 0 or 1. Button 2 counts only while tenlua1 or tenlua2
-    /// is active, and button 3 only while battu1 or battu2 is active. Nothing here clears b1.
+    /// Sets mouseOnButton when the mouse is over button 0 or 1. Button 2 counts only while tenlua1 or tenlua2
+    /// is active, and button 3 only while battu1 or battu2 is active. Nothing here clears mouseOnButton.
     /// </summary>
     void HanChedichuyen1() {
         if (Camera.main.ScreenToWorldPoint(Input.mousePosition).y > duoi[0] && Camera.main.ScreenToWorldPoint(Input.mousePosition).y < tren[0] && Camera.main.ScreenToWorldPoint(Input.mousePosition).x < phai[0] && Camera.main.ScreenToWorldPoint(Input.mousePosition).x > trai[0] || Camera.main.ScreenToWorldPoint(Input.mousePosition).y > duoi[1] && Camera.main.ScreenToWorldPoint(Input.mousePosition).y < tren[1] && Camera.main.ScreenToWorldPoint(Input.mousePosition).x < phai[1] && Camera.main.ScreenToWorldPoint(Input.mousePosition).x > trai[1]) {
-            b1 = true;
+            mouseOnButton = true;
         }
 
 
@@ -110,7 +110,7 @@ public class PlayerControll : MonoBehaviour {
                 if (Camera.main.ScreenToWorldPoint(Input.mousePosition).y < tren[2]) {
                     if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x < phai[2]) {
                         if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x > trai[2]) {
-                            b1 = true;
+                            mouseOnButton = true;
                         }
                     }
                 }
@@ -121,7 +121,7 @@ public class PlayerControll : MonoBehaviour {
                 if (Camera.main.ScreenToWorldPoint(Input.mousePosition).y < tren[3]) {
                     if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x < phai[3]) {
                         if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x > trai[3]) {
-                            b1 = true;
+                            mouseOnButton = true;
                         }
                     }
                 }
@@ -129,11 +129,11 @@ public class PlayerControll : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Touch version of HanChedichuyen1. b2 is cleared only when the first touch ends.
+    /// Touch version of HanChedichuyen1. touchOnButton is cleared only when the first touch ends.
     /// </summary>
     void Hanchedichuyen2() {
         if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y > duoi[0] && Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y < tren[0] && Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x < phai[0] && Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x > trai[0] || Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y > duoi[1] && Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y < tren[1] && Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x < phai[1] && Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x > trai[1]) {
-            b2 = true;
+            touchOnButton = true;
         }
 
 
@@ -142,7 +142,7 @@ public class PlayerControll : MonoBehaviour {
                 if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y < tren[2]) {
                     if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x < phai[2]) {
                         if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x > trai[2]) {
-                            b2 = true;
+                            touchOnButton = true;
                         }
                     }
                 }
@@ -153,7 +153,7 @@ public class PlayerControll : MonoBehaviour {
                 if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y < tren[3]) {
                     if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x < phai[3]) {
                         if (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x > trai[3]) {
-                            b2 = true;
+                            touchOnButton = true;
                         }
                     }
                 }
@@ -163,31 +163,31 @@ public class PlayerControll : MonoBehaviour {
     void dieukhien() {
         
         // No movement input is read while the pause panel or the in-game shop is open.
-        if (PausePanel.gameObject.activeSelf == false && ShopInGame.activeSelf == false) {
+        if (PausePanel.activeSelf == false && ShopInGame.activeSelf == false) {
             if (Input.touchCount > 0) {
-                // Ending the touch resets a and b2, so the next touch tweens again instead of
-                // snapping; a glide still running no longer sets a when it ends.
+                // Ending the touch resets reached and touchOnButton, so the next touch tweens again instead of
+                // snapping; a glide still running no longer sets reached when it ends.
                 if (Input.GetTouch(0).phase == TouchPhase.Ended) {
-                    a = false;
-                    b2 = false;
+                    reached = false;
+                    touchOnButton = false;
                     if (dangdichuyen != null) StopCoroutine(dangdichuyen);
                 }
             }
             if (Input.touchCount > 0) {
                 if (Input.GetTouch(0).phase == TouchPhase.Began) {
                     if (ismove == false) {
-                        m2 = transform.position;
-                        m3 = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                        // m4 keeps the finger-to-ship offset. For example, a ship at (0,-4)
-                        // touched at (1,-3) gives m4 = (1,1). Dragging to (2,0) then puts the ship
+                        shipStart = transform.position;
+                        touchStart = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                        // touchOffset keeps the finger-to-ship offset. For example, a ship at (0,-4)
+                        // touched at (1,-3) gives touchOffset = (1,1). Dragging to (2,0) then puts the ship
                         // at (1,-1).
-                        m4 = m3 - m2;
+                        touchOffset = touchStart - shipStart;
                     } else {
                         Hanchedichuyen2();
                         if (dangdichuyen != null) StopCoroutine(dangdichuyen);
                         // The tween starts only if the ship is not already at the target, no tween
                         // has finished, and the touch is not on a button.
-                        if (transform.position != Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) + tinhtien && a == false && b2 == false) {
+                        if (transform.position != Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) + tinhtien && reached == false && touchOnButton == false) {
                             dangdichuyen = StartCoroutine(dichuyen2());
                         }
                     }
@@ -199,12 +199,12 @@ public class PlayerControll : MonoBehaviour {
                 if (Input.GetTouch(0).phase == TouchPhase.Moved) {
                     if (ismove == false) {
                         mousePosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
-                        transform.position = mousePosition - m4;
+                        transform.position = mousePosition - touchOffset;
                     } else {
                         Hanchedichuyen2();
                         // The ship snaps only after the first tween has completed, so it glides to
                         // the finger before tracking it.
-                        if (a == true && b2 == false) {
+                        if (reached == true && touchOnButton == false) {
                             transform.position = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) + tinhtien;
                         }
                     }
