@@ -38,19 +38,19 @@ public class Shoot_Player1_1 : MonoBehaviour {
         // compound it.
         scale = scale * Done_GameController.Current.heSoTiLeManHinh;
     }
-	public void congdan (int sco)
+	public void congdan (int level)
 	{
 		// Stops the current pattern before starting another, so two patterns never fire together.
-		// sco 0 means stop firing. The method name is built from sco, so only 1 to 13 exist; any
+		// level 0 means stop firing. The method name is built from level, so only 1 to 13 exist; any
 		// other value just logs an error and fires nothing.
 		CancelInvoke ();
-		if (sco == 0) {
+		if (level == 0) {
 			CancelInvoke ();
 			if (loesang != null) {
 				loesang.gameObject.SetActive (false);
 			}
 		} else {
-			InvokeRepeating ("Fire" + sco.ToString(), delay, fireRate);
+			InvokeRepeating ("Fire" + level.ToString(), delay, fireRate);
 		}
 	}
 	public void pow ()

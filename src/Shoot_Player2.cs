@@ -46,17 +46,17 @@ public class Shoot_Player2 : MonoBehaviour {
 		sodan = 14;
 		InvokeRepeating ("Fire", delay, fireRate);
 	}
-	public void congdan (int newScoreValue)
+	public void congdan (int level)
 	{
 		CancelInvoke ();
-		if (newScoreValue == 0) {
+		if (level == 0) {
 			CancelInvoke ();
 			if (loesang != null) {
 				loesang.gameObject.SetActive (false);
 			}
 		} else {
 			// sodan above 20 makes Fire overflow the 20-slot arrays.
-			sodan = newScoreValue;
+			sodan = level;
 			InvokeRepeating ("Fire", delay, fireRate);
 		}
 	}

@@ -25,10 +25,10 @@ public class Shoot_Player3 : MonoBehaviour {
         // size; calling Start again would compound it.
         scale = scale * Done_GameController.Current.heSoTiLeManHinh; 
     }
-    public void congdan(int newScoreValue) {
+    public void congdan(int level) {
         // Cancels any running pattern first so levels never stack two InvokeRepeating loops.
         CancelInvoke();
-        switch (newScoreValue) {
+        switch (level) {
             // Level 0 stops firing and hides the muzzle flash, which would otherwise stay on if
             // its 0.04 s hide was cancelled.
             case 0:

@@ -15,14 +15,14 @@ public class Shoot_Player4 : MonoBehaviour {
     Vector3 mid = new Vector3(0, 0.25f, 0);
     Vector3 right = new Vector3(0, 0.25f, 0);
     Vector3 left = new Vector3(0, 0.25f, 0);
-    public void congdan(int newScoreValue)
+    public void congdan(int level)
     {
         CancelInvoke();
         offset = new Vector3(0.25f,0,0);
         // Levels without a FireN method make InvokeRepeating find nothing to call, so the valid
         // range is 1 to 13.
-        string nameFuntion = "Fire" + newScoreValue;
-        if (newScoreValue == 0) {
+        string nameFuntion = "Fire" + level;
+        if (level == 0) {
             CancelInvoke(); 
         } else { InvokeRepeating(nameFuntion, delay, fireRate); }
        

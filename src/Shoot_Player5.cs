@@ -22,7 +22,7 @@ public class Shoot_Player5 : MonoBehaviour
 
     }
 
-    public void congdan(int newScoreValue)
+    public void congdan(int level)
     {
         dame2 = danset.gameObject.GetComponent<LightningDame>();
         // The alternate beam is used if its unlock key exists or the temporary skin slot 4 is set,
@@ -47,12 +47,12 @@ public class Shoot_Player5 : MonoBehaviour
         danset.gameObject.SetActive(true);
         // Damage = (100 + 65*level) * power4 * heso * 0.1 * gift multiplier; at level 2, power 10,
         // heso 1 and gift 1 that is 230.
-        dame2.lightdame = (100 + 65 * newScoreValue) * PlayerPrefs.GetInt("power"+4) * heso * 0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[4];
+        dame2.lightdame = (100 + 65 * level) * PlayerPrefs.GetInt("power"+4) * heso * 0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[4];
         // Beam width grows 0.08 per level from 0.1, e.g. 0.26 at level 2.
-        berong=0.1f+0.08f*newScoreValue;
+        berong=0.1f+0.08f*level;
         Line.SetWidth(berong, berong);
         // Level 0 gives the ball zero width on x.
-        ball.transform.localScale = new Vector3( 2.3f * newScoreValue, ball.transform.localScale.y, ball.transform.localScale.z);
+        ball.transform.localScale = new Vector3( 2.3f * level, ball.transform.localScale.y, ball.transform.localScale.z);
         
     }
     public void Turnoff()

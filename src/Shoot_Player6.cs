@@ -45,9 +45,9 @@ public class Shoot_Player6 : MonoBehaviour {
 	public float[] CoeffiecientBlmid ;
 	public float[]  Coefficient;
 
-	public void congdan(int newScoreValue)
+	public void congdan(int level)
 	{	CancelInvoke ();
-		sodan=newScoreValue;
+		sodan=level;
 		if (sodan==0)
 		{	CancelInvoke ();
 			if (loesang != null) {loesang.gameObject.SetActive(false);}

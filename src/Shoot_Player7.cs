@@ -30,10 +30,10 @@ public class Shoot_Player7 : MonoBehaviour {
 
 		tyle = tyle*Done_GameController.Current.heSoTiLeManHinh;
 	}
-	public void congdan(int newScoreValue)
+	public void congdan(int level)
 	{	
 		CancelInvoke ();
-		sodan=newScoreValue;
+		sodan=level;
 		if (sodan==0)
 			CancelInvoke ();
 		else
