@@ -77,7 +77,7 @@ public class Shoot_Player1 : MonoBehaviour {
 	IEnumerator Shoot1(){
 		x = false;
 		yield return new WaitForSeconds (waitdan);
-		dandich[0] = Instantiate (dan[0], trans[0].position, trans[0].rotation) as GameObject;
+		dandich[0] = Instantiate (dan[0], trans[0].position, trans[0].rotation);
 		dandich[0].transform.SetParent (chuadan);
 		// Bullets are stretched to twice their height on Y; every pattern uses the same scale.
 		dandich[0].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
@@ -90,7 +90,7 @@ public class Shoot_Player1 : MonoBehaviour {
 			// Two bullets offset by 0.05 on either side of the muzzle. i=0 gives -0.05, so the
 			// bullet lands at x+0.05; i=1 lands at x-0.05.
 			Vector3 vectori = new Vector3 ((i - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -102,7 +102,7 @@ public class Shoot_Player1 : MonoBehaviour {
 		for (int i = 0; i < 3; i++) {
 			// Three bullets 0.1 apart, centred on the muzzle: offsets -0.1, 0, +0.1.
 			Vector3 vectori = new Vector3 ((i - 1f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -114,7 +114,7 @@ public class Shoot_Player1 : MonoBehaviour {
 		for (int i = 0; i < 3; i++) {
 			// A fan from one point. Bullet i uses prefab dan[i] and rotation trans[i], so dan
 			// needs at least as many entries as trans indices used (up to 5).
-			dandich [i] = Instantiate (dan[i], trans[0].position, trans[i].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i], trans[0].position, trans[i].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -125,7 +125,7 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 2; i++) {
 			Vector3 vectori = new Vector3 ((i - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -133,7 +133,7 @@ public class Shoot_Player1 : MonoBehaviour {
 			Vector3 vectori = new Vector3 ((i - 2 - 0.5f) / 10f, 0, 0);
 			// The outer pair reuses the ±0.05 offsets with dan[1..2] and trans[1..2], so angled
 			// bullets start beside the centre pair.
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position-vectori, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position-vectori, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -144,7 +144,7 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 3; i++) {
 			Vector3 vectori = new Vector3 ((i - 1f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -152,7 +152,7 @@ public class Shoot_Player1 : MonoBehaviour {
 			Vector3 vectori = new Vector3 ((i - 3 - 0.5f) / 10f, 0, 0);
 			// Here the angled pair uses indices i-2, giving dan[1..2] and trans[1..2] after the
 			// three-bullet centre.
-			dandich [i] = Instantiate (dan[i - 2], trans[0].position-vectori, trans[i - 2].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 2], trans[0].position-vectori, trans[i - 2].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -163,20 +163,20 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 2; i++) {
 			Vector3 vectori = new Vector3 ((i - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 2; i < 4; i++) {
 			Vector3 vectori = new Vector3 ((i - 2 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position-vectori, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position-vectori, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 4; i < 6; i++) {
 			Vector3 vectori = new Vector3 ((i - 4 - 0.5f) / 10f, 0, 0);
 			// The third pair maps i=4,5 to dan[3..4] and trans[3..4].
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position-vectori, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position-vectori, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -187,20 +187,20 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 3; i++) {
 			Vector3 vectori = new Vector3 ((i - 1f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 3; i < 5; i++) {
 			Vector3 vectori = new Vector3 ((i - 3 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 2], trans[0].position-vectori, trans[i - 2].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 2], trans[0].position-vectori, trans[i - 2].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 5; i < 7; i++) {
 			Vector3 vectori = new Vector3 ((i - 5 - 0.5f) / 10f, 0, 0);
 			// The third pair maps i=5,6 to dan[3..4] and trans[3..4].
-			dandich [i] = Instantiate (dan[i - 2], trans[0].position-vectori, trans[i - 2].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 2], trans[0].position-vectori, trans[i - 2].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -211,20 +211,20 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 2; i++) {
 			Vector3 vectori = new Vector3 ((i - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 2; i < 6; i++) {
 			// Four angled bullets from the muzzle centre, using dan[1..4] and trans[1..4].
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 6; i < 8; i++) {
 			Vector3 vectori = new Vector3 ((i - 6 - 0.5f) / 10f, 0, 0);
 			// i=6,7 map back to index 1..2, so these repeat the first fan pair at a ±0.05 offset.
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -235,25 +235,25 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 2; i++) {
 			Vector3 vectori = new Vector3 ((i - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 2; i < 6; i++) {
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 6; i < 8; i++) {
 			Vector3 vectori = new Vector3 ((i - 6 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 8; i < 10; i++) {
 			Vector3 vectori = new Vector3 ((i - 8 - 0.5f) / 10f, 0, 0);
 			// i=8,9 map to dan[3..4] and trans[3..4].
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -264,24 +264,24 @@ public class Shoot_Player1 : MonoBehaviour {
 		yield return new WaitForSeconds (waitdan);
 		for (int i = 0; i < 2; i++) {
 			Vector3 vectori = new Vector3 ((i - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 2; i < 6; i++) {
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 6; i < 8; i++) {
 			Vector3 vectori = new Vector3 ((i - 6 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 8; i < 10; i++) {
 			Vector3 vectori = new Vector3 ((i - 8 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
@@ -294,24 +294,24 @@ public class Shoot_Player1 : MonoBehaviour {
 			Vector3 vectori = new Vector3 ((i - 1f) / 10f, 0, 0);
 			// Fills slots 0..2; the next loop starts at 2 and overwrites slot 2's reference. The
 			// bullet itself still exists.
-			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[0], trans[0].position-vectori, trans[0].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 2; i < 6; i++) {
-			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 1], trans[0].position, trans[i - 1].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 6; i < 8; i++) {
 			Vector3 vectori = new Vector3 ((i - 6 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}
 		for (int i = 8; i < 10; i++) {
 			Vector3 vectori = new Vector3 ((i - 8 - 0.5f) / 10f, 0, 0);
-			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation) as GameObject;
+			dandich [i] = Instantiate (dan[i - 5], trans[0].position-vectori, trans[i - 5].rotation);
 			dandich[i].transform.SetParent (chuadan);
 			dandich[i].GetComponent<Transform> ().localScale = new Vector3 (1, 2, 1);
 		}

@@ -128,7 +128,7 @@ public class Shoot_Player4 : MonoBehaviour {
 	void Group(float x,Vector3 cc,int soluong)
     {
         // Instantiated rather than pooled, so each group is a new object.
-        GameObject danspawn = Instantiate(dan_mid, this.transform.position + cc, Quaternion.identity) as GameObject;
+        GameObject danspawn = Instantiate(dan_mid, this.transform.position + cc, Quaternion.identity);
         danspawn.transform.SetParent(chuadan);
         // Scale is reset to the screen ratio after parenting so the parent's scale does not change
         // the result.
