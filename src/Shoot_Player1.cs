@@ -31,29 +31,29 @@ public class Shoot_Player1 : MonoBehaviour {
 		// previous one has finished. This keeps the firing interval at waitdan rather than one
 		// volley per frame.
 		if (x) {
-			if (k == (0)) {
+			if (k == 0) {
 				StartCoroutine (Shoot1 ());
-			} else if (k == (1)) {
+			} else if (k == 1) {
 				StartCoroutine (Shoot2 ());
-			} else if (k == (2)) {
+			} else if (k == 2) {
 				StartCoroutine (Shoot3 ());
-			} else if (k == (3)) {
+			} else if (k == 3) {
 				StartCoroutine (Shoot4 ());
-			} else if (k == (4)) {
+			} else if (k == 4) {
 				StartCoroutine (Shoot5 ());
-			} else if (k == (5)) {
+			} else if (k == 5) {
 				StartCoroutine (Shoot6 ());
-			} else if (k == (6)) {
+			} else if (k == 6) {
 				StartCoroutine (Shoot7 ());
-			} else if (k == (7)) {
+			} else if (k == 7) {
 				StartCoroutine (Shoot8 ());
-			} else if (k == (8)) {
+			} else if (k == 8) {
 				StartCoroutine (Shoot9 ());
-			} else if (k == (9)) {
+			} else if (k == 9) {
 				StartCoroutine (Shoot10 ());
-			} else if (k == (10)) {
+			} else if (k == 10) {
 				StartCoroutine (Shoot11 ());
-			} else if (k == (11)) {
+			} else if (k == 11) {
 				StartCoroutine (Shoot12 ());
 			}
 
