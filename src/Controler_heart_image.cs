@@ -13,7 +13,7 @@ public class Controler_heart_image : MonoBehaviour {
 	private float maugoc;
 	private bool giam;
 	void Start () {
-		myimage = this.gameObject.GetComponent<Image>();
+		myimage = GetComponent<Image>();
 	}
 	void OnEnable(){
 		StartCoroutine(trunggian());

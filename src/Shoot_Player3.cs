@@ -110,7 +110,7 @@ public class Shoot_Player3 : MonoBehaviour {
         Play();
         Loesang();
         Vector3 pos = new Vector3(0, 0.6f, 0);
-        dandich = ObjectPool.Spawn(dan, this.gameObject.transform.position - pos + Vector3.up);
+        dandich = ObjectPool.Spawn(dan, transform.position - pos + Vector3.up);
         dandich.transform.SetParent(chuadan);
         dandich.GetComponent<Move>().SetGocSpeed(0, speed, heSoGiaToc, ScaleBandau * scale, heSoTangScale);
     }
@@ -123,7 +123,7 @@ public class Shoot_Player3 : MonoBehaviour {
             // Two bullets 1/7 apart around the centre: x offsets are -1/14 and +1/14, both raised
             // 0.3 by the subtracted y.
             Vector3 pos = new Vector3((i - 0.5f) / 7, -0.3f, 0);
-            dandich = ObjectPool.Spawn(dan, -pos + this.gameObject.transform.position + Vector3.up);
+            dandich = ObjectPool.Spawn(dan, -pos + transform.position + Vector3.up);
             dandich.transform.SetParent(chuadan);
             dandich.GetComponent<Move>().SetGocSpeed(0, speed, heSoGiaToc, ScaleBandau * scale, heSoTangScale);
         }
@@ -138,7 +138,7 @@ public class Shoot_Player3 : MonoBehaviour {
             // Three bullets in a shallow arc: the side ones sit 0.075 lower than the centre
             // because (i-1)^2 is 1 at the edges.
             Vector3 pos = new Vector3((i - 1) / 7f, (i - 1) * (i - 1) * 0.075f, 0);
-            dandich = ObjectPool.Spawn(dan, -pos + this.gameObject.transform.position + Vector3.up);
+            dandich = ObjectPool.Spawn(dan, -pos + transform.position + Vector3.up);
             dandich.transform.SetParent(chuadan);
             dandich.GetComponent<Move>().SetGocSpeed(0, speed, heSoGiaToc, ScaleBandau * scale, heSoTangScale);
         }
@@ -153,7 +153,7 @@ public class Shoot_Player3 : MonoBehaviour {
             // Outer bullets drop by |i-1.5|/8, so for four bullets the edges are 0.1875 lower and
             // the inner pair 0.0625 lower.
             Vector3 pos = new Vector3((i - 1.5f) / 7f, Mathf.Abs((i - 1.5f) / 8), 0);
-            dandich = ObjectPool.Spawn(dan, -pos + this.gameObject.transform.position + Vector3.up);
+            dandich = ObjectPool.Spawn(dan, -pos + transform.position + Vector3.up);
             dandich.transform.SetParent(chuadan);
             dandich.GetComponent<Move>().SetGocSpeed(0, speed, heSoGiaToc, ScaleBandau * scale, heSoTangScale);
         }
@@ -166,7 +166,7 @@ public class Shoot_Player3 : MonoBehaviour {
         for (int i = 0; i < 5; i++)
         {
             Vector3 pos = new Vector3((i - 2) / 7f, Mathf.Abs((i - 2f) / 8), 0);
-            dandich = ObjectPool.Spawn(dan, -pos + this.gameObject.transform.position + Vector3.up);
+            dandich = ObjectPool.Spawn(dan, -pos + transform.position + Vector3.up);
             dandich.transform.SetParent(chuadan);
             dandich.GetComponent<Move>().SetGocSpeed(0, speed, heSoGiaToc, ScaleBandau * scale, heSoTangScale);
             // Level 5 bullets start at zero scale, unlike Fire6 which uses the same five-bullet
@@ -182,7 +182,7 @@ public class Shoot_Player3 : MonoBehaviour {
         for (int i = 0; i < 5; i++)
         {
             Vector3 pos = new Vector3((i - 2) / 7f, Mathf.Abs((i - 2f) / 8), 0);
-            dandich = ObjectPool.Spawn(dan, -pos + this.gameObject.transform.position + Vector3.up);
+            dandich = ObjectPool.Spawn(dan, -pos + transform.position + Vector3.up);
             dandich.transform.SetParent(chuadan);
             dandich.GetComponent<Move>().SetGocSpeed(0, speed, heSoGiaToc, ScaleBandau * scale, heSoTangScale);
         }

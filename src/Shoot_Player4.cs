@@ -128,12 +128,12 @@ public class Shoot_Player4 : MonoBehaviour {
 	void Group(float x,Vector3 cc,int soluong)
     {
         // Instantiated rather than pooled, so each group is a new object.
-        GameObject danspawn = Instantiate(dan_mid, this.transform.position + cc, Quaternion.identity);
+        GameObject danspawn = Instantiate(dan_mid, transform.position + cc, Quaternion.identity);
         danspawn.transform.SetParent(chuadan);
         // Scale is reset to the screen ratio after parenting so the parent's scale does not change
         // the result.
         danspawn.transform.localScale = Vector3.one*Done_GameController.Current.heSoTiLeManHinh;
-        danspawn.transform.GetChild(0).transform.gameObject.GetComponent<Setposition>().Instan(soluong);
+        danspawn.transform.GetChild(0).GetComponent<Setposition>().Instan(soluong);
         danspawn.GetComponent<MoveInLine>().ControlSpeed(x, speed);
 
     }

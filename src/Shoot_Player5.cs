@@ -31,16 +31,16 @@ public class Shoot_Player5 : MonoBehaviour
         {
             Laze1.gameObject.SetActive(true);
             Laze.gameObject.SetActive(false);
-            Line = Laze1.transform.GetChild(0).transform.gameObject.GetComponent<LineRenderer>();
-            ball = Laze1.transform.GetChild(1).transform.gameObject;
+            Line = Laze1.transform.GetChild(0).GetComponent<LineRenderer>();
+            ball = Laze1.transform.GetChild(1).gameObject;
             heso =1.6f;
         }
         else
         {
             Laze1.gameObject.SetActive(false);
             Laze.gameObject.SetActive(true);
-            Line = Laze.transform.GetChild(0).transform.gameObject.GetComponent<LineRenderer>();
-            ball = Laze.transform.GetChild(1).transform.gameObject;
+            Line = Laze.transform.GetChild(0).GetComponent<LineRenderer>();
+            ball = Laze.transform.GetChild(1).gameObject;
             heso = 1f;
         }
    
@@ -66,16 +66,16 @@ public class Shoot_Player5 : MonoBehaviour
         {
             Laze1.gameObject.SetActive(true);
             Laze.gameObject.SetActive(false);
-            Line = Laze1.transform.GetChild(0).transform.gameObject.GetComponent<LineRenderer>();
-            ball = Laze1.transform.GetChild(1).transform.gameObject;
+            Line = Laze1.transform.GetChild(0).GetComponent<LineRenderer>();
+            ball = Laze1.transform.GetChild(1).gameObject;
             heso =1.6f;
         }
         else
         {
             Laze1.gameObject.SetActive(false);
             Laze.gameObject.SetActive(true);
-            Line = Laze.transform.GetChild(0).transform.gameObject.GetComponent<LineRenderer>();
-            ball = Laze.transform.GetChild(1).transform.gameObject;
+            Line = Laze.transform.GetChild(0).GetComponent<LineRenderer>();
+            ball = Laze.transform.GetChild(1).gameObject;
             heso = 1f;
         }
       

@@ -7,7 +7,7 @@ public class damecuadan : MonoBehaviour {
     public bool isDestroy;
     public void Awake()
     {
-        thistrai = this.gameObject.GetComponent<TrailRenderer>();
+        thistrai = GetComponent<TrailRenderer>();
     }
     private void OnTriggerEnter2D(Collider2D coll)
     {
@@ -37,7 +37,7 @@ public class damecuadan : MonoBehaviour {
         // twice; OnEnable clears it for reuse.
         if (!isDestroy)
         {
-            this.gameObject.Recycle();
+            gameObject.Recycle();
         }
         isDestroy = true;
     }
