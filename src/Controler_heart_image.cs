@@ -31,7 +31,7 @@ public class Controler_heart_image : MonoBehaviour {
 		giam=false;
 		yield return new WaitForSeconds(0.1f);
 		// Example: 30 health left of 120 at the start gives a fill of 0.25.
-		myimage.fillAmount =(float)((float)this_heart.m/(float)maugoc);
+		myimage.fillAmount =this_heart.m/maugoc;
 		giam=true;
 	}
 	private IEnumerator trunggian()
