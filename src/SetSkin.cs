@@ -16,7 +16,7 @@ public class SetSkin : MonoBehaviour {
 	public bool isSetDame;
 
 	public bool isTrai;
-	damecuadan move;
+	damecuadan dame;
 	public float heSoDameSkin;
 	public Material vang;
 	public Material xanh;
@@ -28,7 +28,7 @@ public class SetSkin : MonoBehaviour {
 
 	void Awake()
 	{
-		move = GetComponent<damecuadan> ();
+		dame = GetComponent<damecuadan> ();
 		myrender = GetComponent<SpriteRenderer>();
 	}
 
@@ -116,12 +116,12 @@ public class SetSkin : MonoBehaviour {
 
 	void SetDame()
 	{
-		if (move!=null) {
+		if (dame!=null) {
 			if (PlayerPrefs.HasKey (namePlayerPreftMoi) || ControlSkin.controlSkin.sohieuskinTamthoi [loaimaybay] == 1) {
 
 				// Multiplies the value damecuadan read on this enable, e.g. 10 with factor 1.5
 				// gives 15.
-				move.damemage = move.damemage * heSoDameSkin;
+				dame.damemage = dame.damemage * heSoDameSkin;
 			} else {
 			}
 		}
@@ -130,7 +130,7 @@ public class SetSkin : MonoBehaviour {
 
 	void SetTrai()
 	{
-		if (move!=null) {
+		if (dame!=null) {
 			if (PlayerPrefs.HasKey (namePlayerPreftMoi) || ControlSkin.controlSkin.sohieuskinTamthoi [loaimaybay] == 1) {
 	
 				// Needs a TrailRenderer on the same object, and runs only when a damecuadan is
