@@ -8,7 +8,7 @@ public class Shoot_Player5 : MonoBehaviour
     private float dame_update;
     public GameObject danset;
     int sodan;
-    LightningDame dame2;
+    LightningDame laserDame;
     public GameObject Laze;
     public GameObject Laze1;
     LineRenderer Line;
@@ -24,7 +24,7 @@ public class Shoot_Player5 : MonoBehaviour
 
     public void congdan(int level)
     {
-        dame2 = danset.gameObject.GetComponent<LightningDame>();
+        laserDame = danset.gameObject.GetComponent<LightningDame>();
         // The alternate beam is used if its unlock key exists or the temporary skin slot 4 is set,
         // and gives 1.6x damage.
         if (PlayerPrefs.HasKey(namePlayerPreftMoi) || ControlSkin.controlSkin.sohieuskinTamthoi[4]==1)
@@ -47,7 +47,7 @@ public class Shoot_Player5 : MonoBehaviour
         danset.gameObject.SetActive(true);
         // Damage = (100 + 65*level) * power4 * heso * 0.1 * gift multiplier; at level 2, power 10,
         // heso 1 and gift 1 that is 230.
-        dame2.lightdame = (100 + 65 * level) * PlayerPrefs.GetInt("power"+4) * heso * 0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[4];
+        laserDame.lightdame = (100 + 65 * level) * PlayerPrefs.GetInt("power"+4) * heso * 0.1f* GivePresentToIntroduce.Current.DameGivePresentToIntroduce[4];
         // Beam width grows 0.08 per level from 0.1, e.g. 0.26 at level 2.
         berong=0.1f+0.08f*level;
         Line.SetWidth(berong, berong);
@@ -61,7 +61,7 @@ public class Shoot_Player5 : MonoBehaviour
     }
     public void pow()
     {
-        dame2 = danset.gameObject.GetComponent<LightningDame>();
+        laserDame = danset.gameObject.GetComponent<LightningDame>();
         if (PlayerPrefs.HasKey(namePlayerPreftMoi) || ControlSkin.controlSkin.sohieuskinTamthoi[4] == 1)
         {
             Laze1.gameObject.SetActive(true);
@@ -81,7 +81,7 @@ public class Shoot_Player5 : MonoBehaviour
       
         danset.gameObject.SetActive(true);
         // Power mode sets fixed damage and width, ignoring power level and the skin multiplier.
-        dame2.lightdame = 960;
+        laserDame.lightdame = 960;
         Line.SetWidth(1f,1f);
         ball.transform.localScale = new Vector3(25, ball.transform.localScale.y, ball.transform.localScale.z);
 
