@@ -63,13 +63,13 @@ public class Shoot_Player1_1 : MonoBehaviour {
 	/// <summary>
 	/// Spawn offset 0.3 above the ship, added to every pattern.
 	/// </summary>
-	private Vector3 b = new Vector3 (0,0.3f,0);
+	private Vector3 spawnOffset = new Vector3 (0,0.3f,0);
 	void Fire1()
 	{
 		Loesang ();
 		sound.Play ();
        
-        dandich[0] = ObjectPool.Spawn(bullet, transform.position+b, Quaternion.identity);
+        dandich[0] = ObjectPool.Spawn(bullet, transform.position+spawnOffset, Quaternion.identity);
         dandich[0].transform.parent = parent;
         dandich[0].gameObject.GetComponent<Move>().SetGocSpeed(0, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 	}
@@ -79,7 +79,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		sound.Play ();
 		for (int i = 0; i < 2; i++) {
 			Vector3 vectori = new Vector3 ((0.5f-i)/10f,0,0);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+vectori+b, Quaternion.identity);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+vectori+spawnOffset, Quaternion.identity);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (0, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -90,7 +90,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		sound.Play ();
 		for (int i = 0; i < 3; i++) {
 			Vector3 vectori = new Vector3 ((i - 1f)/10f,0,0);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position +b+ vectori, Quaternion.identity);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position +spawnOffset+ vectori, Quaternion.identity);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (0, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -104,7 +104,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 			// Move gets -goc, so visual and travel direction agree.
 			float goc = (i -1 )*7;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -117,7 +117,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 			// A half-step centre keeps an even count symmetric: -10.5, -3.5, 3.5, 10.5.
 			float goc = (i -1.5f )*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -129,7 +129,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 5; i++) {
 			float goc = (i - 2)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc,  speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -141,7 +141,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 6; i++) {
 			float goc = (i - 2.5f)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc,  speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -153,7 +153,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 7; i++) {
 			float goc = (i - 3)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -165,7 +165,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 8; i++) {
 			float goc = (i - 3.5f)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -177,7 +177,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 9; i++) {
 			float goc = (i - 4)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -189,7 +189,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 10; i++) {
 			float goc = (i - 4.5f)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc,  speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -201,7 +201,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 		for (int i = 0; i < 11; i++) {
 			float goc = (i - 5)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc, speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}
@@ -215,7 +215,7 @@ public class Shoot_Player1_1 : MonoBehaviour {
 			// above 20 would overflow.
 			float goc = (i - 5.5f)*7f;
 			myQuater [i].eulerAngles = new Vector3 (0, 0, goc);
-			dandich[i] = ObjectPool.Spawn (bullet, transform.position+b, myQuater[i]);
+			dandich[i] = ObjectPool.Spawn (bullet, transform.position+spawnOffset, myQuater[i]);
 			dandich [i].transform.parent = parent;
 			dandich [i].gameObject.GetComponent<Move> ().SetGocSpeed (-goc,  speed,heSoGiaToc,ScaleBandau*scale,heSoTangScale);
 		}

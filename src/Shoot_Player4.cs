@@ -122,13 +122,13 @@ public class Shoot_Player4 : MonoBehaviour {
         Group(0.5f, right, 5);
     }
 	/// <summary>
-	/// x is the sideways direction passed to MoveInLine, cc the spawn offset, soluong the bullet
+	/// x is the sideways direction passed to MoveInLine, spawnOffset the lane's offset from the ship, soluong the bullet
 	/// count handed to Setposition.
 	/// </summary>
-	void Group(float x,Vector3 cc,int soluong)
+	void Group(float x,Vector3 spawnOffset,int soluong)
     {
         // Instantiated rather than pooled, so each group is a new object.
-        GameObject danspawn = Instantiate(dan_mid, transform.position + cc, Quaternion.identity);
+        GameObject danspawn = Instantiate(dan_mid, transform.position + spawnOffset, Quaternion.identity);
         danspawn.transform.SetParent(chuadan);
         // Scale is reset to the screen ratio after parenting so the parent's scale does not change
         // the result.

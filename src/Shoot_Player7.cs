@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Shoot_Player7 : MonoBehaviour {
 
-	Vector3 a1=new Vector3(0,0.5f,0);
+	Vector3 spawnOffset=new Vector3(0,0.5f,0);
 
 	public AudioSource sound1;
 	public AudioSource sound2;
@@ -63,7 +63,7 @@ public class Shoot_Player7 : MonoBehaviour {
 	void Fire1 ()
 	{
 		sound1.Play();
-		bl0=ObjectPool.Spawn(dan1,transform.position+a1,Quaternion.identity);
+		bl0=ObjectPool.Spawn(dan1,transform.position+spawnOffset,Quaternion.identity);
 		bl0.transform.SetParent (chuadan);
 		bl0.transform.localScale=tyle;
 		// The integer overload of Random.Range returns -5 to 4.
