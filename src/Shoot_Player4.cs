@@ -15,14 +15,14 @@ public class Shoot_Player4 : MonoBehaviour {
     Vector3 mid = new Vector3(0, 0.25f, 0);
     Vector3 right = new Vector3(0, 0.25f, 0);
     Vector3 left = new Vector3(0, 0.25f, 0);
-    public void congdan(int newScoreValue)
+    public void congdan(int level)
     {
         CancelInvoke();
         offset = new Vector3(0.25f,0,0);
         // Levels without a FireN method make InvokeRepeating find nothing to call, so the valid
         // range is 1 to 13.
-        string nameFuntion = "Fire" + newScoreValue;
-        if (newScoreValue == 0) {
+        string nameFuntion = "Fire" + level;
+        if (level == 0) {
             CancelInvoke(); 
         } else { InvokeRepeating(nameFuntion, delay, fireRate); }
        
@@ -122,18 +122,18 @@ public class Shoot_Player4 : MonoBehaviour {
         Group(0.5f, right, 5);
     }
 	/// <summary>
-	/// x is the sideways direction passed to MoveInLine, cc the spawn offset, soluong the bullet
+	/// x is the sideways direction passed to MoveInLine, spawnOffset the lane's offset from the ship, soluong the bullet
 	/// count handed to Setposition.
 	/// </summary>
-	void Group(float x,Vector3 cc,int soluong)
+	void Group(float x,Vector3 spawnOffset,int soluong)
     {
         // Instantiated rather than pooled, so each group is a new object.
-        GameObject danspawn = Instantiate(dan_mid, this.transform.position + cc, Quaternion.identity) as GameObject;
+        GameObject danspawn = Instantiate(dan_mid, transform.position + spawnOffset, Quaternion.identity);
         danspawn.transform.SetParent(chuadan);
         // Scale is reset to the screen ratio after parenting so the parent's scale does not change
         // the result.
         danspawn.transform.localScale = Vector3.one*Done_GameController.Current.heSoTiLeManHinh;
-        danspawn.transform.GetChild(0).transform.gameObject.GetComponent<Setposition>().Instan(soluong);
+        danspawn.transform.GetChild(0).GetComponent<Setposition>().Instan(soluong);
         danspawn.GetComponent<MoveInLine>().ControlSpeed(x, speed);
 
     }
