@@ -8,12 +8,12 @@ public class Controler_MainQuest : MonoBehaviour {
 	/// <summary>
 	/// Holds at most 50 quests; more children would run past the array.
 	/// </summary>
-	GameObject [] type = new GameObject[50];
+	GameObject [] quests = new GameObject[50];
 	void Awake()
 	{
 		int k = All.transform.childCount;
 		for (int i = 0; i < k; i++) {
-			type [i] = All.transform.GetChild (i).transform.gameObject;
+			quests [i] = All.transform.GetChild (i).gameObject;
 		}
 	}
 	void OnEnable()
@@ -24,7 +24,7 @@ public class Controler_MainQuest : MonoBehaviour {
 	{
 		int k = All.transform.childCount;
 		for (int i = 0; i < k; i++) {
-			type[i].transform.GetComponent<Controller_Each_Quest> ().SetProgress ();
+			quests[i].GetComponent<Controller_Each_Quest> ().SetProgress ();
 		}
 
 	}

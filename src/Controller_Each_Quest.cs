@@ -18,7 +18,7 @@ public class Controller_Each_Quest : MonoBehaviour {
 	{
 		Done_GameController.Current.UpdateGold ();
 		SetProgress ();
-		gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Button>().onClick.AddListener(PressGet);
+		transform.GetChild (1).GetChild (0).GetComponent<Button>().onClick.AddListener(PressGet);
 	}
 	public void SetProgress()
 	{
@@ -28,33 +28,33 @@ public class Controller_Each_Quest : MonoBehaviour {
 			mauso = mau [PlayerPrefs.GetInt ("LVQ" + num_quest)];
 			tienthuong = tien [PlayerPrefs.GetInt ("LVQ" + num_quest)];
 			tuso = PlayerPrefs.GetInt ("Q" + num_quest);
-			gameObject.transform.GetChild (2).transform.gameObject.GetComponent<Text> ().text =nameOfQuest[0]+mau [PlayerPrefs.GetInt ("LVQ" + num_quest)].ToString ()+nameOfQuest[1];
-			gameObject.transform.GetChild (4).transform.gameObject.GetComponent<Text> ().text = "Progress  "+tuso.ToString () + "/" + mauso.ToString ();
+			transform.GetChild (2).GetComponent<Text> ().text =nameOfQuest[0]+mau [PlayerPrefs.GetInt ("LVQ" + num_quest)].ToString ()+nameOfQuest[1];
+			transform.GetChild (4).GetComponent<Text> ().text = "Progress  "+tuso.ToString () + "/" + mauso.ToString ();
 			// Cast to float avoids integer division; 3/10 shows 0.3. A goal of 0 would divide by
 			// zero.
-			gameObject.transform.GetChild (3).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Image>().fillAmount=tuso*1f/mauso;
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (2).transform.gameObject.GetComponent<Text>().text=tienthuong.ToString();
+			transform.GetChild (3).GetChild (0).GetComponent<Image>().fillAmount=tuso*1f/mauso;
+			transform.GetChild (1).GetChild (2).GetComponent<Text>().text=tienthuong.ToString();
 		} 
 		// The button can be claimed only once progress reaches the current goal.
 		if (tuso >= mauso) {
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.transform.GetChild (0).transform.gameObject.SetActive (false);
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Button> ().enabled = true;
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Image> ().enabled = true;
+			transform.GetChild (1).GetChild (0).GetChild (0).gameObject.SetActive (false);
+			transform.GetChild (1).GetChild (0).GetComponent<Button> ().enabled = true;
+			transform.GetChild (1).GetChild (0).GetComponent<Image> ().enabled = true;
 		} else {
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.transform.GetChild (0).transform.gameObject.SetActive (true);
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Button> ().enabled = false;
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Image> ().enabled = false;
+			transform.GetChild (1).GetChild (0).GetChild (0).gameObject.SetActive (true);
+			transform.GetChild (1).GetChild (0).GetComponent<Button> ().enabled = false;
+			transform.GetChild (1).GetChild (0).GetComponent<Image> ().enabled = false;
 		}
 		// When every tier is done, the progress bar is hidden, the done mark shown, and the last
 		// goal displayed.
 		if (PlayerPrefs.GetInt ("LVQ" + num_quest) == mau.Length) {
-			gameObject.transform.GetChild (3).transform.gameObject.SetActive (false);
-			gameObject.transform.GetChild (4).transform.gameObject.SetActive (false);
-			gameObject.transform.GetChild (0).transform.gameObject.SetActive (true);
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.transform.GetChild (0).transform.gameObject.SetActive (true);
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Button> ().enabled = false;
-			gameObject.transform.GetChild (1).transform.gameObject.transform.GetChild (0).transform.gameObject.GetComponent<Image> ().enabled = false;
-			gameObject.transform.GetChild (2).transform.gameObject.GetComponent<Text> ().text = nameOfQuest [0] +
+			transform.GetChild (3).gameObject.SetActive (false);
+			transform.GetChild (4).gameObject.SetActive (false);
+			transform.GetChild (0).gameObject.SetActive (true);
+			transform.GetChild (1).GetChild (0).GetChild (0).gameObject.SetActive (true);
+			transform.GetChild (1).GetChild (0).GetComponent<Button> ().enabled = false;
+			transform.GetChild (1).GetChild (0).GetComponent<Image> ().enabled = false;
+			transform.GetChild (2).GetComponent<Text> ().text = nameOfQuest [0] +
 			mau [mau.Length - 1].ToString () + nameOfQuest [1];
 		}
 	}
