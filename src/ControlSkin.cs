@@ -46,7 +46,7 @@ public class ControlSkin : MonoBehaviour
     public GameObject jalnolioUng;
     public int[] sohieu = new int[7];
     public int[] sohieuskinTamthoi= new int[7];
-    Vector3 m, n;
+    Vector3 swipeStart, swipeEnd;
     private void Awake()
     {
         // Only the first instance is kept. A later one destroys its own GameObject at once.
@@ -66,7 +66,7 @@ public class ControlSkin : MonoBehaviour
         vitri = new Vector3[myskin[2].group.transform.childCount];
         for (int i1 = 0; i1 < myskin[2].group.transform.childCount; i1++)
         {
-            vitri[i1] = myskin[2].group.transform.GetChild(i1).transform.gameObject.transform.localPosition;
+            vitri[i1] = myskin[2].group.transform.GetChild(i1).localPosition;
         }
         for (int i = 0; i < 7; i++)
         {
@@ -74,14 +74,14 @@ public class ControlSkin : MonoBehaviour
             {
                 for (int i1 = 0; i1 < vitri.Length; i1++)
                 {
-                    myskin[i].group.transform.GetChild(i1).transform.GetChild(0).transform.gameObject.GetComponent<Image>().color = dark;
-                    myskin[i].group.transform.GetChild(i1).transform.GetChild(0).transform.GetChild(0).transform.gameObject.SetActive(false);
+                    myskin[i].group.transform.GetChild(i1).GetChild(0).GetComponent<Image>().color = dark;
+                    myskin[i].group.transform.GetChild(i1).GetChild(0).GetChild(0).gameObject.SetActive(false);
                 }
                 // Child 2 is the centred slot. It alone is enlarged to Scale, drawn at full alpha
                 // and has its inner object shown. The other slots are dimmed to alpha 120.
-                myskin[i].group.transform.GetChild(2).transform.gameObject.transform.localScale = Vector3.one * Scale;
-                myskin[i].group.transform.GetChild(2).transform.GetChild(0).transform.gameObject.GetComponent<Image>().color = lightt;
-                myskin[i].group.transform.GetChild(2).transform.GetChild(0).transform.GetChild(0).transform.gameObject.SetActive(true);
+                myskin[i].group.transform.GetChild(2).localScale = Vector3.one * Scale;
+                myskin[i].group.transform.GetChild(2).GetChild(0).GetComponent<Image>().color = lightt;
+                myskin[i].group.transform.GetChild(2).GetChild(0).GetChild(0).gameObject.SetActive(true);
             }
         }
         UpdateManhGhep();
@@ -104,19 +104,19 @@ public class ControlSkin : MonoBehaviour
     {
         // The presence of the key "mac" plus skin 1's pref marks skin 1 as equipped. Deleting the
         // key equips the default skin.
-        string a = "mac" + myskin[UI.showing_player].tungSkin[1].skinPlayerPreft;
+        string key = "mac" + myskin[UI.showing_player].tungSkin[1].skinPlayerPreft;
         if (sohieu[UI.showing_player] == 1)
         {
-            PlayerPrefs.SetInt(a, 1);
+            PlayerPrefs.SetInt(key, 1);
         }
         else
         {
-            PlayerPrefs.DeleteKey(a);
+            PlayerPrefs.DeleteKey(key);
         }
         
         myskin[UI.showing_player].hienThiUseSkin.GetComponent<Button>().enabled = false;
-        myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).transform.gameObject.GetComponent<Text>().text = "USED";
-        myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).transform.gameObject.GetComponent<Text>().color = new Color32(152,152,152,152);
+        myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).GetComponent<Text>().text = "USED";
+        myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).GetComponent<Text>().color = new Color32(152,152,152,152);
         myskin[UI.showing_player].hienThiUseSkin.GetComponent<Image>().color = new Color32(148, 145, 145, 255);
     }    
     public void UpdateManhGhep()
@@ -135,7 +135,7 @@ public class ControlSkin : MonoBehaviour
     {
         skin.gameObject.SetActive(true);
         UI.JalnolioUng.SetActive(false);
-        skin.transform.GetChild(stt).transform.gameObject.SetActive(true);
+        skin.transform.GetChild(stt).gameObject.SetActive(true);
         // The carousel panel is refreshed for the aircraft in UI.showing_player, whatever stt is.
         UpdateSkin(sohieu[UI.showing_player]);
         UpdateManhGhep();
@@ -147,7 +147,7 @@ public class ControlSkin : MonoBehaviour
         // The skin panel must have at least seven children.
         for (int i = 0; i < 7; i++)
         {
-            skin.transform.GetChild(i).transform.gameObject.SetActive(false);
+            skin.transform.GetChild(i).gameObject.SetActive(false);
         }
 
     }
@@ -178,17 +178,17 @@ public class ControlSkin : MonoBehaviour
                 UI.fly.Play();
             }    
             isMoving = false;
-            myskin[UI.showing_player].group.transform.GetChild(2).transform.gameObject.transform.DOScale(1, timeMove);
-            myskin[UI.showing_player].group.transform.GetChild(2).transform.GetChild(0).transform.gameObject.transform.GetComponent<Image>().color = dark;
-            myskin[UI.showing_player].group.transform.GetChild(2).transform.GetChild(0).transform.GetChild(0).transform.gameObject.SetActive(false);
-            myskin[UI.showing_player].group.transform.GetChild(3).transform.gameObject.transform.DOScale(Scale, timeMove);
-            myskin[UI.showing_player].group.transform.GetChild(3).transform.GetChild(0).transform.gameObject.transform.GetComponent<Image>().color = lightt;
-            myskin[UI.showing_player].group.transform.GetChild(3).transform.GetChild(0).transform.GetChild(0).transform.gameObject.SetActive(true);
+            myskin[UI.showing_player].group.transform.GetChild(2).DOScale(1, timeMove);
+            myskin[UI.showing_player].group.transform.GetChild(2).GetChild(0).GetComponent<Image>().color = dark;
+            myskin[UI.showing_player].group.transform.GetChild(2).GetChild(0).GetChild(0).gameObject.SetActive(false);
+            myskin[UI.showing_player].group.transform.GetChild(3).DOScale(Scale, timeMove);
+            myskin[UI.showing_player].group.transform.GetChild(3).GetChild(0).GetComponent<Image>().color = lightt;
+            myskin[UI.showing_player].group.transform.GetChild(3).GetChild(0).GetChild(0).gameObject.SetActive(true);
             // Every child slides 293 units left, and the right neighbour (child 3) grows into the
             // centre.
             for (int i = 0; i < myskin[UI.showing_player].group.transform.childCount; i++)
             {
-                myskin[UI.showing_player].group.transform.GetChild(i).transform.gameObject.transform.DOLocalMoveX(myskin[UI.showing_player].group.transform.GetChild(i).transform.gameObject.transform.localPosition.x - 293f, timeMove);
+                myskin[UI.showing_player].group.transform.GetChild(i).DOLocalMoveX(myskin[UI.showing_player].group.transform.GetChild(i).localPosition.x - 293f, timeMove);
             }
             StartCoroutine(Set1());
         }
@@ -202,8 +202,8 @@ public class ControlSkin : MonoBehaviour
         yield return new WaitForSeconds(timeMove + 0.01f);
         // This runs after the slide has finished. The leftmost child wraps to the rightmost slot
         // and becomes the last sibling, so child index 2 is the centre slot again.
-        myskin[UI.showing_player].group.transform.GetChild(0).transform.gameObject.transform.localPosition = vitri[myskin[UI.showing_player].group.transform.childCount - 1];
-        myskin[UI.showing_player].group.transform.GetChild(0).transform.gameObject.GetComponent<RectTransform>().SetAsLastSibling();
+        myskin[UI.showing_player].group.transform.GetChild(0).localPosition = vitri[myskin[UI.showing_player].group.transform.childCount - 1];
+        myskin[UI.showing_player].group.transform.GetChild(0).GetComponent<RectTransform>().SetAsLastSibling();
         // Each aircraft has two skins: 0 is the default and 1 is the unlockable one. The index
         // wraps, so 1 goes to 0.
         sohieu[UI.showing_player]++;
@@ -214,23 +214,23 @@ public class ControlSkin : MonoBehaviour
         UpdateSkin(sohieu[UI.showing_player]);
         isMoving = true;
     }
-    public void UpdateSkin(int skin)
+    public void UpdateSkin(int sohieuskin)
     {
-        Debug.Log("Update skin" + skin);
+        Debug.Log("Update skin" + sohieuskin);
         if (myskin[UI.showing_player].group != null)
         {
-            myskin[UI.showing_player].NameKill.text = myskin[UI.showing_player].tungSkin[skin].nameSkin.ToString();
-            myskin[UI.showing_player].Mota.text = myskin[UI.showing_player].tungSkin[skin].mota.ToString();
-            if (skin == 0)
+            myskin[UI.showing_player].NameKill.text = myskin[UI.showing_player].tungSkin[sohieuskin].nameSkin.ToString();
+            myskin[UI.showing_player].Mota.text = myskin[UI.showing_player].tungSkin[sohieuskin].mota.ToString();
+            if (sohieuskin == 0)
             {
                 jalnolioUng.gameObject.SetActive(false);
                 myskin[UI.showing_player].muaVaGhep.SetActive(false);
                 myskin[UI.showing_player].MacSkinObject.SetActive(true);
             }
-            else if (skin == 1)
+            else if (sohieuskin == 1)
             {
                 jalnolioUng.gameObject.SetActive(true);
-                if (!PlayerPrefs.HasKey(myskin[UI.showing_player].tungSkin[skin].skinPlayerPreft))
+                if (!PlayerPrefs.HasKey(myskin[UI.showing_player].tungSkin[sohieuskin].skinPlayerPreft))
                 {
                     myskin[UI.showing_player].muaVaGhep.SetActive(true);
                     myskin[UI.showing_player].MacSkinObject.SetActive(false);
@@ -242,26 +242,26 @@ public class ControlSkin : MonoBehaviour
                 }
             }
         }
-        CheckUseSkin(skin);
+        CheckUseSkin(sohieuskin);
     }
-    private void CheckUseSkin(int skin)
+    private void CheckUseSkin(int sohieuskin)
     {
-        string a = "mac" + (myskin[UI.showing_player].tungSkin[1].skinPlayerPreft);
+        string key = "mac" + (myskin[UI.showing_player].tungSkin[1].skinPlayerPreft);
         // The button offers USE only when the shown skin is not the equipped one. For example,
         // with the key present and skin 0 shown, the state is USE. With the key absent and skin 0
         // shown, it is USED.
-        if ((PlayerPrefs.HasKey(a)) && (skin == 0)||(!PlayerPrefs.HasKey(a)) && (skin == 1))
+        if ((PlayerPrefs.HasKey(key)) && (sohieuskin == 0)||(!PlayerPrefs.HasKey(key)) && (sohieuskin == 1))
         {
             myskin[UI.showing_player].hienThiUseSkin.GetComponent<Button>().enabled = true;
-            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).transform.gameObject.GetComponent<Text>().text = "USE";
-            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).transform.gameObject.GetComponent<Text>().color = new Color32(255, 255, 255, 255);
+            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).GetComponent<Text>().text = "USE";
+            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).GetComponent<Text>().color = new Color32(255, 255, 255, 255);
             myskin[UI.showing_player].hienThiUseSkin.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
         }
         else
         {
             myskin[UI.showing_player].hienThiUseSkin.GetComponent<Button>().enabled = false;
-            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).transform.gameObject.GetComponent<Text>().text = "USED";
-            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).transform.gameObject.GetComponent<Text>().color = new Color32(152, 152, 152, 152);
+            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).GetComponent<Text>().text = "USED";
+            myskin[UI.showing_player].hienThiUseSkin.transform.GetChild(0).GetComponent<Text>().color = new Color32(152, 152, 152, 152);
             myskin[UI.showing_player].hienThiUseSkin.GetComponent<Image>().color = new Color32(148, 145, 145, 255);
         }    
     }
@@ -274,17 +274,17 @@ public class ControlSkin : MonoBehaviour
                 UI.fly.Play();
             }
             isMoving = false;
-            myskin[UI.showing_player].group.transform.GetChild(2).transform.gameObject.transform.DOScale(1, timeMove);
-            myskin[UI.showing_player].group.transform.GetChild(2).transform.GetChild(0).transform.gameObject.transform.GetComponent<Image>().color = dark;
-            myskin[UI.showing_player].group.transform.GetChild(2).transform.GetChild(0).transform.GetChild(0).transform.gameObject.SetActive(false);
-            myskin[UI.showing_player].group.transform.GetChild(1).transform.gameObject.transform.DOScale(Scale, timeMove);
-            myskin[UI.showing_player].group.transform.GetChild(1).transform.GetChild(0).transform.gameObject.transform.GetComponent<Image>().color = lightt;
-            myskin[UI.showing_player].group.transform.GetChild(1).transform.GetChild(0).transform.GetChild(0).transform.gameObject.SetActive(true);
+            myskin[UI.showing_player].group.transform.GetChild(2).DOScale(1, timeMove);
+            myskin[UI.showing_player].group.transform.GetChild(2).GetChild(0).GetComponent<Image>().color = dark;
+            myskin[UI.showing_player].group.transform.GetChild(2).GetChild(0).GetChild(0).gameObject.SetActive(false);
+            myskin[UI.showing_player].group.transform.GetChild(1).DOScale(Scale, timeMove);
+            myskin[UI.showing_player].group.transform.GetChild(1).GetChild(0).GetComponent<Image>().color = lightt;
+            myskin[UI.showing_player].group.transform.GetChild(1).GetChild(0).GetChild(0).gameObject.SetActive(true);
             // This is the mirror of Previous: the children slide 293 units right and the left
             // neighbour (child 1) becomes the centre.
             for (int i = 0; i < myskin[UI.showing_player].group.transform.childCount; i++)
             {
-                myskin[UI.showing_player].group.transform.GetChild(i).transform.gameObject.transform.DOLocalMoveX(myskin[UI.showing_player].group.transform.GetChild(i).transform.gameObject.transform.localPosition.x + 293f, timeMove);
+                myskin[UI.showing_player].group.transform.GetChild(i).DOLocalMoveX(myskin[UI.showing_player].group.transform.GetChild(i).localPosition.x + 293f, timeMove);
             }
             StartCoroutine(Set2());
         }
@@ -294,8 +294,8 @@ public class ControlSkin : MonoBehaviour
         yield return new WaitForSeconds(timeMove + 0.01f);
         // This mirrors Set1. The rightmost child wraps to the leftmost slot and becomes the first
         // sibling, so index 2 stays the centre.
-        myskin[UI.showing_player].group.transform.GetChild(myskin[UI.showing_player].group.transform.childCount - 1).transform.gameObject.transform.localPosition = vitri[0];
-        myskin[UI.showing_player].group.transform.GetChild(myskin[UI.showing_player].group.transform.childCount - 1).transform.gameObject.GetComponent<RectTransform>().SetAsFirstSibling();
+        myskin[UI.showing_player].group.transform.GetChild(myskin[UI.showing_player].group.transform.childCount - 1).localPosition = vitri[0];
+        myskin[UI.showing_player].group.transform.GetChild(myskin[UI.showing_player].group.transform.childCount - 1).GetComponent<RectTransform>().SetAsFirstSibling();
         // The index wraps the other way, so 0 goes to 1.
         sohieu[UI.showing_player]--;
         if(sohieu[UI.showing_player]<0)
@@ -311,18 +311,18 @@ public class ControlSkin : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                m = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                swipeStart = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             }
             // A swipe counts only if the press began above world y 0 and moved more than 0.5 world
             // units horizontally. A rightward swipe calls Next.
-            if (Input.GetMouseButtonUp(0) && m.y > 0)
+            if (Input.GetMouseButtonUp(0) && swipeStart.y > 0)
             {
-                n = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                if ((n - m).x > 0.5f)
+                swipeEnd = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                if ((swipeEnd - swipeStart).x > 0.5f)
                 {
                     Next();
                 }
-                else if ((n - m).x < -0.5f)
+                else if ((swipeEnd - swipeStart).x < -0.5f)
                 {
                     Previous();
                 }
@@ -339,16 +339,16 @@ public class ControlSkin : MonoBehaviour
     {
         StartCoroutine(BatDau(UI.showing_player, sohieu[UI.showing_player]));
     }
-    public void TestFighterSaleNoSkin(int a)
+    public void TestFighterSaleNoSkin(int sohieumaybay)
     {
-        StartCoroutine(BatDau(a, 0));
+        StartCoroutine(BatDau(sohieumaybay, 0));
         watchtoEarnCoins.Current.SaleFighterPanel.SetActive(false);
     }
-    public void TestFighterHasSkin(int b)
+    public void TestFighterHasSkin(int sohieumaybay)
     {
-        // ThaySkin in BatDau writes the same skin 1 to b's slot.
-        sohieuskinTamthoi[b] = 1;
-        StartCoroutine(BatDau(b, 1));
+        // ThaySkin in BatDau writes the same skin 1 to sohieumaybay's slot.
+        sohieuskinTamthoi[sohieumaybay] = 1;
+        StartCoroutine(BatDau(sohieumaybay, 1));
         watchtoEarnCoins.Current.SaleFighterPanel.SetActive(false);
     }
     IEnumerator BatDau(int sohieumaybay, int sohieuskin)
@@ -364,8 +364,8 @@ public class ControlSkin : MonoBehaviour
         // The rest of the setup runs one frame after the campaign and menu objects are toggled.
         yield return null;
         // The "Present" key index is the aircraft index offset by 4.
-        string a = "Present" + (sohieumaybay + 4);
-        PlayerPrefs.SetInt(a, PlayerPrefs.GetInt(a) + 1);
+        string key = "Present" + (sohieumaybay + 4);
+        PlayerPrefs.SetInt(key, PlayerPrefs.GetInt(key) + 1);
         firstPlay.control.Kiemtraquadangco2(sohieumaybay + 4);
         ThaySkin(sohieumaybay, sohieuskin);
         // The effect flag is set only when testing skin 1.
