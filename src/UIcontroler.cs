@@ -221,8 +221,8 @@ public class UIcontroler : MonoBehaviour
         // cells.
         for (int i = 0; i < 28; i++)
         {
-            image_red[i] = AllDay.gameObject.transform.GetChild(i).GetChild(1).transform.gameObject;
-            image_dark[i] = AllDay.gameObject.transform.GetChild(i).GetChild(3).transform.gameObject;
+            image_red[i] = AllDay.transform.GetChild(i).GetChild(1).gameObject;
+            image_dark[i] = AllDay.transform.GetChild(i).GetChild(3).gameObject;
         }
 
         // The defaults must be written before OpenPlayer, which reads the "damua", "limitlv" and
@@ -292,23 +292,23 @@ public class UIcontroler : MonoBehaviour
     {
         for (int i = 0; i < music.transform.childCount; i++)
         {
-            music.transform.GetChild(i).transform.gameObject.GetComponent<AudioSource>().mute = true;
+            music.transform.GetChild(i).GetComponent<AudioSource>().mute = true;
         }
         for (int i = 0; i < sound.transform.childCount; i++)
         {
-            sound.transform.GetChild(i).transform.gameObject.GetComponent<AudioSource>().mute = true;
+            sound.transform.GetChild(i).GetComponent<AudioSource>().mute = true;
         }
     }
     /// <summary>
     /// true mutes all music children and stores 1. Each child of music must carry an AudioSource.
     /// </summary>
-    public void nhac(bool a)
+    public void nhac(bool mute)
     {
-        if (a == true)
+        if (mute == true)
         {
             for (int i = 0; i < music.transform.childCount; i++)
             {
-                music.transform.GetChild(i).transform.gameObject.GetComponent<AudioSource>().mute = true;
+                music.transform.GetChild(i).GetComponent<AudioSource>().mute = true;
             }
 
             PlayerPrefs.SetInt("nhac", 1);
@@ -319,21 +319,21 @@ public class UIcontroler : MonoBehaviour
         {
             for (int i = 0; i < music.transform.childCount; i++)
             {
-                music.transform.GetChild(i).transform.gameObject.GetComponent<AudioSource>().mute = false;
+                music.transform.GetChild(i).GetComponent<AudioSource>().mute = false;
             }
             PlayerPrefs.SetInt("nhac", 0);
             onmusic.gameObject.SetActive(true);
             offmusic.gameObject.SetActive(false);
         }
     }
-    public void am(bool a)
+    public void am(bool mute)
     {
-        if (a == true)
+        if (mute == true)
         {
             for (int i = 0; i < sound.transform.childCount; i++)
             {
 
-                sound.transform.GetChild(i).transform.gameObject.GetComponent<AudioSource>().mute = true;
+                sound.transform.GetChild(i).GetComponent<AudioSource>().mute = true;
             }
             PlayerPrefs.SetInt("am", 1);
             onsound.gameObject.SetActive(false);
@@ -344,16 +344,16 @@ public class UIcontroler : MonoBehaviour
             for (int i = 0; i < sound.transform.childCount; i++)
             {
 
-                sound.transform.GetChild(i).transform.gameObject.GetComponent<AudioSource>().mute = false;
+                sound.transform.GetChild(i).GetComponent<AudioSource>().mute = false;
             }
             PlayerPrefs.SetInt("am", 0);
             onsound.gameObject.SetActive(true);
             offsound.gameObject.SetActive(false);
         }
     }
-    public void tatingame_batmenu(bool a)
+    public void tatingame_batmenu(bool batmenu)
     {
-        if (a == true)
+        if (batmenu == true)
         {
             MenuLevel.gameObject.SetActive(true);
             InGame.gameObject.SetActive(false);
@@ -459,24 +459,24 @@ public class UIcontroler : MonoBehaviour
     {
         // Index of the current campaign boss. Levels 0 to 3 give 0 and levels 4 to 7 give 1. Every
         // boss up to and including it is shown as revealed.
-        int temp = PlayerPrefs.GetInt("level_name") / 4;
+        int current_boss = PlayerPrefs.GetInt("level_name") / 4;
 
         // cac boss truoc se tat
-        for (int i = 0; i < (temp + 1); i++)
+        for (int i = 0; i < (current_boss + 1); i++)
         {
-            typeboss_2_type[i].transform.GetChild(2).transform.gameObject.SetActive(true);
-            typeboss_2_type[i].transform.GetChild(0).transform.gameObject.SetActive(false);
-            bossInCampaign[i].transform.GetChild(0).transform.gameObject.SetActive(true);
+            typeboss_2_type[i].transform.GetChild(2).gameObject.SetActive(true);
+            typeboss_2_type[i].transform.GetChild(0).gameObject.SetActive(false);
+            bossInCampaign[i].transform.GetChild(0).gameObject.SetActive(true);
             bossInCampaign[i].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<SkeletonGraphic>().startingAnimation = "idle_3";
             bossInCampaign[i].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<SkeletonGraphic>().Initialize(true);
-            bossInCampaign[i].transform.GetChild(0).GetChild(1).GetChild(5).transform.gameObject.SetActive(false);
+            bossInCampaign[i].transform.GetChild(0).GetChild(1).GetChild(5).gameObject.SetActive(false);
             bossInCampaign[i].GetComponent<Image>().color = Color.clear;
         }
         // ---------------------
 
 
-        bossInCampaign[temp].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<SkeletonGraphic>().startingAnimation = "idle_1";
-        bossInCampaign[temp].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<SkeletonGraphic>().Initialize(true);
+        bossInCampaign[current_boss].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<SkeletonGraphic>().startingAnimation = "idle_1";
+        bossInCampaign[current_boss].transform.GetChild(0).GetChild(1).GetChild(4).GetComponent<SkeletonGraphic>().Initialize(true);
         //-------------
 
 
@@ -549,10 +549,10 @@ public class UIcontroler : MonoBehaviour
 
         }
     }
-    public void OpenEachBoss(int a)
+    public void OpenEachBoss(int noboss)
     {
 
-        showing_boss = a;
+        showing_boss = noboss;
 
 
         // Both clamps run, so an out-of-range index is pulled back into range and the matching
@@ -768,18 +768,18 @@ public class UIcontroler : MonoBehaviour
         OpenPlayer();
     }
 
-    void MovePlayer(int a)
+    void MovePlayer(int fighter)
     {
         for (int i = 0; i < 7; i++)
         {
-            topPlayer.transform.GetChild(i).transform.gameObject.SetActive(false);
-            midPlayer.transform.GetChild(i).transform.gameObject.SetActive(false);
-            botPlayer.transform.GetChild(i).transform.gameObject.SetActive(false);
+            topPlayer.transform.GetChild(i).gameObject.SetActive(false);
+            midPlayer.transform.GetChild(i).gameObject.SetActive(false);
+            botPlayer.transform.GetChild(i).gameObject.SetActive(false);
 
         }
-        topPlayer.transform.GetChild(a).transform.gameObject.SetActive(true);
-        midPlayer.transform.GetChild(a).transform.gameObject.SetActive(true);
-        botPlayer.transform.GetChild(a).transform.gameObject.SetActive(true);
+        topPlayer.transform.GetChild(fighter).gameObject.SetActive(true);
+        midPlayer.transform.GetChild(fighter).gameObject.SetActive(true);
+        botPlayer.transform.GetChild(fighter).gameObject.SetActive(true);
     }
 
     public void OpenPlayer()
@@ -937,18 +937,16 @@ public class UIcontroler : MonoBehaviour
         for (int i = 0; i < limitlvChildCount; i++)
         {
 
-            limitlv_image.transform.GetChild(i).transform.gameObject.SetActive(false);
-            limitlv_image.transform.GetChild(i).transform.gameObject.
-                transform.GetChild(0).transform.gameObject.SetActive(false);
+            limitlv_image.transform.GetChild(i).gameObject.SetActive(false);
+            limitlv_image.transform.GetChild(i).GetChild(0).gameObject.SetActive(false);
 
         }
 
         for (int i = 0; i < powerChildCount; i++)
         {
 
-            power_image.transform.GetChild(i).transform.gameObject.SetActive(false);
-            power_image.transform.GetChild(i).transform.gameObject.
-            transform.GetChild(0).transform.gameObject.SetActive(false);
+            power_image.transform.GetChild(i).gameObject.SetActive(false);
+            power_image.transform.GetChild(i).GetChild(0).gameObject.SetActive(false);
 
         }
 
@@ -956,16 +954,14 @@ public class UIcontroler : MonoBehaviour
         for (int i = 0; i < PlayerPrefs.GetInt("limitlv" + showing_player); i++)
         {
 
-            limitlv_image.transform.GetChild(i).transform.gameObject.
-            transform.GetChild(0).transform.gameObject.SetActive(true);
+            limitlv_image.transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
 
         }
         // neu player in slectiom co power la bao nhieu
         for (int i = 0; i < PlayerPrefs.GetInt("power" + showing_player); i++)
         {
 
-            power_image.transform.GetChild(i).transform.gameObject.
-            transform.GetChild(0).transform.gameObject.SetActive(true);
+            power_image.transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
 
         }
 
@@ -973,12 +969,12 @@ public class UIcontroler : MonoBehaviour
         // many children as the largest max_power and max_LimitLv across all fighters.
         for (int i = 0; i < strength_player[showing_player].max_power; i++)
         {
-            power_image.transform.GetChild(i).transform.gameObject.SetActive(true);
+            power_image.transform.GetChild(i).gameObject.SetActive(true);
         }
 
         for (int i = 0; i < strength_player[showing_player].max_LimitLv; i++)
         {
-            limitlv_image.transform.GetChild(i).transform.gameObject.SetActive(true);
+            limitlv_image.transform.GetChild(i).gameObject.SetActive(true);
         }
 
 
@@ -1644,35 +1640,35 @@ public class UIcontroler : MonoBehaviour
     /// <summary>
     /// Slots before the given day are shown as red and dark, which marks them as already collected.
     /// The current slot gets only its red image, and it is then blinked. The parameter must be
-    /// between 0 and 27, or image_red[a] is out of range.
+    /// between 0 and 27, or image_red[day] is out of range.
     /// </summary>
-    void Nhapnhay(int a)
+    void Nhapnhay(int day)
     {
         for (int i = 0; i < 28; i++)
         {
             image_red[i].gameObject.SetActive(false);
 
         }
-        for (int i = 0; i < a; i++)
+        for (int i = 0; i < day; i++)
         {
             image_red[i].gameObject.SetActive(true);
             image_dark[i].gameObject.SetActive(true);
 
         }
-        image_red[a].gameObject.SetActive(true);
+        image_red[day].gameObject.SetActive(true);
         // TrungGianDaily runs every 0.4 s. Each call starts a Repeat that hides the slot for 0.2 s
         // and shows it for 0.2 s, so one blink fits each period.
         InvokeRepeating("TrungGianDaily", 0, 0.4f);
     }
 
-    IEnumerator Repeat(GameObject b)
+    IEnumerator Repeat(GameObject slot)
     {
 
-        b.SetActive(false);
+        slot.SetActive(false);
 
         yield return new WaitForSeconds(0.2f);
 
-        b.SetActive(true);
+        slot.SetActive(true);
         yield return new WaitForSeconds(0.2f);
 
 
@@ -1714,15 +1710,15 @@ public class UIcontroler : MonoBehaviour
     }
 
     /// <summary>
-    /// Gives the reward for calendar slot a, from 0 to 27. Each slot adds two rewards to stored
+    /// Gives the reward for day, a calendar slot from 0 to 27. Each slot adds two rewards to stored
     /// counters. The two strings name those rewards and match the keys the slot touches. Any other
-    /// value of a adds nothing, but gold and gifts are still refreshed.
+    /// value of day adds nothing, but gold and gifts are still refreshed.
     /// </summary>
-    void Congtien_congitem(int a)
+    void Congtien_congitem(int day)
     {
 
         string[] hieuungphanthuong = new string[2];
-        switch (a)
+        switch (day)
         {
             // menu daily
             case 0:
@@ -2015,9 +2011,9 @@ public class UIcontroler : MonoBehaviour
 
         if (PlayerPrefs.GetInt("gold_daily_quest1") >= 1000)
         {
-            BT1.transform.GetChild(0).transform.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
-            BT1.transform.GetChild(2).transform.gameObject.SetActive(true);
-            BT1.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = "100%";
+            BT1.transform.GetChild(0).GetChild(0).GetComponent<Image>().fillAmount = 1f;
+            BT1.transform.GetChild(2).gameObject.SetActive(true);
+            BT1.transform.GetChild(3).GetComponent<Text>().text = "100%";
             // Reaching the goal also ticks the first check on the third quest. The third quest
             // becomes claimable once both ticks are on.
             BT3.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
@@ -2026,10 +2022,10 @@ public class UIcontroler : MonoBehaviour
         {
             // Quest 1 targets 1000 gold, so 0.001 turns progress into a fill ratio. Example: 250
             // gives a fill of 0.25 and the text "25%".
-            float temp = PlayerPrefs.GetInt("gold_daily_quest1") * 0.001f;
-            BT1.transform.GetChild(0).transform.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = temp;
-            BT1.transform.GetChild(2).transform.gameObject.SetActive(false);
-            BT1.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = (temp * 100).ToString("G7") + "%";
+            float fill = PlayerPrefs.GetInt("gold_daily_quest1") * 0.001f;
+            BT1.transform.GetChild(0).GetChild(0).GetComponent<Image>().fillAmount = fill;
+            BT1.transform.GetChild(2).gameObject.SetActive(false);
+            BT1.transform.GetChild(3).GetComponent<Text>().text = (fill * 100).ToString("G7") + "%";
         }
 
     }
@@ -2037,18 +2033,18 @@ public class UIcontroler : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("gold_daily_quest2") >= 1000)
         {
-            BT2.transform.GetChild(0).transform.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = 1f;
-            BT2.transform.GetChild(2).transform.gameObject.SetActive(true);
-            BT2.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = "100%";
+            BT2.transform.GetChild(0).GetChild(0).GetComponent<Image>().fillAmount = 1f;
+            BT2.transform.GetChild(2).gameObject.SetActive(true);
+            BT2.transform.GetChild(3).GetComponent<Text>().text = "100%";
             BT3.transform.GetChild(1).GetChild(0).gameObject.SetActive(true);
         }
         else
         {
             // Same scale as quest 1: 1000 is full.
-            float temp = PlayerPrefs.GetInt("gold_daily_quest2") * 0.001f;
-            BT2.transform.GetChild(0).transform.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().fillAmount = temp;
-            BT2.transform.GetChild(2).transform.gameObject.SetActive(false);
-            BT2.transform.GetChild(3).transform.gameObject.GetComponent<Text>().text = (temp * 100).ToString("G7") + "%";
+            float fill = PlayerPrefs.GetInt("gold_daily_quest2") * 0.001f;
+            BT2.transform.GetChild(0).GetChild(0).GetComponent<Image>().fillAmount = fill;
+            BT2.transform.GetChild(2).gameObject.SetActive(false);
+            BT2.transform.GetChild(3).GetComponent<Text>().text = (fill * 100).ToString("G7") + "%";
 
         }
     }
@@ -2226,10 +2222,10 @@ public class UIcontroler : MonoBehaviour
     public GameObject[] threeGroupCoinShop = new GameObject[3];
     public GameObject groupBtnCoinShop;
     /// <summary>
-    /// The index a picks which coin-shop group and tab marker are shown. All others are hidden
+    /// group picks which coin-shop group and tab marker are shown. All others are hidden
     /// first.
     /// </summary>
-    public void Press_three_btn(int a)
+    public void Press_three_btn(int group)
     {
         if (click != null)
         {
@@ -2239,10 +2235,10 @@ public class UIcontroler : MonoBehaviour
         for (int i = 0; i < 4; i++)
         {
             threeGroupCoinShop[i].SetActive(false);
-            groupBtnCoinShop.transform.GetChild(i).transform.gameObject.transform.GetChild(0).transform.gameObject.SetActive(false);
+            groupBtnCoinShop.transform.GetChild(i).GetChild(0).gameObject.SetActive(false);
         }
-        threeGroupCoinShop[a].SetActive(true);
-        groupBtnCoinShop.transform.GetChild(a).transform.gameObject.transform.GetChild(0).transform.gameObject.SetActive(true);
+        threeGroupCoinShop[group].SetActive(true);
+        groupBtnCoinShop.transform.GetChild(group).GetChild(0).gameObject.SetActive(true);
 
     }
 
@@ -2259,11 +2255,11 @@ public class UIcontroler : MonoBehaviour
             // the tap.
             Invoke("Soundgold", 1f);
             PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 40);
-            int[] dangthuchien = new int[1];
-            dangthuchien[0] = 40;
-            string[] khieuung = new string[1];
-            khieuung[0] = "gold";
-            Done_GameController.Current.JalnolioUngNhanTien(khieuung, dangthuchien);
+            int[] soluong = new int[1];
+            soluong[0] = 40;
+            string[] hieuung = new string[1];
+            hieuung[0] = "gold";
+            Done_GameController.Current.JalnolioUngNhanTien(hieuung, soluong);
             Done_GameController.Current.UpdateGold();
             PlayerPrefs.SetInt("dalike", 1);
         }
@@ -2278,11 +2274,11 @@ public class UIcontroler : MonoBehaviour
         {
             Invoke("Soundgold", 1f);
             PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 500);
-            int[] dangthuchien = new int[1];
-            dangthuchien[0] = 500;
-            string[] khieuung = new string[1];
-            khieuung[0] = "gold";
-            Done_GameController.Current.JalnolioUngNhanTien(khieuung, dangthuchien);
+            int[] soluong = new int[1];
+            soluong[0] = 500;
+            string[] hieuung = new string[1];
+            hieuung[0] = "gold";
+            Done_GameController.Current.JalnolioUngNhanTien(hieuung, soluong);
             Done_GameController.Current.UpdateGold();
             PlayerPrefs.SetInt("dalikepage", 1);
             ImageOflikepage.gameObject.SetActive(false);
