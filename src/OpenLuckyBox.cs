@@ -22,7 +22,7 @@ public class OpenLuckyBox : MonoBehaviour
     }
     int countGift = 0;
     int gemUseForBox;
-    string bb;
+    string countBoxKey;
 
     public void OpenLuckyNormalBox()
     {
@@ -80,10 +80,10 @@ public class OpenLuckyBox : MonoBehaviour
         switch (typeBox)
         {
             case 0:
-                bb = "CountNormalBox";
+                countBoxKey = "CountNormalBox";
                 break;
             case 1:
-                bb = "CountEpicBox";
+                countBoxKey = "CountEpicBox";
                 break;
             case 2:
 
@@ -99,9 +99,9 @@ public class OpenLuckyBox : MonoBehaviour
 
         // Spends one saved free box instead of gems. UI.UpdateLuckyBox runs whether or not a box
         // was opened.
-        if (PlayerPrefs.GetInt(bb) > 0)
+        if (PlayerPrefs.GetInt(countBoxKey) > 0)
         {
-            PlayerPrefs.SetInt(bb, PlayerPrefs.GetInt(bb) - 1);
+            PlayerPrefs.SetInt(countBoxKey, PlayerPrefs.GetInt(countBoxKey) - 1);
 
             for (int i = 0; i < 3; i++)
             {
@@ -175,7 +175,7 @@ public class OpenLuckyBox : MonoBehaviour
             All = new Text[soluong];
             for (int i = 0; i < soluong; i++)
             {
-                All[i] = Alltext.transform.GetChild(i).transform.gameObject.GetComponent<Text>();
+                All[i] = Alltext.transform.GetChild(i).GetComponent<Text>();
                 All[i].text = count[i] + "";
             }
         }
@@ -239,7 +239,7 @@ public class OpenLuckyBox : MonoBehaviour
         UpdateCount();
     }
 
-    private void Ham(int index)
+    private void NhanPhanThuong(int index)
     {
         count[index]++;
         // Credits the reward amount to the player's saved total under its own key.
@@ -442,7 +442,7 @@ public class OpenLuckyBox : MonoBehaviour
             // reward is never chosen.
             if (value >= congdon2[i] && value < congdon2[i + 1])
             {
-                Ham(i);
+                NhanPhanThuong(i);
                 break;
             }
         }
