@@ -26,9 +26,9 @@ public class BoxLucKy : MonoBehaviour
     {
         skeletonGraphic = GetComponent<SkeletonGraphic>();
     }
-    public void SetSTT(int a)
+    public void SetSTT(int stt)
     {
-        this.STT = a;
+        STT = stt;
     }
     void OnEnable()
     {

@@ -49,10 +49,10 @@ public class GivePresentToIntroduce : MonoBehaviour
         // Set before the wait so Update starts no second Give during the ten seconds.
         isGiven = true;
         yield return new WaitForSeconds(10);
-        GameObject dandich1 = ObjectPool.Spawn(Fighter[No], transform.position);
-        dandich1.transform.SetParent(chuadan.transform);
-        dandich1.GetComponent<MoveInLine>().ControlSpeed(0, -1);
-        dandich1.transform.localScale = Vector3.one * 0.15f;
+        GameObject present = ObjectPool.Spawn(Fighter[No], transform.position);
+        present.transform.SetParent(chuadan.transform);
+        present.GetComponent<MoveInLine>().ControlSpeed(0, -1);
+        present.transform.localScale = Vector3.one * 0.15f;
         // Fighter No sets entry No + 3, so DameGivePresentToIntroduce needs seven entries.
         if (No == 0)
             DameGivePresentToIntroduce[3] = 1.6f;
