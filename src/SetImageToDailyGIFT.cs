@@ -56,9 +56,9 @@ public class SetImageToDailyGIFT : MonoBehaviour {
 		for (int i = 0; i < 28; i++)
 		{
 			// Every day's child must have this exact hierarchy; a missing child throws at startup.
-			nameDay1 [i] = AllDay.transform.GetChild (i).GetChild (0).GetChild (0).transform.gameObject.GetComponent<Text> ();
+			nameDay1 [i] = AllDay.transform.GetChild (i).GetChild (0).GetChild (0).GetComponent<Text> ();
 			nameDay1[i].text = moingay [i].day;
-			nameDay2 [i] = AllDay.transform.GetChild (i).GetChild (1).GetChild (1).GetChild(0).transform.gameObject.GetComponent<Text> ();
+			nameDay2 [i] = AllDay.transform.GetChild (i).GetChild (1).GetChild (1).GetChild(0).GetComponent<Text> ();
 			nameDay2[i].text = moingay [i].day;
 		}
 
@@ -79,10 +79,10 @@ public class SetImageToDailyGIFT : MonoBehaviour {
 			// Slot 2 of each day holds both rewards: child 0 is the first reward image, child 2
 			// the second.
 			image1[i] = AllDay.transform.GetChild (i).GetChild (2)
-				.GetChild (0).GetChild(1).gameObject.GetComponent<Image> ();
+				.GetChild (0).GetChild(1).GetComponent<Image> ();
 			
 			image2[i] = AllDay.transform.GetChild (i).GetChild (2)
-				.GetChild(2).GetChild(1).gameObject.GetComponent<Image> ();
+				.GetChild(2).GetChild(1).GetComponent<Image> ();
 
 		}
 		
@@ -212,115 +212,115 @@ public class SetImageToDailyGIFT : MonoBehaviour {
 	}
 
 
-	void GhepAnh2(Image[] image1)
+	void GhepAnh2(Image[] image2)
 	{
 		
 
 		
-		for (int i = 0; i < image1.Length; i++)
+		for (int i = 0; i < image2.Length; i++)
 		{
 			// Same mapping as the first reward, applied to loaianh2.
 			switch (moingay[i].loaianh2)
 			{
 			case "gold":
 
-				image1[i].sprite = gold;
-				image1 [i].gameObject.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
+				image2[i].sprite = gold;
+				image2 [i].gameObject.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
 				break;
 			case "gem":
 
-				image1[i].sprite = gem;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.3f;
+				image2[i].sprite = gem;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.3f;
 				break;
 			case "normalBox":
 
-				image1[i].sprite = nomarlBox;
-				image1 [i].gameObject.transform.localScale = Vector3.one;
+				image2[i].sprite = nomarlBox;
+				image2 [i].gameObject.transform.localScale = Vector3.one;
 				break;
 			case "epicBox":
 
-				image1[i].sprite = epicBox;
-				image1 [i].gameObject.transform.localScale = Vector3.one;
+				image2[i].sprite = epicBox;
+				image2 [i].gameObject.transform.localScale = Vector3.one;
 				break;
 
 			case "present0":
 
-				image1[i].sprite = present0;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present0;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present1":
 
-				image1[i].sprite = present1;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present1;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present2":
 
-				image1[i].sprite = present2;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.2f;
+				image2[i].sprite = present2;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.2f;
 				break;
 			case "present3":
 
-				image1[i].sprite = present3;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.18f;
+				image2[i].sprite = present3;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.18f;
 				break;
 			case "present4":
 
-				image1[i].sprite = present4;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.18f;
+				image2[i].sprite = present4;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.18f;
 				break;
 			case "present5":
 
-				image1[i].sprite = present5;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present5;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present6":
 
-				image1[i].sprite = present6;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present6;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present7":
 
-				image1[i].sprite = present7;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present7;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present8":
 
-				image1[i].sprite = present8;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present8;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present9":
 
-				image1[i].sprite = present9;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present9;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 			case "present10":
 
-				image1[i].sprite = present10;
-				image1 [i].gameObject.transform.localScale = Vector3.one*0.15f;
+				image2[i].sprite = present10;
+				image2 [i].gameObject.transform.localScale = Vector3.one*0.15f;
 				break;
 
 			case "skin2":
 
-				image1[i].sprite = skin2;
-				image1 [i].gameObject.transform.localScale = Vector3.one * 0.25f;
+				image2[i].sprite = skin2;
+				image2 [i].gameObject.transform.localScale = Vector3.one * 0.25f;
 				break;
 			case "skin4":
 
-				image1[i].sprite = skin4;
-				image1 [i].gameObject.transform.localScale = Vector3.one * 0.25f;
+				image2[i].sprite = skin4;
+				image2 [i].gameObject.transform.localScale = Vector3.one * 0.25f;
 				break;
 			case "skin6":
 
-				image1[i].sprite = skin6;
-				image1 [i].gameObject.transform.localScale = Vector3.one * 0.25f;
+				image2[i].sprite = skin6;
+				image2 [i].gameObject.transform.localScale = Vector3.one * 0.25f;
 				break;
 			}
 		}
 
-		for (int i = 0; i < image1.Length; i++)
+		for (int i = 0; i < image2.Length; i++)
 		{
 
-			image1[i].SetNativeSize();
+			image2[i].SetNativeSize();
 
 		}
 	}
@@ -336,13 +336,13 @@ public class SetImageToDailyGIFT : MonoBehaviour {
 		{
 
 			textQuantity1[i] = AllDay.transform.GetChild (i).GetChild (2).
-				GetChild (1).GetChild (0).transform.gameObject.GetComponent<Text> ();
+				GetChild (1).GetChild (0).GetComponent<Text> ();
 			// The quantity is shown as text only, e.g. "500" becomes "+ 500"; an empty value shows
 			// "+ ".
 			textQuantity1 [i].text = "+ " +moingay[i].soluong1 ;
 
 			textQuantity2[i] = AllDay.transform.GetChild (i).GetChild (2).
-				GetChild(3).GetChild(0).transform.gameObject.GetComponent<Text> ();
+				GetChild(3).GetChild(0).GetComponent<Text> ();
 			textQuantity2 [i].text = "+ " +moingay[i].soluong2 ;
 
 		}
