@@ -83,7 +83,7 @@ public class Leaderboard : MonoBehaviour {
 					foreach(LeaderboardDataResponse._LeaderboardData entry in response.Data)
 				{
 						num_entry++;
-						GameObject entryObject = Instantiate(LB_Prefab, Vector3.zero, Quaternion.identity) as GameObject;
+						GameObject entryObject = Instantiate(LB_Prefab, Vector3.zero, Quaternion.identity);
 						// Setting parent this way keeps the world transform, which is why scale is
 						// reset to 1 just after.
 						entryObject.transform.parent = leaderboardGrid.transform;
