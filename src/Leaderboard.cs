@@ -117,13 +117,13 @@ public class Leaderboard : MonoBehaviour {
 				var data = JSON.Parse(response.JSONString);
 				// The player's Facebook id is read from the raw JSON and used to fetch a 128×128
 				// picture.
-				string test = (string)(data["LEADERBOARD"]["externalIds"]["FB"]);
+				string test = data["LEADERBOARD"]["externalIds"]["FB"];
 				FB.API (Util.GetPictureURL (test, 128, 128), HttpMethod.GET, FuntionGetProfilePic);
-				userName.text = (string)(data["LEADERBOARD"]["userName"]);
-				rank.text = (string) (data["LEADERBOARD"]["rank"]);
-					score.text = (string) (data["LEADERBOARD"]["MAX-SCORE"]);
-					Level.text = (string) (data["LEADERBOARD"]["MAX-LEVEL"]);
-				Star.text = (string) (data["LEADERBOARD"]["MAX-STAR"]);
+				userName.text = data["LEADERBOARD"]["userName"];
+				rank.text = data["LEADERBOARD"]["rank"];
+					score.text = data["LEADERBOARD"]["MAX-SCORE"];
+					Level.text = data["LEADERBOARD"]["MAX-LEVEL"];
+				Star.text = data["LEADERBOARD"]["MAX-STAR"];
 				}
 
 			});
