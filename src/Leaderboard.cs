@@ -117,8 +117,8 @@ public class Leaderboard : MonoBehaviour {
 				var data = JSON.Parse(response.JSONString);
 				// The player's Facebook id is read from the raw JSON and used to fetch a 128×128
 				// picture.
-				string test = data["LEADERBOARD"]["externalIds"]["FB"];
-				FB.API (Util.GetPictureURL (test, 128, 128), HttpMethod.GET, FuntionGetProfilePic);
+				string facebookID = data["LEADERBOARD"]["externalIds"]["FB"];
+				FB.API (Util.GetPictureURL (facebookID, 128, 128), HttpMethod.GET, FuntionGetProfilePic);
 				userName.text = data["LEADERBOARD"]["userName"];
 				rank.text = data["LEADERBOARD"]["rank"];
 					score.text = data["LEADERBOARD"]["MAX-SCORE"];
