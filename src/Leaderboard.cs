@@ -83,7 +83,7 @@ public class Leaderboard : MonoBehaviour {
 					foreach(LeaderboardDataResponse._LeaderboardData entry in response.Data)
 				{
 						num_entry++;
-						GameObject entryObject = Instantiate(LB_Prefab, Vector3.zero, Quaternion.identity) as GameObject;
+						GameObject entryObject = Instantiate(LB_Prefab, Vector3.zero, Quaternion.identity);
 						// Setting parent this way keeps the world transform, which is why scale is
 						// reset to 1 just after.
 						entryObject.transform.parent = leaderboardGrid.transform;
@@ -117,13 +117,13 @@ public class Leaderboard : MonoBehaviour {
 				var data = JSON.Parse(response.JSONString);
 				// The player's Facebook id is read from the raw JSON and used to fetch a 128×128
 				// picture.
-				string test = (string)(data["LEADERBOARD"]["externalIds"]["FB"]);
-				FB.API (Util.GetPictureURL (test, 128, 128), HttpMethod.GET, FuntionGetProfilePic);
-				userName.text = (string)(data["LEADERBOARD"]["userName"]);
-				rank.text = (string) (data["LEADERBOARD"]["rank"]);
-					score.text = (string) (data["LEADERBOARD"]["MAX-SCORE"]);
-					Level.text = (string) (data["LEADERBOARD"]["MAX-LEVEL"]);
-				Star.text = (string) (data["LEADERBOARD"]["MAX-STAR"]);
+				string facebookID = data["LEADERBOARD"]["externalIds"]["FB"];
+				FB.API (Util.GetPictureURL (facebookID, 128, 128), HttpMethod.GET, FuntionGetProfilePic);
+				userName.text = data["LEADERBOARD"]["userName"];
+				rank.text = data["LEADERBOARD"]["rank"];
+					score.text = data["LEADERBOARD"]["MAX-SCORE"];
+					Level.text = data["LEADERBOARD"]["MAX-LEVEL"];
+				Star.text = data["LEADERBOARD"]["MAX-STAR"];
 				}
 
 			});
