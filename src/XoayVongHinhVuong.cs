@@ -10,7 +10,7 @@ using DG.Tweening;
 public class XoayVongHinhVuong : MonoBehaviour
 {
     private GameObject[,] hazards = new GameObject[100, 10];
-    int[] childCounts = new int[20];
+    int[] soluong = new int[20];
     [SerializeField]
     protected float timerun = 0;
     [SerializeField]
@@ -25,18 +25,18 @@ public class XoayVongHinhVuong : MonoBehaviour
         yield return new WaitForSeconds(delay1);
         for (int i = 0; i < group.Length; i++)
         {
-            childCounts[i] = group[i].transform.childCount;
+            soluong[i] = group[i].transform.childCount;
         }
         for (int i = 0; i < group.Length; i++)
         {
-            for (int j = 0; j < childCounts[i]; j++)
+            for (int j = 0; j < soluong[i]; j++)
             {
                 hazards[j, i] = group[i].transform.GetChild(j).gameObject;
             }
         }
         for (int i = 0; i < group.Length; i++)
         {
-            for (int j = 0; j < childCounts[i]; j++)
+            for (int j = 0; j < soluong[i]; j++)
             {
                 // The points are taken from the position at tween start, so any movement already
                 // running on the object shifts the diamond.
